@@ -9,7 +9,7 @@ namespace POP3WIZARDLib {
     [System.Reflection.DefaultMemberAttribute("_Version")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4112)))]
     [System.Runtime.InteropServices.ComImport()]
-    public interface _DPOP3Wizard {
+    public partial interface _DPOP3Wizard {
         
         /// <summary>
         /// The DispId on each member is what the call is routed by, because the interface is
@@ -180,35 +180,30 @@ namespace POP3WIZARDLib {
     /// <summary>
     /// _DPOP3WizardEvents
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _DPOP3WizardEvents_CommandCompletedEventHandler(POP3COMMANDTYPES lCommand, bool bSuccessful);
     
     /// <summary>
     /// _DPOP3WizardEvents
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _DPOP3WizardEvents_ConnectedEventHandler();
     
     /// <summary>
     /// _DPOP3WizardEvents
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _DPOP3WizardEvents_DisconnectedEventHandler();
     
     /// <summary>
     /// _DPOP3WizardEvents
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _DPOP3WizardEvents_MessageStatusEventHandler(System.Int16 iMessageNumber, int lBytesReceived);
     
     /// <summary>
     /// _DPOP3WizardEvents
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _DPOP3WizardEvents_OnErrorEventHandler(int lCommand, int lErrorCode, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string sErrorDescription);
 }

@@ -149,7 +149,7 @@ namespace POP3WIZARDLib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.Cleanup();
             // Stops the finalizer from repeating the cleanup that Dispose has already run.
             GC.SuppressFinalize(this);
         }

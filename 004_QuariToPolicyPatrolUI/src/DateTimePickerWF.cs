@@ -42,6 +42,11 @@ namespace QuariTo.PolicyPatrol.UI
         private ScheduleWeek g_week;
         private bool g_loading;
 
+        public DateTimePickerWF()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// An hour split into four quarter flags. Coarser intervals set or read several flags
         /// together.
@@ -102,6 +107,7 @@ namespace QuariTo.PolicyPatrol.UI
         /// </summary>
         public enum ScheduleInterval
         {
+            Disabled = 0,
             FullHour = 1,
             HalfHour = 2,
             QuarterHour = 4

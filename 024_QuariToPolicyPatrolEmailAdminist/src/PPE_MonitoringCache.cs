@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Xml;
 using QuariTo;
-using QuariTo.PolicyPatrol.PickupPathProcessor;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 {

@@ -5,12 +5,10 @@ using System.IO;
 
 using QuariTo.PolicyPatrol.Diagnostics.Remoting;
 
-using QuariTo.PolicyPatrol.MailServer;
-using QuariTo.PolicyPatrol.MailServer.MailMessages;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 {	
-	public class PPE_MonitoringCacheFolder : MarshalByRefObject
+	public partial class PPE_MonitoringCacheFolder : MarshalByRefObject
 	{
 		private int						id;
 		private string					name;

@@ -3,10 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.IO;
 
-using QuariTo.PolicyPatrol.MailServer;
-using QuariTo.PolicyPatrol.MailServer.MailMessages;
-using QuariTo.PolicyPatrol.MailServer.ApplicationMessages;
-using QuariTo.PolicyPatrol.MailServer.Compression;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 {	

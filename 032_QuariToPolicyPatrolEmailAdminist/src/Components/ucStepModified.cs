@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
-using QuariTo.PolicyPatrol.Email.Administration.Data;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.Email.Administration.Resources.Value;
-using RE.Platform.Folder.Component;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
@@ -78,9 +75,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			this.txtCDate.Text = cDate.ToShortDateString() + " " + cDate.ToLongTimeString();
 			// A missing C_USER or LM_USER falls back to the user running the tool, matching the
 			// date fallback.
-			this.txtCUser.Text = ItemDataList.GetItemValueStr("C_USER", Computer.User.Username);
+			this.txtCUser.Text = ItemDataList.GetItemValueStr("C_USER", Folder.Component.Computer.User.Username);
 			this.txtLMDate.Text = lmDate.ToShortDateString() + " " + lmDate.ToLongTimeString();
-			this.txtLMUser.Text = ItemDataList.GetItemValueStr("LM_USER", Computer.User.Username);
+			this.txtLMUser.Text = ItemDataList.GetItemValueStr("LM_USER", Folder.Component.Computer.User.Username);
 		}
 
 		public override bool ValidateData(bool ShowMessages)

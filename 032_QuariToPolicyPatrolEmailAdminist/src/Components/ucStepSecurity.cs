@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using CodeBase;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using PPResources = QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.Email.Administration.Objects;
 using QuariTo.PolicyPatrol.UI;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components

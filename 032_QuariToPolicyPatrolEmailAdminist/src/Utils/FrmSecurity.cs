@@ -366,8 +366,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 					// matches nothing.
 					while (this.gridItems.SelectedRows.Count>0)
 					{
-						PP_AdminUser e = (PP_AdminUser)this.gridItems.SelectedRows[0].Tag;
-						deletedid_list.Add(e.UserID);
+						PP_AdminUser eUser = (PP_AdminUser)this.gridItems.SelectedRows[0].Tag;
+						deletedid_list.Add(eUser.UserID);
 
 						this.gridItems.SelectedRows[0].Remove();
 					}

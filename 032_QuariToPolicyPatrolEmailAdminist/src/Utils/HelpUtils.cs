@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.PP4EditorCtrl;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 {

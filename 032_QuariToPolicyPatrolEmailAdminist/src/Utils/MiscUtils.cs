@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Xceed.Grid;
 using Xceed.Grid.UIStyle;
-using QuariTo.PolicyPatrol.Email.Administration.EditorCtrl;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 {

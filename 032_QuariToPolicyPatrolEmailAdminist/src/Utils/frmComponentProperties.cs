@@ -15,7 +15,6 @@ using Xceed.Grid;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.TreeView;
 
-using QuariTo.PolicyPatrol.Email.Administration.Globalization;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 {

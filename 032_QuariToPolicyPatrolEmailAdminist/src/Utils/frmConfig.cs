@@ -9,8 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.DirectoryServices;
 
-using QuariTo.CodeBase;
-using QuariTo.Utils;
+using CodeBase;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Utils

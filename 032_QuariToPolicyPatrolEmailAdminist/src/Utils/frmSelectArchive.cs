@@ -7,8 +7,6 @@ using System.IO;
 using System.Text;
 
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.Email.Administration.UIComponents;
-using QuariTo.PolicyPatrol.Email.Administration.EditorControl;
 
 using Xceed.Grid;
 

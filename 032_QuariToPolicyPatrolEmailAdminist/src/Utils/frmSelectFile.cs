@@ -1,10 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Resources = QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 {
+using Resources = QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils;
+
     public partial class frmSelectFile : System.Windows.Forms.Form
     {
         private System.Windows.Forms.Panel panelDesc;

@@ -1,0 +1,173 @@
+using System;
+using CodeBase;
+
+namespace QuariTo.PolicyPatrol.Email.Administration.Utils
+{
+	/// <summary>
+	/// Table helpers over the computer's CodeBase session: keys, system parameters, lookups and
+	/// the logon list.
+	/// </summary>
+	public class DataUtils
+	{
+		/// <summary>
+		/// Takes the next number for the key named KeyField from PP4_KEYS (one row per key).
+		/// </summary>
+		public static int GetNextPKFromKeyTable(Code4 cb, string KeyField)
+		{
+			int value = 1;
+			Data4 keys = new Data4(cb, "PP4_KEYS");
+			Field4 name = new Field4(keys, "KEY_NAME");
+			Field4 next = new Field4(keys, "KEY_VALUE");
+			keys.lockAll();
+			Relate4set set = new Relate4set(keys);
+			set.querySet("KEY_NAME='" + KeyField.ToUpper() + "'");
+			set.top();
+			if (set.eof() == 0)
+			{
+				value = next.getInt() + 1;
+				next.assignInt(value);
+			}
+			else
+			{
+				keys.appendStart(0);
+				keys.blank();
+				name.assign(KeyField.ToUpper() + "\0");
+				next.assignInt(value);
+				keys.append();
+			}
+			set.free();
+			keys.unlock();
+			keys.close();
+			return value;
+		}
+
+		public static string GetSystemParameter(Code4 cb, string ParamName, string DefaultValue)
+		{
+			string value = GetTableValue(cb, "PP4_SYSPARAMS", "UPPER(NAME)='" + ParamName.ToUpper() + "'", "VALUE", null);
+			return value == null ? DefaultValue : value;
+		}
+
+		public static int GetSystemParameterInt(Code4 cb, string ParamName, int DefaultValue)
+		{
+			try { return Convert.ToInt32(GetSystemParameter(cb, ParamName, DefaultValue.ToString())); }
+			catch { return DefaultValue; }
+		}
+
+		/// <summary>
+		/// Writes the value into the parameter's row, adding the row when it is missing.
+		/// </summary>
+		public static void SetSystemParameter(Code4 cb, string ParamName, string Value)
+		{
+			Data4 d = new Data4(cb, "PP4_SYSPARAMS");
+			Field4 name = new Field4(d, "NAME");
+			Field4 val = new Field4(d, "VALUE");
+			Relate4set set = new Relate4set(d);
+			set.querySet("UPPER(NAME)='" + ParamName.ToUpper() + "'");
+			d.lockAll();
+			set.top();
+			if (set.eof() == 0)
+				val.assign(Value + "\0");
+			else
+			{
+				d.appendStart(0);
+				d.blank();
+				name.assign(ParamName + "\0");
+				val.assign(Value + "\0");
+				d.append();
+			}
+			d.unlock();
+			set.free();
+			d.close();
+		}
+
+		public static void DelSystemParameter(Code4 cb, string ParamName)
+		{
+			Data4 d = new Data4(cb, "PP4_SYSPARAMS");
+			Relate4set set = new Relate4set(d);
+			set.querySet("UPPER(NAME)='" + ParamName.ToUpper() + "'");
+			d.lockAll();
+			for (set.top(); set.eof() == 0; set.skip(1))
+				d.deleteRec();
+			d.pack();
+			d.unlock();
+			set.free();
+			d.close();
+		}
+
+		public static bool RowExistsInTable(Code4 cb, string Table, string Filter)
+		{
+			Data4 d = new Data4(cb, Table);
+			if (cb.errorCode != 0) { cb.errorCode = 0; return false; }
+			Relate4set set = new Relate4set(d);
+			set.querySet(Filter);
+			set.top();
+			bool found = set.eof() == 0;
+			set.free();
+			d.close();
+			return found;
+		}
+
+		public static string GetTableValue(Code4 cb, string Table, string Filter, string Field)
+		{
+			return GetTableValue(cb, Table, Filter, Field, "");
+		}
+
+		private static string GetTableValue(Code4 cb, string Table, string Filter, string Field, string DefaultValue)
+		{
+			string value = DefaultValue;
+			Data4 d = new Data4(cb, Table);
+			if (cb.errorCode != 0) { cb.errorCode = 0; return value; }
+			Field4 f = new Field4(d, Field);
+			Relate4set set = new Relate4set(d);
+			set.querySet(Filter);
+			set.top();
+			if (set.eof() == 0)
+				value = f.str().Trim();
+			set.free();
+			d.close();
+			return value;
+		}
+
+		public static string CreateDBDate(DateTime Date)
+		{
+			return Date.ToString("yyyyMMddHHmmss");
+		}
+
+		public static string ConvertCBDateToLocalDateStr(string CBDate)
+		{
+			if (CBDate.Trim().Length == 0) return "";
+			return MiscUtils.StrDateToDate(CBDate).ToString();
+		}
+
+		/// <summary>
+		/// Looks the user up in PP4_ADMIN_USERS. An empty list lets in Windows administrators only
+		/// (BadUser set); otherwise the user must be listed, and the %ADMIN% mark gives admin rights.
+		/// </summary>
+		public static bool UserCanLogon(PP_Computer Computer, string Username, out int Privileges, out bool BadUser, out bool BeAdmin)
+		{
+			Privileges = 0;
+			BadUser = true;
+			BeAdmin = false;
+			bool listed = false;
+			Data4 d = new Data4(Computer.Codebase, "PP4_ADMIN_USERS");
+			if (Computer.Codebase.errorCode != 0) { Computer.Codebase.errorCode = 0; return true; }
+			Field4 id = new Field4(d, "AD_USR_ID");
+			Field4 descriptor = new Field4(d, "DESCRIPTOR");
+			for (d.top(); d.eof() == 0; d.skip(1))
+			{
+				if (id.getInt() <= 0) continue;
+				listed = true;
+				string s = Security.DecryptString(descriptor.str().Trim());
+				if (s.Length >= 100 && string.Compare(s.Substring(0, 100).Trim(), Username, true) == 0)
+				{
+					Privileges = id.getInt();
+					BadUser = false;
+					BeAdmin = s.IndexOf("%ADMIN%") != -1;
+					break;
+				}
+			}
+			d.close();
+			return !listed || !BadUser;
+		}
+	}
+}

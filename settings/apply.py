@@ -1,0 +1,21 @@
+#!/usr/bin/env python3
+"""Writes settings/registry.txt into Mono's file registry where a value is not there yet."""
+import os, sys, re, html
+root = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
+hives = {'HKLM': os.environ.get('MONO_HKLM', '/etc/mono/registry/LocalMachine'),
+         'HKCU': os.path.expanduser('~/.mono/registry/CurrentUser')}
+for line in open(os.path.join(root, 'settings', 'registry.txt')):
+    if not line.strip() or line.startswith('#'):
+        continue
+    hive, key, name, typ, value = line.rstrip('\n').split('|')
+    value = value.replace('@ROOT@', root)
+    folder = os.path.join(hives[hive], *key.split('\\'))
+    os.makedirs(folder, exist_ok=True)
+    path = os.path.join(folder, 'values.xml')
+    text = open(path).read() if os.path.exists(path) else '<values>\n</values>\n'
+    if re.search(r'<value name="%s"' % re.escape(html.escape(name)), text):
+        continue
+    entry = '<value name="%s" type="%s">%s</value>\n' % (html.escape(name), typ, html.escape(value))
+    open(path, 'w').write(text.replace('</values>', entry + '</values>'))
+for d in ('data', 'logs', 'help'):
+    os.makedirs(os.path.join(root, d), exist_ok=True)

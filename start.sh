@@ -1,0 +1,13 @@
+#!/bin/bash
+# Starts one program of the product: console (default), remote, updater, pop3, agent or web.
+cd "$(dirname "$0")"
+ROOT=$(pwd)
+[ -f bin/PP4_Administration.exe ] || ./build.sh || exit 1
+python3 settings/apply.py
+export MONO_IOMAP=all CODEBASE_DATA="${CODEBASE_DATA:-$ROOT/data}" ADODB_DATA="${ADODB_DATA:-$ROOT/data}"
+case "${1:-console}" in
+  console)
+    if [ -n "$DISPLAY" ]; then exec mono bin/PP4_Administration.exe "${@:2}"
+    else exec xvfb-run -a mono bin/PP4_Administration.exe "${@:2}"; fi ;;
+  *) echo "unknown program: $1 (not in the build yet)"; exit 2 ;;
+esac

@@ -7,7 +7,7 @@ RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.cons
 mkdir -p tests/results
 rc=0
 for t in bin/*.Tests.dll; do
-  xvfb-run -a mono "$RUNNER" "$t" -noappdomain -parallel none -xml "tests/results/$(basename "$t").xml" || rc=1
+  xvfb-run -a mono "$RUNNER" "$t" -parallel none -xml "tests/results/$(basename "$t").xml" || rc=1
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET

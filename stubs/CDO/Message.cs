@@ -60,12 +60,41 @@ namespace CDO
 				l.AddRange(InternetAddressList.Parse(v.Replace(';', ',')));
 		}
 
-		// Keeps every part but the text and HTML bodies; an empty text or HTML body is left out.
-		void SetBody(string text, string html)
+		public IBodyPart AddAttachment(string URL, string UserName, string Password)
+		{
+			SetBody(TextBody, HTMLBody, URL);
+			return new IBodyPart(M.Attachments.Last(), null);
+		}
+
+		// Hands the message to the SMTP service on this machine (127.0.0.1:25) through System.Net.Mail.
+		public void Send()
+		{
+			using (System.Net.Mail.MailMessage mm = new System.Net.Mail.MailMessage { From = new System.Net.Mail.MailAddress(From), Subject = Subject, Body = TextBody })
+			{
+				foreach (KeyValuePair<System.Net.Mail.MailAddressCollection, string> l in new Dictionary<System.Net.Mail.MailAddressCollection, string> { { mm.To, To }, { mm.CC, CC }, { mm.Bcc, BCC } })
+					if (l.Value.Length > 0)
+						l.Key.Add(l.Value);
+				if (HTMLBody.Length > 0)
+					mm.AlternateViews.Add(System.Net.Mail.AlternateView.CreateAlternateViewFromString(HTMLBody, null, "text/html"));
+				foreach (MimePart a in M.Attachments.OfType<MimePart>())
+				{
+					MemoryStream s = new MemoryStream();
+					a.Content.DecodeTo(s);
+					s.Position = 0;
+					mm.Attachments.Add(new System.Net.Mail.Attachment(s, a.FileName ?? "attachment"));
+				}
+				new System.Net.Mail.SmtpClient("127.0.0.1").Send(mm);
+			}
+		}
+
+		// Keeps every part but the text and HTML bodies (adding the file named, if any); an empty body is left out.
+		void SetBody(string text, string html, string file = null)
 		{
 			BodyBuilder b = new BodyBuilder { TextBody = text == "" ? null : text, HtmlBody = html == "" ? null : html };
 			foreach (MimeEntity a in M.BodyParts.Where(x => x.IsAttachment || !(x is TextPart)).ToList())
 				b.Attachments.Add(a);
+			if (file != null)
+				b.Attachments.Add(file);
 			M.Body = b.ToMessageBody();
 		}
 

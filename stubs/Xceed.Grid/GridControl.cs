@@ -21,7 +21,9 @@ namespace Xceed.Grid
 		Row current;
 		Cell comboCell;
 		int init;
-		bool dirty, syncing, forceEdit;
+		bool dirty, syncing, forceEdit, keying, notifying;
+		List<Row> notified = new List<Row>();
+		int shade;
 		static readonly ICellViewer check = new GridCheckBox();
 
 		public GridControl()
@@ -35,24 +37,23 @@ namespace Xceed.Grid
 			view.BackgroundColor = SystemColors.Window;
 			view.MultiSelect = false;
 			Controls.Add(view);
-			timer.Tick += delegate { Flush(); };
+			timer.Tick += delegate { if (!view.IsCurrentCellInEditMode) Flush(); };
 			view.SelectionChanged += ViewSelectionChanged;
-			view.CurrentCellChanged += delegate { if (!syncing && view.CurrentCell != null) current = RowAt(view.CurrentCell.RowIndex); };
+			view.CurrentCellChanged += delegate { if (!syncing && User && view.CurrentCell != null) current = RowAt(view.CurrentCell.RowIndex); };
 			view.CellBeginEdit += ViewBeginEdit;
 			view.CellEndEdit += ViewEndEdit;
 			view.RowLeave += ViewRowLeave;
 			view.CellPainting += ViewCellPainting;
 			view.CellClick += ViewCellClick;
 			view.ColumnHeaderMouseClick += (s, e) => { if (e.Button == MouseButtons.Left) SortBy(colsOf[this][e.ColumnIndex]); };
-			view.RowHeaderMouseClick += (s, e) => { DataRow r = RowAt(e.RowIndex) as DataRow; if (r != null && r.DetailGrids.Count > 0) r.DetailGrids[0].Collapsed = !r.DetailGrids[0].Collapsed; };
 			view.ColumnWidthChanged += (s, e) => { if (!syncing) colsOf[this][e.Column.Index].Width = e.Column.Width; };
 			view.CellMouseEnter += (s, e) => { Cell m = CellAt(e.RowIndex, e.ColumnIndex); if (m != null) m.RaiseEnter(true); };
 			view.CellMouseLeave += (s, e) => { Cell m = CellAt(e.RowIndex, e.ColumnIndex); if (m != null) m.RaiseEnter(false); };
 			view.MouseDoubleClick += (s, e) => { Cell m = CellAt(e.Location); if (m != null) m.RaiseDoubleClick(); else OnDoubleClick(e); };
 			view.MouseUp += ViewMouseUp;
-			view.KeyDown += (s, e) => OnKeyDown(e);
+			view.KeyDown += (s, e) => { keying = true; OnKeyDown(e); };
 			view.KeyPress += (s, e) => OnKeyPress(e);
-			view.KeyUp += (s, e) => { Cell m = view.CurrentCell == null ? null : CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex); if (m != null && m.HasKeyUp) m.RaiseKeyUp(e); else OnKeyUp(e); };
+			view.KeyUp += (s, e) => { keying = false; Cell m = view.CurrentCell == null ? null : CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex); if (m != null && m.HasKeyUp) m.RaiseKeyUp(e); else OnKeyUp(e); };
 		}
 
 		public SelectedRowList SelectedRows { get { return selected; } }
@@ -146,7 +147,7 @@ namespace Xceed.Grid
 			try
 			{
 				if (view.IsCurrentCellInEditMode) view.CancelEdit();
-				int first = view.FirstDisplayedScrollingRowIndex;
+				int first = view.FirstDisplayedScrollingRowIndex, cc = view.CurrentCell == null ? 0 : view.CurrentCell.ColumnIndex;
 				Row top = first >= 0 && first < rows.Count ? rows[first] : null;
 				view.Rows.Clear();
 				view.Columns.Clear();
@@ -156,7 +157,7 @@ namespace Xceed.Grid
 				{
 					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn { HeaderText = c.Title, Width = Math.Max(c.Width, 5), SortMode = DataGridViewColumnSortMode.Programmatic };
 					if (c.MinWidth > 2) dc.MinimumWidth = c.MinWidth;
-					if (c.HorizontalAlignment == HorizontalAlignment.Center && c.DataType != typeof(string)) dc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+					if (c.centered) dc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 					if (sorted.Count > 0 && sorted[0] == c) dc.HeaderCell.SortGlyphDirection = c.SortDirection == SortDirection.Descending ? System.Windows.Forms.SortOrder.Descending : System.Windows.Forms.SortOrder.Ascending;
 					view.Columns.Add(dc);
 				}
@@ -175,7 +176,7 @@ namespace Xceed.Grid
 				foreach (Row r in footers) { r.grid = this; if (r is CellRow && r.Visible) rows.Add(r); }
 				index.Clear();
 				if (cols.Count == 0) return;
-				int k = 0;
+				int k = shade = 0;
 				foreach (Row r in rows)
 				{
 					index[r] = k;
@@ -187,7 +188,7 @@ namespace Xceed.Grid
 					k++;
 				}
 				if (top != null && index.TryGetValue(top, out k)) view.FirstDisplayedScrollingRowIndex = k;
-				if (current != null && index.TryGetValue(current, out k)) view.CurrentCell = view[0, k];
+				if (current != null && index.TryGetValue(current, out k)) view.CurrentCell = view[Math.Min(cc, cols.Count - 1), k];
 				else view.CurrentCell = null;
 			}
 			catch { }
@@ -211,7 +212,7 @@ namespace Xceed.Grid
 			DataRow d = r as DataRow;
 			if (d != null)
 			{
-				int n = d.grid.styles.Count, i = d.Index;
+				int n = d.grid.styles.Count, i = shade++;
 				VisualGridElementStyle s = n > 0 ? d.grid.styles[i % n] as VisualGridElementStyle : null;
 				if (s != null && !s.BackColor.IsEmpty) gr.DefaultCellStyle.BackColor = s.BackColor;
 				if (d.grid != this) gr.DefaultCellStyle.Padding = new Padding(16, 0, 0, 0);
@@ -230,6 +231,8 @@ namespace Xceed.Grid
 			}
 		}
 
+		// Whether a change in the view comes from the user's mouse or keys (the view also moves on its own).
+		bool User { get { return keying || Control.MouseButtons != MouseButtons.None; } }
 		Row RowAt(int i) { return i >= 0 && i < rows.Count ? rows[i] : null; }
 		Cell CellAt(int r, int c) { Row row = RowAt(r); return row == null ? null : CellAt(row, c); }
 		Cell CellAt(Point p) { DataGridView.HitTestInfo h = view.HitTest(p.X, p.Y); return h.Type == DataGridViewHitTestType.Cell ? CellAt(h.RowIndex, h.ColumnIndex) : null; }
@@ -315,6 +318,7 @@ namespace Xceed.Grid
 			if (syncing) return;
 			Flush();
 			ShowSelection();
+			notified = selected.ToList();
 			if (SelectedRowsChanged != null) SelectedRowsChanged(this, EventArgs.Empty);
 		}
 		void ShowSelection()
@@ -332,10 +336,19 @@ namespace Xceed.Grid
 		void ViewSelectionChanged(object sender, EventArgs e)
 		{
 			if (syncing) return;
+			if (!User) { ShowSelection(); return; }
 			syncing = true;
 			if (SelectionMode == SelectionMode.None) view.ClearSelection();
 			selected.Reset(view.SelectedRows.Cast<DataGridViewRow>().OrderBy(g => g.Index).Select(g => RowAt(g.Index)).Where(r => r is DataRow));
 			syncing = false;
+			if (!notifying) { notifying = true; BeginInvoke((MethodInvoker)Notify); }
+		}
+		// Raises SelectedRowsChanged once the view's steps of one selection change are over, if it changed.
+		void Notify()
+		{
+			notifying = false;
+			if (notified.SequenceEqual(selected)) return;
+			notified = selected.ToList();
 			if (SelectedRowsChanged != null) SelectedRowsChanged(this, EventArgs.Empty);
 		}
 
@@ -377,6 +390,7 @@ namespace Xceed.Grid
 			InsertionRow ir = RowAt(e.RowIndex) as InsertionRow;
 			if (ir != null && ir.IsBeingEdited) BeginInvoke((MethodInvoker)delegate
 			{
+				if (view.CurrentCell != null && RowAt(view.CurrentCell.RowIndex) == ir) return;
 				if (view.IsCurrentCellInEditMode) view.EndEdit();
 				ir.EndEdit();
 				if (ir.IsBeingEdited) ir.CancelEdit();
@@ -413,6 +427,8 @@ namespace Xceed.Grid
 		void ViewMouseUp(object sender, MouseEventArgs e)
 		{
 			DataGridView.HitTestInfo h = view.HitTest(e.X, e.Y);
+			DataRow d = h.Type == DataGridViewHitTestType.RowHeader && e.Button == MouseButtons.Left ? RowAt(h.RowIndex) as DataRow : null;
+			if (d != null && d.DetailGrids.Count > 0) d.DetailGrids[0].Collapsed = !d.DetailGrids[0].Collapsed;
 			Cell m = h.Type == DataGridViewHitTestType.Cell ? CellAt(h.RowIndex, h.ColumnIndex) : null;
 			if (m == null || !m.HasMouseUp) { OnMouseUp(e); return; }
 			Rectangle b = view.GetCellDisplayRectangle(h.ColumnIndex, h.RowIndex, false);

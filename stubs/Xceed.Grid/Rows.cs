@@ -37,7 +37,8 @@ namespace Xceed.Grid
 		public bool ReadOnly { get; set; }
 		public string NullText { get; set; }
 		public IComparer DataComparer { get; set; }
-		public HorizontalAlignment HorizontalAlignment { get; set; }
+		internal bool centered;
+		public HorizontalAlignment HorizontalAlignment { get { return HorizontalAlignment.Center; } set { centered = true; } }
 		void Changed() { if (grid != null) grid.Dirty(); }
 	}
 

@@ -68,8 +68,8 @@ namespace Xceed.SmartUI.Controls.ToolBar
 		public new SmartItemCollection Items { get; }
 		public Style UIStyle { get; set; }
 		public ImageList ItemsImageList { get { return ImageList; } set { ImageList = value; foreach (SmartItem i in Items) i.SyncAll(); } }
-		public void BeginInit() { }
-		public void EndInit() { }
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 		SmartItem ISmartControl.SelectedItem { set { } }
 		void ISmartControl.SuspendUpdate() => SuspendLayout();
 		void ISmartControl.ResumeUpdate() => ResumeLayout();

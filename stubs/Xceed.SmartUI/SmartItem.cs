@@ -129,14 +129,14 @@ namespace Xceed.SmartUI
 			{
 				if (!(t is ToolStripComboBox)) t.Text = text;
 				t.ToolTipText = tip;
-				t.Available = visible;
+				t.Visible = visible;
 				t.Enabled = enabled;
 				ImageList il = Images;
 				t.Image = image ?? (imageIndex >= 0 && il != null && imageIndex < il.Images.Count ? il.Images[imageIndex] : null);
 				if (font != null) t.Font = font;
 				if (width > 0) { t.AutoSize = false; t.Width = width; }
 				if (t is ToolStripButton b) b.Checked = check;
-				if (t is ToolStripControlHost h && h.Control is CheckBox c) c.Checked = check;
+				if (t is ToolStripControlHost h && h.Control is CheckBox c) { c.Checked = check; c.BackColor = h.Owner?.BackColor ?? c.BackColor; }
 			}
 			else if (v is TabPage p) { p.Text = text; p.ImageIndex = imageIndex; }
 		}
@@ -167,7 +167,9 @@ namespace Xceed.SmartUI
 				return;
 			}
 			object v = it.ViewFor(l);
-			if (l is ToolStripItemCollection c) c.Insert(i, (ToolStripItem)v); else l.Insert(i, v);
+			if (l is ToolStripItemCollection c) c.Insert(i, (ToolStripItem)v);
+			else if (l is TabControl.TabPageCollection p) p.Insert(i, (TabPage)v);
+			else l.Insert(i, v);
 			if (v == it) return;
 			IList s = it.Items.Count > 0 ? it.Sub(v) : null;
 			for (int k = 0; k < it.Items.Count; k++) Put(s, k, it.Items[k]);

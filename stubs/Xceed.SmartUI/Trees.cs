@@ -10,7 +10,7 @@ namespace Xceed.SmartUI.Controls.TreeView
 {
 	public class SmartTreeView : System.Windows.Forms.TreeView, ISmartControl, ISupportInitialize
 	{
-		bool quiet;
+		bool quiet, dbl;
 
 		public SmartTreeView()
 		{
@@ -27,8 +27,8 @@ namespace Xceed.SmartUI.Controls.TreeView
 		public ImageList ItemsImageList { get { return ImageList; } set { ImageList = value; } }
 		public void SuspendUpdate() => BeginUpdate();
 		public void ResumeUpdate() => EndUpdate();
-		public void BeginInit() { }
-		public void EndInit() { }
+		void ISupportInitialize.BeginInit() { }
+		void ISupportInitialize.EndInit() { }
 		public SmartItem GetItemAtPoint(Point point) => GetNodeAt(point)?.Tag as SmartItem;
 
 		/// <summary>Setting it raises SelectedItemChanged when the selection changes, also before the tree is shown.</summary>
@@ -49,6 +49,22 @@ namespace Xceed.SmartUI.Controls.TreeView
 		{
 			base.OnAfterSelect(e);
 			if (!quiet) SelectedItemChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		// A double-click does not expand or collapse by itself; ItemDoubleClick handlers do that.
+		protected override void WndProc(ref Message m) { if (m.Msg == 0x203) dbl = true; base.WndProc(ref m); }
+		protected override void OnMouseUp(MouseEventArgs e) { dbl = false; base.OnMouseUp(e); }
+
+		protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+		{
+			if (dbl && e.Node.Tag is SmartItem i && !i.expanded) e.Cancel = true;
+			base.OnBeforeExpand(e);
+		}
+
+		protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+		{
+			if (dbl && e.Node.Tag is SmartItem i && i.expanded) e.Cancel = true;
+			base.OnBeforeCollapse(e);
 		}
 
 		protected override void OnNodeMouseDoubleClick(TreeNodeMouseClickEventArgs e)
@@ -129,9 +145,9 @@ namespace Xceed.SmartUI.Controls.OptionList
 		/// <summary>Shown on a bar or task pane group as a real check box.</summary>
 		internal override ToolStripItem NewView()
 		{
-			CheckBox c = new CheckBox { BackColor = Color.Transparent, AutoSize = true };
+			CheckBox c = new CheckBox { AutoSize = true };
 			c.CheckedChanged += (s, e) => SetChecked(c.Checked);
-			return new ToolStripControlHost(c);
+			return new ToolStripControlHost(c) { ControlAlign = ContentAlignment.MiddleLeft };
 		}
 	}
 }

@@ -91,7 +91,16 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 
 				this.Cursor = Cursors.WaitCursor;
 				bool isAdmin;
-				bool ok = Security.Authenticate(user, txtPassword.Text, out isAdmin);
+				bool ok;
+				// The account running the console is signed on already; any other account is
+				// checked with its password.
+				if (string.Compare(user, Environment.UserDomainName + "\\" + Environment.UserName, true) == 0)
+				{
+					isAdmin = new System.Security.Principal.WindowsPrincipal(System.Security.Principal.WindowsIdentity.GetCurrent()).IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
+					ok = true;
+				}
+				else
+					ok = Security.Authenticate(user, txtPassword.Text, out isAdmin);
 				this.Cursor = Cursors.Default;
 				if (!ok)
 				{

@@ -316,7 +316,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
             foreach (Control c in ParentControl.Controls)
             {
                 // skip DateTimePickerWFs
-                if (!(c is QuariTo.PolicyPatrol.UI.DateTimePickerWF))
+                if (c.GetType().FullName != "QuariTo.PolicyPatrol.UI.DateTimePickerWF")
                     LoadControls(c, ParentKey);
             }
         }
@@ -675,7 +675,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
             foreach (Control c in ParentControl.Controls)
             {
                 // skip DateTimePickerWFs
-                if (!(c is QuariTo.PolicyPatrol.UI.DateTimePickerWF))
+                if (c.GetType().FullName != "QuariTo.PolicyPatrol.UI.DateTimePickerWF")
                     SaveControls(c, ParentKey);
             }
         }

@@ -1,4 +1,4 @@
-namespace QuariTo.PolicyPatrol.Email.Administration.Utils
+namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
 	/// <summary>
 	/// Kinds of entries in PP4_USERS.TYPE.

@@ -12,7 +12,7 @@ namespace Console.Tests
 	/// Prepares what a start needs (data folder, registry values) and answers the modal dialogs
 	/// that a job opens, the way a user would.
 	/// </summary>
-	public class TestEnv : IDisposable
+	public partial class TestEnv : IDisposable
 	{
 		public const string ProductKey = @"Software\QuariTo\Policy Patrol\4.0";
 		public readonly string DataPath;

@@ -36,6 +36,7 @@ namespace Console.Tests
 			k.SetValue("TempPath", DataPath);
 			k.Close();
 			Registry.CurrentUser.DeleteSubKeyTree(ProductKey + @"\Computers", false);
+			Registry.LocalMachine.DeleteSubKeyTree(ProductKey + @"\Layout", false);
 			g_timer.Interval = 100;
 			g_timer.Tick += delegate
 			{
@@ -103,6 +104,7 @@ namespace Console.Tests
 		public void Dispose()
 		{
 			g_timer.Stop();
+			Registry.LocalMachine.DeleteSubKeyTree(ProductKey + @"\Layout", false);
 			try { Directory.Delete(DataPath, true); } catch { }
 		}
 	}

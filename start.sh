@@ -9,5 +9,6 @@ case "${1:-console}" in
   console)
     if [ -n "$DISPLAY" ]; then exec mono bin/PP4_Administration.exe "${@:2}"
     else exec xvfb-run -a mono bin/PP4_Administration.exe "${@:2}"; fi ;;
+  updater) exec mono-service --no-daemon -l:logs/updater.lock -d:"$ROOT" bin/PP4_UpdateManager.exe ;;
   *) echo "unknown program: $1 (not in the build yet)"; exit 2 ;;
 esac

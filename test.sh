@@ -3,11 +3,14 @@
 cd "$(dirname "$0")"
 ./build.sh || exit 1
 export MONO_IOMAP=all
-RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
-mkdir -p tests/results
+# The runner runs in the test's own process (no app domain, which Mono's WinForms can't unload), with
+# the test assembly's binding redirects as its configuration.
+rm -rf tests/results; mkdir -p tests/results/runner
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* tests/results/runner/
 rc=0
 for t in bin/*.Tests.dll; do
-  xvfb-run -a mono "$RUNNER" "$t" -parallel none -xml "tests/results/$(basename "$t").xml" || rc=1
+  cp "$t.config" tests/results/runner/xunit.console.exe.config
+  xvfb-run -a mono tests/results/runner/xunit.console.exe "$t" -noappdomain -parallel none -xml "tests/results/$(basename "$t").xml" || rc=1
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET

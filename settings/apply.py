@@ -9,7 +9,7 @@ for line in open(os.path.join(root, 'settings', 'registry.txt')):
         continue
     hive, key, name, typ, value = line.rstrip('\n').split('|')
     value = value.replace('@ROOT@', root)
-    folder = os.path.join(hives[hive], *key.split('\\'))
+    folder = os.path.join(hives[hive], *key.lower().split('\\'))
     os.makedirs(folder, exist_ok=True)
     path = os.path.join(folder, 'values.xml')
     text = open(path).read() if os.path.exists(path) else '<values>\n</values>\n'
@@ -19,3 +19,7 @@ for line in open(os.path.join(root, 'settings', 'registry.txt')):
     open(path, 'w').write(text.replace('</values>', entry + '</values>'))
 for d in ('data', 'logs', 'help'):
     os.makedirs(os.path.join(root, d), exist_ok=True)
+# the history database's schema, from which the ADODB stand-in makes the database
+if not os.path.exists(os.path.join(root, 'data', 'PP4_History.sql')):
+    import shutil
+    shutil.copy(os.path.join(root, 'settings', 'PP4_History.sql'), os.path.join(root, 'data'))

@@ -6,7 +6,7 @@ using QuariTo.PolicyPatrol.Email.Administration.Utils;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
-	public class ComponentDescriptor : BaseComponentDescriptor
+	public partial class ComponentDescriptor : BaseComponentDescriptor
 	{
         private PP_Computer g_computer;
         private string g_name;

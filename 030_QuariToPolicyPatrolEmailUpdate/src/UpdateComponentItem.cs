@@ -8,7 +8,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
     /// Updates one component, either through the native wrapper keyed by file name or through its
     /// update class, and tracks when the next update is due.
     /// </summary>
-    public class UpdateComponentItem
+    public partial class UpdateComponentItem
     {
         private string m_filename;
         private bool m_netcomponent;
@@ -140,12 +140,12 @@ namespace QuariTo.PolicyPatrol.Email.Update
                     nReloadComponents = 0;
                     // Passed by ref, so the preset 0 means no reload unless the update class sets
                     // it.
-                    m_updateClass.ReloadAfterUpdate(ref nReloadComponents);
+                    m_updateClass.ReloadAfterUpdate(out nReloadComponents);
                     ReloadComponents = nReloadComponents != 0;
                     sRunAppFilename = "";
                     // Only exactly 1 counts here, while the native path accepts any nonzero
                     // return.
-                    if (1 == m_updateClass.RunApplicationAfterUpdate(ref sRunAppFilename))
+                    if (1 == m_updateClass.RunApplicationAfterUpdate(out sRunAppFilename))
                     {
                         RunApplication = true;
                         ApplicationFilename = sRunAppFilename;

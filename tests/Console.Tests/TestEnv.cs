@@ -21,6 +21,8 @@ namespace Console.Tests
 		public Func<Form, bool> Answer = f => false;
 		private Timer g_timer = new Timer();
 		private Form g_last;
+		private System.Collections.Generic.Dictionary<string, object> g_saved = new System.Collections.Generic.Dictionary<string, object>
+			{ { "ComponentPath", null }, { "DataPath", null }, { "LogPath", null }, { "TempPath", null } };
 		private DateTime g_lastTime;
 
 		public TestEnv()
@@ -30,10 +32,11 @@ namespace Console.Tests
 			Environment.SetEnvironmentVariable("CODEBASE_DATA", DataPath);
 			Environment.SetEnvironmentVariable("ADODB_DATA", DataPath);
 			RegistryKey k = Registry.LocalMachine.CreateSubKey(ProductKey);
-			k.SetValue("ComponentPath", AppDomain.CurrentDomain.BaseDirectory);
-			k.SetValue("DataPath", DataPath);
-			k.SetValue("LogPath", DataPath);
-			k.SetValue("TempPath", DataPath);
+			foreach (string name in new System.Collections.Generic.List<string>(g_saved.Keys))
+			{
+				g_saved[name] = k.GetValue(name);
+				k.SetValue(name, name == "ComponentPath" ? AppDomain.CurrentDomain.BaseDirectory : DataPath);
+			}
 			k.Close();
 			Registry.CurrentUser.DeleteSubKeyTree(ProductKey + @"\Computers", false);
 			Registry.LocalMachine.DeleteSubKeyTree(ProductKey + @"\Layout", false);
@@ -104,6 +107,11 @@ namespace Console.Tests
 		public void Dispose()
 		{
 			g_timer.Stop();
+			// the registry values a start of the console uses are put back as they were
+			RegistryKey k = Registry.LocalMachine.CreateSubKey(ProductKey);
+			foreach (System.Collections.Generic.KeyValuePair<string, object> saved in g_saved)
+				if (saved.Value == null) k.DeleteValue(saved.Key, false); else k.SetValue(saved.Key, saved.Value);
+			k.Close();
 			Registry.LocalMachine.DeleteSubKeyTree(ProductKey + @"\Layout", false);
 			try { Directory.Delete(DataPath, true); } catch { }
 		}

@@ -82,6 +82,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 				else if (old is ucBaseTasklist) ((ucBaseTasklist)old).Leaving();
 			}
 			Client.Controls.Clear();
+			ToolBar.Items.Clear();
 			if (View != null)
 			{
 				View.Dock = DockStyle.Fill;

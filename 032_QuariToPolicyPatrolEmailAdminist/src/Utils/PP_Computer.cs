@@ -709,6 +709,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 componentfiles[23]		= sfoldername + "\\PP4_Users.DLL";
             }
 
+            for( int i = 0; i < componentfiles.Length; i++ )
+                componentfiles[i] = componentfiles[i].Replace('\\', System.IO.Path.DirectorySeparatorChar);
+
             // The status bar is sized to all 24 entries. StepStatus runs for missing files too, so
             // the bar still reaches the end.
             if( progform != null )

@@ -1,0 +1,187 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+using QuariTo.PolicyPatrol.Email.Administration.Resources;
+
+namespace Console.Tests
+{
+	/// <summary>
+	/// Console jobs on a plug-in's folder tree (002, the anti-virus node), from behind the licence gate.
+	/// </summary>
+	public class PluginFolderTests
+	{
+		private const string Dll = "PP4_AntiVirus.DLL";
+
+		private static string Value(PP_Computer c, string table, string filter, string field)
+		{
+			return DataUtils.GetTableValue(c.Codebase, table, filter, field);
+		}
+
+		private static string Rights(PP_Folder folder)
+		{
+			return Security.DecryptString(Value(folder.Component.Computer, "PP4_ADMIN_USER_RIGHTS", "FOLDER_ID=" + folder.FolderID + ".AND.AD_USR_ID=0", "RIGHTS")).Substring(10, 5);
+		}
+
+		/// <summary>Selects the Everyone row and clears one right as a user would.</summary>
+		private static void Untick(Form f, string right)
+		{
+			((ListView)TestEnv.Field(f, "listviewUsers")).Items[0].Selected = true;
+			foreach (CheckBox chk in ((Control)TestEnv.Field(f, "resPermissionControl1")).Controls)
+				if ((string)chk.Tag == right) chk.Checked = false;
+		}
+
+		[Fact]
+		public void ConnectSkipsAntiVirusWhileLicenceIsInvalid()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Dll)));
+				PP_Computer computer = env.Connect();
+				Assert.True(computer.IsConnected);
+				Assert.Null(computer.FindComponent(Dll));
+				Assert.Empty(computer.ComputerNode.Items);
+				Assert.False(DataUtils.RowExistsInTable(computer.Codebase, "PP4_COMPONENTS", "CMP_ID>0"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ComponentPropertiesShowComponentAndSaveEveryoneRights()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), Dll);
+				string name = null, user = null;
+				env.Answer = f =>
+				{
+					if (!(f is frmComponentProperties)) return false;
+					name = ((TextBox)TestEnv.Field(f, "txtName")).Text;
+					user = ((ListView)TestEnv.Field(f, "listviewUsers")).Items[0].Text;
+					Untick(f, "DELETE");
+					return TestEnv.Click(f, "btnOK");
+				};
+				Assert.True(component.ComponentProperties());
+				Assert.Equal(ResourceUtils.GetString("PP4_ANTIVIRUS_TASKPAD_LBLCAPTION"), name);
+				Assert.Equal(ResourceUtils.GetString("ALLFORMS_TABSECURITY_LBLEVERYONE"), user);
+				Assert.Equal("11101", Rights(component.ParentFolder));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void NewSubFolderIsStoredWithParentRightsAndDuplicateIsRefused()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), Dll);
+				int shown = 0;
+				env.Answer = f =>
+				{
+					if (!(f is frmNewFolder) || ++shown > 2) return false;
+					((TextBox)TestEnv.Field(f, "txtName")).Text = "Quarantine";
+					((TextBox)TestEnv.Field(f, "txtFolderDesc")).Text = "Held mail";
+					return TestEnv.Click(f, "btnOK");
+				};
+				Assert.True(component.ParentFolder.CreateSubFolder());
+				PP_Folder sub = (PP_Folder)component.ParentFolder.FolderNode.Items[0].Tag;
+				PP_Computer c = component.Computer;
+				Assert.Equal("Held mail", Value(c, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID + ".AND.PARENT_ID=" + component.ParentFolder.FolderID, "DESC"));
+				Assert.Equal("11111", Rights(sub));
+
+				shown = 0;
+				Assert.False(component.ParentFolder.CreateSubFolder());
+				Assert.Equal(2, shown);
+				Assert.True(env.SawDialog(ResourceUtils.GetString("FRM_NEWFOLDER_FOLDEREXISTS", "Quarantine")));
+				Assert.Single(component.ParentFolder.FolderNode.Items);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FolderPropertiesSaveDescriptionAndRights()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
+				env.Answer = f =>
+				{
+					if (!(f is frmFolderProperties)) return false;
+					((TextBox)TestEnv.Field(f, "txtFolderDesc")).Text = "Held mail";
+					Untick(f, "CREATE");
+					return TestEnv.Click(f, "btnOK");
+				};
+				Assert.True(sub.FolderProperties());
+				Assert.Equal("Held mail", Value(component.Computer, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID, "DESC"));
+				Assert.Equal("10111", Rights(sub));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void RenameRefusesSiblingNameThenStoresNewName()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), Dll);
+				component.ParentFolder.CreateSubFolderEx("Infected", "");
+				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
+				env.Answer = f =>
+				{
+					if (!(f is frmFolderProperties)) return false;
+					TextBox name = (TextBox)TestEnv.Field(f, "txtName");
+					name.Text = name.Text == "Quarantine" ? "infected" : "Held";
+					return TestEnv.Click(f, "btnOK");
+				};
+				Assert.True(sub.FolderProperties());
+				Assert.True(env.SawDialog(ResourceUtils.GetString("FRM_NEWFOLDER_FOLDEREXISTS", "infected")));
+				Assert.Equal("Held", Value(component.Computer, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID, "NAME"));
+				Assert.Equal("Held", sub.FolderNode.Text);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void MoveToFolderRefusesSourceAndReturnsOtherFolder()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Folder source = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
+				PP_Folder other = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Infected", ""));
+				frmMoveToFolder frm = new frmMoveToFolder(source, true);
+				var tree = (Xceed.SmartUI.Controls.TreeView.SmartTreeView)TestEnv.Field(frm, "treeviewItems");
+				int shown = 0;
+				env.Answer = f =>
+				{
+					if (f != frm) return false;
+					if (shown++ > 0) tree.SelectedItem = tree.Items[1];
+					return TestEnv.Click(f, "btnOK");
+				};
+				Assert.Equal(2, tree.Items.Count);
+				Assert.Same(source, tree.SelectedItem.Tag);
+				Assert.Equal(DialogResult.OK, frm.ShowDialog());
+				Assert.True(env.SawDialog(ResourceUtils.GetString("FRM_MOVETOFOLDER_VALIDATION_SOURCEANDDESTINATIONSAME")));
+				Assert.Same(other, frm.DestinationFolder);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void DeleteFolderRemovesRowAndNode()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
+				Assert.True(sub.DeleteFolder());
+				Assert.False(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID));
+				Assert.Empty(component.ParentFolder.FolderNode.Items);
+				Assert.True(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + component.ParentFolder.FolderID));
+				env.Main.Dispose();
+			}
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xceed.SmartUI.Controls.TreeView;
+using QuariTo.PolicyPatrol.Email.Administration;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+
+namespace Console.Tests
+{
+	public partial class TestEnv
+	{
+		/// <summary>Starts the console with the local computer, connects to it as the current user and returns its taskpad.</summary>
+		public Control Connect(out PP_Computer computer)
+		{
+			RegistryKey k = Registry.CurrentUser.CreateSubKey(ProductKey + @"\Computers\Local");
+			k.SetValue("Desc", ""); k.SetValue("IP", "127.0.0.1"); k.SetValue("Port", 23165);
+			k.SetValue("RemotePort", 8010); k.SetValue("IsLocal", 1); k.SetValue("AutoConnect", 0);
+			k.Close();
+			frmMain main = new frmMain(false);
+			main.Show();
+			Application.DoEvents();
+			SmartTreeView tree = (SmartTreeView)Field(main, "tvMain");
+			tree.SelectedItem = tree.Items[0].Items[0];
+			Application.DoEvents();
+			computer = (PP_Computer)tree.Items[0].Items[0].Tag;
+			Control pad = ((Panel)Field(main, "panelClient")).Controls[0];
+			Answer = f => f is frmLogin && Click(f, "btnOK");
+			Call(pad, "contextMenuConnect_Click", null, null);
+			return pad;
+		}
+
+		/// <summary>Closes a message box with Yes.</summary>
+		public static bool Yes(Form f)
+		{
+			if (f.GetType().Name != "MessageBoxForm") return false;
+			f.DialogResult = DialogResult.Yes;
+			f.Close();
+			return true;
+		}
+
+		/// <summary>A field of every row of a table, read through a new session as after a restart.</summary>
+		public static List<string> Rows(string table, string field)
+		{
+			List<string> l = new List<string>();
+			CodeBase.Data4 d = new CodeBase.Data4(new CodeBase.Code4(), table);
+			CodeBase.Field4 f = new CodeBase.Field4(d, field);
+			for (d.top(); d.eof() == 0; d.skip(1)) l.Add(f.str().Trim());
+			d.close();
+			return l;
+		}
+	}
+}

@@ -72,7 +72,7 @@ namespace Xceed.Grid
 		public static explicit operator CellRow(Cell c) { return new CellRow { cell = c }; }
 		public object Value { get { return cell == null ? null : cell.Value; } }
 		public virtual void EndEdit() { }
-		internal void CellChanged(Cell c) { GridControl g = Host; if (g != null) g.CellChanged(c); }
+		internal void CellChanged(Cell c) { if (c.Value != null && this is InsertionRow) ((InsertionRow)this).BeginEdit(); GridControl g = Host; if (g != null) g.CellChanged(c); }
 		// Gives the row a cell for every column of its grid that it lacks.
 		internal void Complete(GridBase g)
 		{

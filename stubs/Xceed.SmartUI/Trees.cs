@@ -29,15 +29,18 @@ namespace Xceed.SmartUI.Controls.TreeView
 		public void ResumeUpdate() => EndUpdate();
 		void ISupportInitialize.BeginInit() { }
 		void ISupportInitialize.EndInit() { }
+		// Mono's TreeView forgets its selected node when a dialog closes, so the item is kept here.
+		SmartItem selected;
 		public SmartItem GetItemAtPoint(Point point) => GetNodeAt(point)?.Tag as SmartItem;
 
 		/// <summary>Setting it raises SelectedItemChanged when the selection changes, also before the tree is shown.</summary>
 		public SmartItem SelectedItem
 		{
-			get { return SelectedNode?.Tag as SmartItem; }
+			get { return selected; }
 			set
 			{
 				if (value == SelectedItem) return;
+				selected = value;
 				quiet = true;
 				try { SelectedNode = value?.views.Find(v => v is TreeNode n && n.TreeView == this) as TreeNode; }
 				finally { quiet = false; }
@@ -48,6 +51,7 @@ namespace Xceed.SmartUI.Controls.TreeView
 		protected override void OnAfterSelect(TreeViewEventArgs e)
 		{
 			base.OnAfterSelect(e);
+			if (e.Node != null) selected = e.Node.Tag as SmartItem;
 			if (!quiet) SelectedItemChanged?.Invoke(this, EventArgs.Empty);
 		}
 

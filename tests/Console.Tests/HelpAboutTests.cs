@@ -29,9 +29,11 @@ namespace Console.Tests
 				// with the file there, the help viewer (MONO_HELP_VIEWER) is started on file and topic
 				File.WriteAllText(chm, "");
 				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", "pp-no-viewer");
-				HelpUtils.ShowHelp(env.Main, "AutomaticUpdates.htm");
+				int n = 0;
+				env.Answer = f => f is frmUpdateSettings && n++ == 0 && TestEnv.Click(f, "btnHelp");
+				TestEnv.Call(env.Pad, "taskUpdates_Click", null, null);
 				Assert.True(env.SawDialog(chm + "::/PP4.chm::AutomaticUpdates.htm"));
-				if (old != null) k.SetValue("HelpPath", old);
+								if (old != null) k.SetValue("HelpPath", old);
 				k.Close();
 				env.Main.Dispose();
 			}

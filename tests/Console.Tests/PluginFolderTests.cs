@@ -27,6 +27,7 @@ namespace Console.Tests
 		/// <summary>Selects the Everyone row and clears one right as a user would.</summary>
 		private static void Untick(Form f, string right)
 		{
+			((TabControl)TestEnv.Field(f, "tcMain")).SelectedTab = (TabPage)TestEnv.Field(f, "tabSecurity");
 			((ListView)TestEnv.Field(f, "listviewUsers")).Items[0].Selected = true;
 			foreach (CheckBox chk in ((Control)TestEnv.Field(f, "resPermissionControl1")).Controls)
 				if ((string)chk.Tag == right) chk.Checked = false;
@@ -37,7 +38,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Dll)));
+				Assert.True(File.Exists(Path.Combine(TestEnv.Bin, Dll)));
 				PP_Computer computer = env.Connect();
 				Assert.True(computer.IsConnected);
 				Assert.Null(computer.FindComponent(Dll));
@@ -79,7 +80,7 @@ namespace Console.Tests
 				int shown = 0;
 				env.Answer = f =>
 				{
-					if (!(f is frmNewFolder) || ++shown > 2) return false;
+					if (!(f is frmNewFolder) || ++shown > 1) return false;
 					((TextBox)TestEnv.Field(f, "txtName")).Text = "Quarantine";
 					((TextBox)TestEnv.Field(f, "txtFolderDesc")).Text = "Held mail";
 					return TestEnv.Click(f, "btnOK");

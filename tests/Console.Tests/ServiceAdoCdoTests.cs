@@ -17,7 +17,7 @@ namespace Console.Tests
 	/// </summary>
 	public class ServiceAdoCdoTests
 	{
-		private static string Bin = AppDomain.CurrentDomain.BaseDirectory;
+		private static string Bin = TestEnv.Bin;
 
 		// Settings as the console writes them, the history schema, an update site and the component folder.
 		private static UpdateComponentItem Component(TestEnv env, string updateXml)

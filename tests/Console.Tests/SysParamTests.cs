@@ -16,7 +16,6 @@ namespace Console.Tests
 			{
 				PP_Computer c;
 				Control pad = env.Connect(out c);
-				System.IO.File.WriteAllText("/tmp/h/log", string.Join("\n", env.Seen) + pad.GetType() + c.IsLocal + c.IP);
 				DataUtils.SetSystemParameter(c.Codebase, "OLD_PARAM", "1");
 				DataUtils.SetSystemParameter(c.Codebase, "$HIDDEN", "x");
 				bool hidden = true;

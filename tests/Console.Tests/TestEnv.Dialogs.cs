@@ -9,7 +9,7 @@ namespace Console.Tests
 {
 	public partial class TestEnv
 	{
-		/// <summary>Starts the console with the local computer, connects to it as the current user and returns its taskpad.</summary>
+		/// <summary>Starts the console with the local computer, connects to it as the current user (taking the offered evaluation serial) and returns its taskpad.</summary>
 		public Control Connect(out PP_Computer computer)
 		{
 			RegistryKey k = Registry.CurrentUser.CreateSubKey(ProductKey + @"\Computers\Local");
@@ -24,7 +24,7 @@ namespace Console.Tests
 			Application.DoEvents();
 			computer = (PP_Computer)tree.Items[0].Items[0].Tag;
 			Control pad = ((Panel)Field(main, "panelClient")).Controls[0];
-			Answer = f => f is frmLogin && Click(f, "btnOK");
+			Answer = f => f is frmLogin ? Click(f, "btnOK") : f is frmEvalLicense && Click(f, "btnClose");
 			Call(pad, "contextMenuConnect_Click", null, null);
 			return pad;
 		}

@@ -35,7 +35,7 @@ namespace Console.Tests
 		/// <summary>Does for one plug-in what PP_Computer.LoadComponents does after its licence test.</summary>
 		public PP_Component Plugin(PP_Computer computer, string file)
 		{
-			Assembly asm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
+			Assembly asm = Assembly.LoadFrom(Path.Combine(TestEnv.Bin, file));
 			Type type = asm.GetType("QuariTo.PolicyPatrol.Email.Administration.Components.ComponentDescriptor");
 			BaseComponentDescriptor descriptor = (BaseComponentDescriptor)Activator.CreateInstance(type, computer);
 			PP_Component component = new PP_Component(computer, asm, descriptor);
@@ -45,6 +45,8 @@ namespace Console.Tests
 			Node node = new Node();
 			node.Text = descriptor.Name;
 			node.Tag = component;
+			computer.ComputerNode.ParentSmartControl.ItemsImageList.Images.Add(descriptor.ComponentIcon);
+			node.ImageIndex = computer.ComputerNode.ParentSmartControl.ItemsImageList.Images.Count - 1;
 			component.ParentFolder = new PP_Folder(component, id, -1, "PARENT", descriptor.Name, descriptor.Description, node);
 			computer.ComputerNode.Items.Add(node);
 			return component;

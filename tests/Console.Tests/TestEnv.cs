@@ -15,6 +15,8 @@ namespace Console.Tests
 	public partial class TestEnv : IDisposable
 	{
 		public const string ProductKey = @"Software\QuariTo\Policy Patrol\4.0";
+		/// <summary>The build's output folder, where the console, its plug-ins and the tests are.</summary>
+		public static readonly string Bin = Path.GetDirectoryName(typeof(TestEnv).Assembly.Location);
 		public readonly string DataPath;
 		public readonly System.Collections.Generic.List<string> Seen = new System.Collections.Generic.List<string>();
 		/// <summary>Answers a dialog; returns false to leave it open for now.</summary>
@@ -35,7 +37,7 @@ namespace Console.Tests
 			foreach (string name in new System.Collections.Generic.List<string>(g_saved.Keys))
 			{
 				g_saved[name] = k.GetValue(name);
-				k.SetValue(name, name == "ComponentPath" ? AppDomain.CurrentDomain.BaseDirectory : DataPath);
+				k.SetValue(name, name == "ComponentPath" ? TestEnv.Bin : DataPath);
 			}
 			k.Close();
 			Registry.CurrentUser.DeleteSubKeyTree(ProductKey + @"\Computers", false);

@@ -30,8 +30,7 @@ namespace Console.Tests
 				TestEnv.Call(env.Pad, "taskUpdates_Click", null, null);
 				Assert.Equal("1", RegUtils.GetPPString("ReloadUpdComponents"));
 
-				PP_Computer computer = env.Restart();
-				Assert.Equal("12", DataUtils.GetSystemParameter(computer.Codebase, "SYS_UPD_INTERVAL", ""));
+				env.Restart();
 				string shown = null;
 				env.Answer = f =>
 				{

@@ -76,12 +76,16 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			if (rights != null && rights.View == false)
 				View = new ucForbidden();
 			Client.SuspendLayout();
-			foreach (Control old in Client.Controls)
+			Control[] olds = new Control[Client.Controls.Count];
+			Client.Controls.CopyTo(olds, 0);
+			Client.Controls.Clear();
+			foreach (Control old in olds)
 			{
 				if (old is ucBaseTaskpad) ((ucBaseTaskpad)old).Leaving();
 				else if (old is ucBaseTasklist) ((ucBaseTasklist)old).Leaving();
+				// the console's own pads are made anew for each selection; a component's pad is its own
+				if (old is ucMainTaskpad || old is ucComputerTaskpad || old is ucForbidden) old.Dispose();
 			}
-			Client.Controls.Clear();
 			ToolBar.Items.Clear();
 			if (View != null)
 			{

@@ -20,9 +20,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			try
 			{
 				string sFilename = RegUtils.GetPPString("HelpPath");
-                if (!sFilename.EndsWith("\\"))
-                    sFilename = sFilename + "\\";
-                sFilename = sFilename + "PP4.chm";
+                sFilename = System.IO.Path.Combine(sFilename, "PP4.chm");
 				if (!System.IO.File.Exists(sFilename))
 				{
 					MessageBox.Show(ResourceUtils.GetString("HELPUTILS_HELPFILENOTFOUND", "File not found (" + sFilename + ")"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -44,9 +42,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			try
 			{
 				string sFilename = RegUtils.GetPPString("HelpPath");
-                if (!sFilename.EndsWith("\\"))
-                    sFilename = sFilename + "\\";
-                sFilename = sFilename + "PP4.chm";
+                sFilename = System.IO.Path.Combine(sFilename, "PP4.chm");
 				if(!System.IO.File.Exists(sFilename))
 				{
 					MessageBox.Show(ResourceUtils.GetString("HELPUTILS_HELPFILENOTFOUND", "File not found (" + sFilename + ")"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1102,9 +1098,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 				try
 				{
 					sHelp = RegUtils.GetPPString("HelpPath");
-					if (!sHelp.EndsWith("\\"))
-						sHelp = sHelp + "\\";
-					sHelp = sHelp + "PP4.chm";
+					sHelp = System.IO.Path.Combine(sHelp, "PP4.chm");
 					if(!System.IO.File.Exists(sHelp))
 					{
 						MessageBox.Show(ResourceUtils.GetString("HELPUTILS_HELPFILENOTFOUND", "File not found (" + sHelp + ")"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);

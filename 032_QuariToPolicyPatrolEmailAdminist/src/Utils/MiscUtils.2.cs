@@ -13,14 +13,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 		public static string StripBackslash(string Path)
 		{
 			if (Path == null) return "";
-			return Path.TrimEnd('\\');
+			return Path.TrimEnd('\\', '/');
 		}
 
 		public static string CreatePathFilename(string Path, string Filename)
 		{
-			if (Path.EndsWith(@"\"))
-				return Path + Filename;
-			return Path + @"\" + Filename;
+			return System.IO.Path.Combine(Path, Filename);
 		}
 
 		public static string MskePathFilename(string Path, string Filename)

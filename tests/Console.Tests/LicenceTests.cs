@@ -44,7 +44,8 @@ namespace Console.Tests
 				Assert.Equal(1, listed);
 				Assert.True(env.SawDialog(Text("FRM_LICENSES_INVALIDLICENSE")));
 				Assert.True(env.SawDialog(Text("PP_COMPUTERPAD_TASKPAD_LICENSECHANGE_RECONNECT")));
-				Assert.Empty(TestEnv.Rows("PP4_LICENSES", "SERIAL"));
+				// with no serial left, the reconnect offers the evaluation again
+				Assert.Equal(2, env.Seen.Count(s => s.StartsWith("frmEvalLicense:")));
 				Assert.True(c.IsConnected);
 				Assert.False(c.HasValidLicense);
 			}

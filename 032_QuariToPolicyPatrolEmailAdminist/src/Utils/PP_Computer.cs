@@ -397,6 +397,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                         {
                             PP4_Licenses		licenses		= new PP4_Licenses();
                             Validator			validator		= new Validator();
+                            g_licenseList.Clear();
 
                             CodeBase.Data4		licenseData		= new CodeBase.Data4(g_cb,"PP4_LICENSES");
                             CodeBase.Field4		fld				= new CodeBase.Field4(licenseData,"Serial");

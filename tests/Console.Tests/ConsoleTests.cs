@@ -15,11 +15,11 @@ namespace Console.Tests
 	/// </summary>
 	public class ConsoleTests
 	{
-		private static frmMain Start(TestEnv env)
+		private static frmMain Start(TestEnv env, int autoConnect = 0)
 		{
 			RegistryKey k = Registry.CurrentUser.CreateSubKey(TestEnv.ProductKey + @"\Computers\Local");
 			k.SetValue("Desc", ""); k.SetValue("IP", "127.0.0.1"); k.SetValue("Port", 23165);
-			k.SetValue("RemotePort", 8010); k.SetValue("IsLocal", 1); k.SetValue("AutoConnect", 0);
+			k.SetValue("RemotePort", 8010); k.SetValue("IsLocal", 1); k.SetValue("AutoConnect", autoConnect);
 			k.Close();
 			frmMain main = new frmMain(false);
 			main.Show();
@@ -117,6 +117,20 @@ namespace Console.Tests
 				TestEnv.Call(Pad(main), "contextMenuDisonnect_Click", null, null);
 				Assert.False(computer.IsConnected);
 				Assert.Equal(1, node.ImageIndex);
+				main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void AutoConnectComputerIsConnectedAtStartAsTheWindowsUser()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				env.Answer = f => f is frmEvalLicense && Click(f, "btnClose");
+				frmMain main = Start(env, 1);
+				PP_Computer computer = (PP_Computer)Tree(main).Items[0].Items[0].Tag;
+				Assert.True(computer.IsConnected);
+				Assert.Equal(Environment.UserDomainName + "\\" + Environment.UserName, computer.User.Username);
 				main.Dispose();
 			}
 		}

@@ -52,7 +52,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 		}
 
 		/// <summary>
-		/// Connects every computer marked for auto-connect as the Windows user running the console.
+		/// Connects every computer marked for auto-connect as the Windows user running the console, named
+		/// as the logon dialog names it.
 		/// </summary>
 		public static void AutoConnect(Node Root, bool bInitConfig)
 		{
@@ -62,7 +63,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			{
 				PP_Computer computer = node.Tag as PP_Computer;
 				if (computer != null && computer.AutoConnect)
-					computer.Connect(id.Name, isAdmin, false, false, true, bInitConfig);
+					computer.Connect(Environment.UserDomainName + "\\" + Environment.UserName, isAdmin, false, false, true, bInitConfig);
 			}
 		}
 

@@ -10,5 +10,8 @@ case "${1:-console}" in
     if [ -n "$DISPLAY" ]; then exec mono bin/PP4_Administration.exe "${@:2}"
     else exec xvfb-run -a mono bin/PP4_Administration.exe "${@:2}"; fi ;;
   updater) exec mono-service --no-daemon -l:logs/updater.lock -d:"$ROOT" bin/PP4_UpdateManager.exe ;;
+  remote) exec mono-service --no-daemon -l:logs/remote.lock -d:"$ROOT" bin/PP4_RemoteManager.exe ;;
+  pop3) exec mono-service --no-daemon -l:logs/pop3.lock -d:"$ROOT" bin/PP4_POP3DL.exe ;;
+  web) exec mono 003_PolicyPatrol4CR/web/bin/WebHost.exe --root 003_PolicyPatrol4CR/web --address 127.0.0.1 --port 8080 ;;
   *) echo "unknown program: $1 (not in the build yet)"; exit 2 ;;
 esac

@@ -17,7 +17,7 @@ for line in open(os.path.join(root, 'settings', 'registry.txt')):
         continue
     entry = '<value name="%s" type="%s">%s</value>\n' % (html.escape(name), typ, html.escape(value))
     open(path, 'w').write(text.replace('</values>', entry + '</values>'))
-for d in ('data', 'logs', 'help'):
+for d in ('data', 'data/pending', 'data/pickup', 'logs', 'help'):
     os.makedirs(os.path.join(root, d), exist_ok=True)
 # the history database's schema, from which the ADODB stand-in makes the database
 if not os.path.exists(os.path.join(root, 'data', 'PP4_History.sql')):

@@ -7,7 +7,7 @@ using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components {
-	public class ComponentDescriptor : BaseComponentDescriptor {
+	public partial class ComponentDescriptor : BaseComponentDescriptor {
 		private PP_Computer		g_computer = null;
 		private string			g_name, g_filename, g_version, g_copyright, g_type, g_desc;
 		private System.Guid		g_guid;

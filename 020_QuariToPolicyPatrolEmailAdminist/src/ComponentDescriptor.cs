@@ -6,11 +6,10 @@ using System.Windows.Forms;
 using CodeBase;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.Email.Administration.TreeView;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
-    public class ComponentDescriptor : BaseComponentDescriptor
+    public partial class ComponentDescriptor : BaseComponentDescriptor
     {
 
         #region Private Vars

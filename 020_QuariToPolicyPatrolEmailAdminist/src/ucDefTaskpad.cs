@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using QuariTo.PolicyPatrol.Email.Administration;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.Email.Administration.Data.DefinitionSet;
 using System.Collections.Generic;
 using System.IO;
 using QuariTo.PolicyPatrol.Email.Administration.Components;

@@ -14,7 +14,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	/// Describes the languages component to the console: its identity, icons, taskpad, wizard,
 	/// property pages and tables.
 	/// </summary>
-	public class ComponentDescriptor : BaseComponentDescriptor
+	public partial class ComponentDescriptor : BaseComponentDescriptor
 	{
 		private PP_Computer g_computer = null;
 		private string g_name;

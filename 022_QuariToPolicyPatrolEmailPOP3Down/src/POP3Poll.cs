@@ -23,6 +23,22 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
         bool    m_UseSSL     = false;
         bool    m_Leave      = false;
 
+        public POP3Poll(string Server, short Port, string User, string Password, bool SecurePassword, bool UseSSL, bool LeaveCopyOnServer)
+        {
+            m_Server     = Server;
+            m_Port       = Port;
+            m_User       = User;
+            m_Password   = Password;
+            m_SecurePwd  = SecurePassword;
+            m_UseSSL     = UseSSL;
+            m_Leave      = LeaveCopyOnServer;
+
+            m_pop3wiz = new POP3Wizard();
+            m_pop3wiz.Server = Server;
+            m_pop3wiz.Port = Port;
+            m_pop3wiz.OnError += new _DPOP3WizardEvents_OnErrorEventHandler(m_pop3wiz_OnError);
+        }
+
         public void Dispose()
 		{
 			m_pop3wiz = null;
@@ -129,7 +145,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
                 string pu_filename = MiscUtils.CreatePathFilename(PickupPath,FilePrefix + System.Guid.NewGuid().ToString() + ".eml");
 
                 FileStream fs = new FileStream(pu_filename,FileMode.CreateNew,FileAccess.Write);
-				StreamWriter sw = new StreamWriter(fs);
+				StreamWriter sw = new StreamWriter(fs) { NewLine = "\r\n" };
 
 				sw.WriteLine("x-receiver:" + rcpt);
 				sw.WriteLine("Received: from " + m_Server + " by " + System.Environment.MachineName.ToString() + 

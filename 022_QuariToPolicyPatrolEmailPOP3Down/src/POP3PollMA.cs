@@ -47,7 +47,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
 		{
             ErrorMessage = "";
 
-            if(!m_pop3dl.Logon(ref ErrorMessage))
+            if(!m_pop3dl.Logon(out ErrorMessage))
 			    return false;
 
 			return true;
@@ -56,7 +56,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
 		public bool Logoff(out string ErrorMessage)
 		{
             ErrorMessage = "";
-            return m_pop3dl.Logoff(ref ErrorMessage);
+            return m_pop3dl.Logoff(out ErrorMessage);
 		}
 
 		public bool GetMessageCount(out int NoMsgs, out string ErrorMessage)
@@ -66,7 +66,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
 
 			// The message list must be read before MessageCount is taken. On failure NoMsgs stays
 			// 0.
-			if(!m_pop3dl.ReadMessageList(ref ErrorMessage))
+			if(!m_pop3dl.ReadMessageList(out ErrorMessage))
 				return false;
 
 			NoMsgs = m_pop3dl.MessageCount;
@@ -79,7 +79,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
             ErrorMessage = "";
             UIDL = "";
 
-            return m_pop3dl.GetUidl(nMsgIndex, ref UIDL, ref ErrorMessage);
+            return m_pop3dl.GetUidl(nMsgIndex, out UIDL, out ErrorMessage);
 		}
 	
 		/// <summary>
@@ -93,7 +93,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
 
 			// Any deletion from the server is requested as part of this read, before any pickup
 			// file is written.
-			if(!m_pop3dl.ReadMessage(nMsgIndex,DeleteAfterDownload,ref message, ref ErrorMessage))
+			if(!m_pop3dl.ReadMessage(nMsgIndex,DeleteAfterDownload,out message, out ErrorMessage))
 				return false;
 
             if(message.Length == 0)
@@ -198,11 +198,11 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
                         streamMsg.Close();
 
 
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(streamMsg);
+                        if(System.Runtime.InteropServices.Marshal.IsComObject(streamMsg)) System.Runtime.InteropServices.Marshal.ReleaseComObject(streamMsg);
                         streamMsg = null;
 
                         ds = null;
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(tmpMsg);
+                        if(System.Runtime.InteropServices.Marshal.IsComObject(tmpMsg)) System.Runtime.InteropServices.Marshal.ReleaseComObject(tmpMsg);
                         tmpMsg = null;
                         File.Delete(tmpfile);
                         
@@ -242,7 +242,7 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
             try
             {
                 FileStream fs = new FileStream(Filename,FileMode.CreateNew,FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs);
+                StreamWriter sw = new StreamWriter(fs) { NewLine = "\r\n" };
 
                 sw.WriteLine("x-receiver:" + XReceiver);
                 // zz gives the signed hour offset, e.g. +02, and the literal 00 completes it to

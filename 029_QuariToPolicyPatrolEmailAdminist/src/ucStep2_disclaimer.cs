@@ -466,7 +466,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             // 
             this.multiEditor.CanBrowseForFile = true;
             this.multiEditor.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.multiEditor.EditorFormat = QuariTo.PolicyPatrol.UI.PP4EditorFormat.TextHtml;
+            this.multiEditor.EditorFormat = QuariTo.PolicyPatrol.UI.PP4EditorFormat.PP4EditorFormatHtmlRtf;
             this.multiEditor.EditorFormatVisible = false;
             this.multiEditor.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.multiEditor.HtmlRtfFormatVisible = true;
@@ -475,8 +475,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             this.multiEditor.Name = "multiEditor";
             this.multiEditor.PlainText = "";
             this.multiEditor.RtfText = "";
-            this.multiEditor.SelectedEditor = QuariTo.PolicyPatrol.UI.PP4Editors.Html;
-            this.multiEditor.SelectedHtmlEditor = QuariTo.PolicyPatrol.UI.PP4HtmlEditors.Freetext;
+            this.multiEditor.SelectedEditor = QuariTo.PolicyPatrol.UI.PP4Editors.PP4EditorHtml;
+            this.multiEditor.SelectedHtmlEditor = QuariTo.PolicyPatrol.UI.PP4HtmlEditors.PP4HtmlEditorsHtmlEdit;
             this.multiEditor.Size = new System.Drawing.Size(576, 388);
             this.multiEditor.TabIndex = 20;
             this.multiEditor.WordWrap = true;

@@ -262,7 +262,7 @@ public class ucStep2_email : BaseUCWizard
 			// same as an empty HTML body. The warning only applies when the chosen format includes
 			// HTML.
 			if ((this.multiEditor.HtmlText.Length == 0) || (this.multiEditor.HtmlText.Equals("\r\n<P>&nbsp;</P>")))
-				if (this.multiEditor.EditorFormat == PP4EditorFormat.ooHtml || this.multiEditor.EditorFormat == PP4EditorFormat.ooHtmlAndText)
+				if (this.multiEditor.EditorFormat == PP4EditorFormat.PP4EditorFormatHtml || this.multiEditor.EditorFormat == PP4EditorFormat.PP4EditorFormatHtmlPlain)
 					{
 					if (ShowMessages && MessageBox.Show(this,
 														ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP2_EMAIL_VALIDATION_EMPTYHTML"),
@@ -273,7 +273,7 @@ public class ucStep2_email : BaseUCWizard
 					}
 			// The plain-text warning applies only to formats that include text.
 			if (this.multiEditor.PlainText.Length == 0)
-				if (this.multiEditor.EditorFormat == PP4EditorFormat.ooHtmlAndText || this.multiEditor.EditorFormat == PP4EditorFormat.ooText)
+				if (this.multiEditor.EditorFormat == PP4EditorFormat.PP4EditorFormatHtmlPlain || this.multiEditor.EditorFormat == PP4EditorFormat.PP4EditorFormatPlain)
 					{
 					if (ShowMessages && MessageBox.Show(this,
 														ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP2_EMAIL_VALIDATION_EMPTYPLAIN"),
@@ -351,7 +351,7 @@ public class ucStep2_email : BaseUCWizard
 			string strC_Date, strC_User, strLM_Date, strLM_User;
 			strDESC			= "";
 			strTagSuffix	= "";
-			ooFormat		= PP4EditorFormat.ooHtmlAndText;
+			ooFormat		= PP4EditorFormat.PP4EditorFormatHtmlPlain;
 			strSUBJECT		= "";
 			strHTML			= "";
 			strPLAIN		= "";
@@ -419,9 +419,9 @@ public class ucStep2_email : BaseUCWizard
 				// with the switch in SavePropertyData.
 				switch (pp_FORMAT.getInt())
 					{
-					case 1 : ooFormat = PP4EditorFormat.ooHtml; break;
-					case 2 : ooFormat = PP4EditorFormat.ooText; break;
-					case 3 : ooFormat = PP4EditorFormat.ooHtmlAndText; break;
+					case 1 : ooFormat = PP4EditorFormat.PP4EditorFormatHtml; break;
+					case 2 : ooFormat = PP4EditorFormat.PP4EditorFormatPlain; break;
+					case 3 : ooFormat = PP4EditorFormat.PP4EditorFormatHtmlPlain; break;
 					}
 	
 				strC_Date			= pp_C_DATE.str();
@@ -531,13 +531,13 @@ public class ucStep2_email : BaseUCWizard
 				// these three cases leaves the FORMAT field as it was in the record.
 				switch ((PP4EditorFormat)this.ItemDataList.GetItemValue("FORMAT"))
 					{
-					case PP4EditorFormat.ooHtml:
+					case PP4EditorFormat.PP4EditorFormatHtml:
 						fldFORMAT.assignInt(1);
 						break;
-					case PP4EditorFormat.ooText:
+					case PP4EditorFormat.PP4EditorFormatPlain:
 						fldFORMAT.assignInt(2);
 						break;
-					case PP4EditorFormat.ooHtmlAndText:
+					case PP4EditorFormat.PP4EditorFormatHtmlPlain:
 						fldFORMAT.assignInt(3);
 						break;
 					}
@@ -970,7 +970,7 @@ public class ucStep2_email : BaseUCWizard
 		// 
 		this.multiEditor.CanBrowseForFile = true;
 		this.multiEditor.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.multiEditor.EditorFormat = PP4EditorFormat.ooHtmlAndText;
+		this.multiEditor.EditorFormat = PP4EditorFormat.PP4EditorFormatHtmlPlain;
 		this.multiEditor.EditorFormatVisible = true;
 		this.multiEditor.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 		this.multiEditor.HtmlRtfFormatVisible = false;
@@ -982,8 +982,8 @@ public class ucStep2_email : BaseUCWizard
 		this.multiEditor.PlainText = "";
 		this.multiEditor.RtfText = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang2057{\\fonttbl{\\f0\\fnil\\fcharset0 Courier New;}}" +
 			"\r\n\\viewkind4\\uc1\\pard\\f0\\fs20\\par\r\n}\r\n" + "\0";
-		this.multiEditor.SelectedEditor = PP4Editors.ooTextEditor;
-		this.multiEditor.SelectedHtmlEditor = PP4HtmlEditors.ooHtmlEditor;
+		this.multiEditor.SelectedEditor = PP4Editors.PP4EditorRtf;
+		this.multiEditor.SelectedHtmlEditor = PP4HtmlEditors.PP4HtmlEditorsHtmlEdit;
 		this.multiEditor.Size = new System.Drawing.Size(576, 260);
 		this.multiEditor.TabIndex = 20;
 		this.multiEditor.WordWrap = true;

@@ -291,13 +291,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						// and no row is appended. Any other enum value leaves FORMAT blank.
 						switch((UI.PP4EditorFormat)ItemDataList.GetItemValue("FORMAT",null))
 						{
-							case UI.PP4EditorFormat.Plain:
+							case UI.PP4EditorFormat.PP4EditorFormatPlain:
 								dbf_status_format.assignInt(1);
 								break;
-							case UI.PP4EditorFormat.Html:
+							case UI.PP4EditorFormat.PP4EditorFormatHtml:
 								dbf_status_format.assignInt(2);
 								break;
-							case UI.PP4EditorFormat.Rtf:
+							case UI.PP4EditorFormat.PP4EditorFormatHtmlRtf:
 								dbf_status_format.assignInt(3);
 								break;
 						}

@@ -80,6 +80,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			d.close();
 		}
 
+		public static void SetSystemParameter(Code4 cb, string ParamName, int Value)
+		{
+			SetSystemParameter(cb, ParamName, Value.ToString());
+		}
+
 		public static void DelSystemParameter(Code4 cb, string ParamName)
 		{
 			Data4 d = new Data4(cb, "PP4_SYSPARAMS");
@@ -105,6 +110,55 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			set.free();
 			d.close();
 			return found;
+		}
+
+		public static bool RowExistsInTable(Code4 cb, string Table, string Field, string Value, bool IgnoreCase)
+		{
+			Data4 d = new Data4(cb, Table);
+			if (cb.errorCode != 0) { cb.errorCode = 0; return false; }
+			Field4 f = new Field4(d, Field);
+			bool found = false;
+			for (d.top(); d.eof() == 0 && !found; d.skip(1))
+				found = string.Compare(f.str().Trim(), Value.Trim(), IgnoreCase) == 0;
+			d.close();
+			return found;
+		}
+
+		public static int GetNextPKEx(Code4 cb, string Table, string Field)
+		{
+			Data4 d = new Data4(cb, Table);
+			int id = GetNextPKEx(d, Field);
+			d.close();
+			return id;
+		}
+
+		/// <summary>
+		/// Appends a copy of each record that matches the filter, with the given field/value pairs
+		/// replaced. False when nothing matched or an append failed.
+		/// </summary>
+		public static bool DuplicateRecord(Code4 cb, string Table, string Filter, params string[] FieldValues)
+		{
+			Data4 d = new Data4(cb, Table);
+			if (cb.errorCode != 0) { cb.errorCode = 0; return false; }
+			System.Collections.Generic.List<int> recs = new System.Collections.Generic.List<int>();
+			Relate4set set = new Relate4set(d);
+			set.querySet(Filter);
+			for (set.top(); set.eof() == 0; set.skip(1))
+				recs.Add(d.recNo());
+			set.free();
+			bool ok = recs.Count > 0;
+			d.lockAll();
+			foreach (int rec in recs)
+			{
+				d.go(rec);
+				d.appendStart(0);
+				for (int i = 0; i + 1 < FieldValues.Length; i += 2)
+					new Field4(d, FieldValues[i]).assign(FieldValues[i + 1] + "\0");
+				ok &= d.append() == 0;
+			}
+			d.unlock();
+			d.close();
+			return ok;
 		}
 
 		public static string GetTableValue(Code4 cb, string Table, string Filter, string Field)
@@ -168,6 +222,59 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			}
 			d.close();
 			return !listed || !BadUser;
+		}
+
+		/// <summary>Next key for Field in an open table: highest value + 1.</summary>
+		public static int GetNextPKEx(Data4 d, string Field)
+		{
+			Field4 f = new Field4(d, Field);
+			int max = 0;
+			for (d.top(); d.eof() == 0; d.skip(1))
+				max = Math.Max(max, f.getInt());
+			return max + 1;
+		}
+
+		/// <summary>True when Table has a row whose Field equals Value (IgnoreCase: any case) and Field2 equals Value2.</summary>
+		public static bool RowExistsInTable(Code4 cb, string Table, string Field, string Value, bool IgnoreCase, string Field2, int Value2)
+		{
+			Data4 d = new Data4(cb, Table);
+			if (cb.errorCode != 0) { cb.errorCode = 0; return false; }
+			Field4 f = new Field4(d, Field), f2 = new Field4(d, Field2);
+			bool found = false;
+			for (d.top(); !found && d.eof() == 0; d.skip(1))
+				found = string.Compare(f.str().Trim(), Value.Trim(), IgnoreCase) == 0 && f2.getInt() == Value2;
+			d.close();
+			return found;
+		}
+
+		/// <summary>
+		/// Field names offered for %[]field[]% placeholders: user, message, date/time, counter and other fields.
+		/// </summary>
+		public static void GetFieldLists(Code4 cb, out string[] UserFields, out string[] MessageFields, out string[] DateTimeFields, out string[] CounterFields, out string[] OtherFields)
+		{
+			UserFields = new string[] { "User name", "User email" };
+			MessageFields = new string[] { "Sender", "Recipients", "Subject", "Message date" };
+			DateTimeFields = new string[] { "Date", "Time" };
+			CounterFields = new string[0];
+			OtherFields = new string[] { "Server name" };
+		}
+
+		/// <summary>
+		/// The same fields by category (the tag editor's menu captions) for the MultiEditor field menu.
+		/// </summary>
+		public static void GetFieldListsEx(Code4 cb, out QuariTo.PolicyPatrol.UI.PP4FieldNamesList FieldNames)
+		{
+			string[][] lists = new string[5][];
+			GetFieldLists(cb, out lists[0], out lists[1], out lists[2], out lists[3], out lists[4]);
+			string[] keys = { "USER", "MESSAGE", "DATETIME", "COUNTERS", "OTHER" };
+			FieldNames = new QuariTo.PolicyPatrol.UI.PP4FieldNamesList();
+			for (int i = 0; i < keys.Length; i++)
+			{
+				if (lists[i].Length == 0) continue;
+				System.Collections.SortedList fields = new System.Collections.SortedList();
+				foreach (string field in lists[i]) fields[field] = field;
+				FieldNames.FieldCategories[Resources.ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_" + keys[i])] = fields;
+			}
 		}
 	}
 }

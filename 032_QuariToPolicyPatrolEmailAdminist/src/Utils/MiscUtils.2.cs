@@ -90,6 +90,28 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			return new string(chars);
 		}
 
+		/// <summary>
+		/// A hash that is the same on every platform: the SHA-1 digest of the UTF-8 text in 40 hex digits.
+		/// </summary>
+		public static string GetAltHashCode(string Text)
+		{
+			using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
+				return BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(Text))).Replace("-", "");
+		}
+
+		public static int GetPercentage(int Current, int Total)
+		{
+			return Total > 0 ? (int)((long)Current * 100 / Total) : 0;
+		}
+
+		/// <summary>
+		/// "yyyyMMdd", "yyyyMMddHHmm" or "yyyyMMddHHmmss"; throws FormatException on anything else.
+		/// </summary>
+		public static DateTime ConvertDateStringToDate(string Value)
+		{
+			return DateTime.ParseExact(Value.Trim(), new string[] { "yyyyMMdd", "yyyyMMddHHmm", "yyyyMMddHHmmss" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None);
+		}
+
 		public static DateTime StrDateToDate(string strDate)
 		{
 			strDate = strDate.Trim();
@@ -100,6 +122,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 					Convert.ToInt32(strDate.Substring(8, 2)), Convert.ToInt32(strDate.Substring(10, 2)), Convert.ToInt32(strDate.Substring(12, 2)));
 			else
 				return DateTime.Now;
+		}
+
+		/// <summary>
+		/// Replaces every line break (CRLF, CR or LF) with ReplaceWith.
+		/// </summary>
+		public static string StripLineBreaks(string InputString, string ReplaceWith)
+		{
+			return InputString.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", ReplaceWith);
 		}
 	}
 }

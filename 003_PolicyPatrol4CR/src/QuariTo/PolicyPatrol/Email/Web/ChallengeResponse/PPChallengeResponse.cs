@@ -309,7 +309,7 @@ namespace QuariTo.PolicyPatrol.Email.Web.ChallengeResponse
 
 		private static bool IsInFolder(string FolderPath, string PathFilename)
 		{
-			string Folder = System.IO.Path.GetFullPath(MiscUtils.MakeFilename(FolderPath, "")).TrimEnd('\\');
+			string Folder = System.IO.Path.GetFullPath(MiscUtils.MakeFilename(FolderPath, "")).TrimEnd('\\', '/');
 			string Parent = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(PathFilename));
 			return Parent != null && string.Equals(Folder, Parent.TrimEnd('\\'), StringComparison.OrdinalIgnoreCase);
 		}
@@ -475,7 +475,7 @@ namespace QuariTo.PolicyPatrol.Email.Web.ChallengeResponse
 
 		public static string GetFilename(string PathFilename)
 		{
-			int lastslash = PathFilename.LastIndexOf("\\");
+			int lastslash = PathFilename.LastIndexOfAny(new char[] { '\\', '/' });
             if (lastslash == -1)
                 return PathFilename;
             else

@@ -372,11 +372,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 						PPE_MonitoringCacheFolder oMonitorCacheFolder = oCache.GetByID(f4FOLDERS_PARENT_ID.getInt(),true);
 						if (oMonitorCacheFolder != null)
 						{
-							oMonitorCacheFolder.Children.Add(f4MONITOR_MONITOR_ID.getInt(),f4MONITOR_NAME.str(),f4MONITOR_DESC.str(),f4MONITOR_PATH.str());
+							oMonitorCacheFolder.Children.Add(f4MONITOR_MONITOR_ID.getInt(),f4MONITOR_NAME.str(),f4MONITOR_DESC.str(),f4MONITOR_PATH.str(),null);
 						}
 						else
 						{
-							oCache.Add(f4MONITOR_MONITOR_ID.getInt(),f4MONITOR_NAME.str(),f4MONITOR_DESC.str(),f4MONITOR_PATH.str());
+							oCache.Add(f4MONITOR_MONITOR_ID.getInt(),f4MONITOR_NAME.str(),f4MONITOR_DESC.str(),f4MONITOR_PATH.str(),null);
 						}
 					}
 					d4MONITOR_FOLDERS.skip(1);

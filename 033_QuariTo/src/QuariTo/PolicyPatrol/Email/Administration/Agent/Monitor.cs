@@ -126,7 +126,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 									
 									// Releases the COM message at once rather than waiting for
 									// garbage collection.
-									Marshal.ReleaseComObject(msg);
+									if (Marshal.IsComObject(msg)) Marshal.ReleaseComObject(msg);
 									msg = null;
 								}
 								// Deleted messages are not remembered, since they will not be

@@ -1,0 +1,1 @@
+<%@ Application Inherits="PolicyPatrol4CR.Global" %>

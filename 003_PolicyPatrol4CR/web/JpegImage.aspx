@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="QuariTo.PolicyPatrol.Email.Web.ChallengeResponse.JpegImage" %>

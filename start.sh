@@ -12,6 +12,7 @@ case "${1:-console}" in
   updater) exec mono-service --no-daemon -l:logs/updater.lock -d:"$ROOT" bin/PP4_UpdateManager.exe ;;
   remote) exec mono-service --no-daemon -l:logs/remote.lock -d:"$ROOT" bin/PP4_RemoteManager.exe ;;
   pop3) exec mono-service --no-daemon -l:logs/pop3.lock -d:"$ROOT" bin/PP4_POP3DL.exe ;;
+  agent) exec mono-service --no-daemon -l:logs/agent.lock -d:"$ROOT" bin/PPE_FldAgent.exe ;;
   web) exec mono 003_PolicyPatrol4CR/web/bin/WebHost.exe --root 003_PolicyPatrol4CR/web --address 127.0.0.1 --port 8080 ;;
   *) echo "unknown program: $1 (not in the build yet)"; exit 2 ;;
 esac

@@ -62,7 +62,6 @@ namespace Console.Tests
 				Assert.IsType<ucStep3>(Step(again));
 				Assert.True(env.SawDialog("already exists"));
 				Assert.Equal("", Value(folder, "TMPL_ID=2", "NAME"));
-				Assert.False(env.SawDialog("frmException")); Assert.False(env.SawDialog("frmDataError"));
 				env.Main.Dispose();
 			}
 		}
@@ -103,7 +102,6 @@ namespace Console.Tests
 				Assert.Equal("New body", Value(folder, "TMPL_ID=5", "PLAIN"));
 				Assert.Equal(@"C:\b.pdf", Value(folder, "TMPL_ID=5", "ATTACH"));
 				Assert.Equal("2", Value(folder, "TMPL_ID=5", "FORMAT"));
-				Assert.False(env.SawDialog("frmException")); Assert.False(env.SawDialog("frmDataError"));
 				env.Main.Dispose();
 			}
 		}

@@ -19,7 +19,8 @@ for line in open(os.path.join(root, 'settings', 'registry.txt')):
     open(path, 'w').write(text.replace('</values>', entry + '</values>'))
 for d in ('data', 'data/pending', 'data/pickup', 'logs', 'help'):
     os.makedirs(os.path.join(root, d), exist_ok=True)
-# the history database's schema, from which the ADODB stand-in makes the database
-if not os.path.exists(os.path.join(root, 'data', 'PP4_History.sql')):
-    import shutil
-    shutil.copy(os.path.join(root, 'settings', 'PP4_History.sql'), os.path.join(root, 'data'))
+# the schemas from which the ADODB stand-in makes the history and mail-backup databases
+import shutil
+for schema in ('PP4_History.sql', 'PP4Backup.sql'):
+    if not os.path.exists(os.path.join(root, 'data', schema)):
+        shutil.copy(os.path.join(root, 'settings', schema), os.path.join(root, 'data'))

@@ -235,7 +235,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                                         // the user but does not stop the wizard. Sink registration
                                         // still goes ahead.
                                         if (!remoteMonitor.AssignPublicFolderRights(adminPath, svcAccUncPath, credUser, credPass, out remoteConnectErr)) {
-                                            QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Normal, "Agent: Failed to assign rights. Error:" + remoteConnectErr);
+                                            QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Information, "Agent: Failed to assign rights. Error:" + remoteConnectErr);
                                             // PATH is stored URL-encoded, so it is decoded only
                                             // for display in the message.
                                             MessageBox.Show(this, ResourceUtils.GetString("PP4_AGENTS_WIZARD_STEP3_ERR_FAILEDTOASSIGNFOLDERRIGHTS", svcAccUncPath, System.Web.HttpUtility.UrlDecode(this.ItemDataList.GetItemValueStr("PATH", "")), remoteConnectErr), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -248,7 +248,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                                         QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile("Agent: Assigning service account rights to folder:" + folderPath);
 
                                         if (!remoteMonitor.AssignPublicFolderRights(folderPath, svcAccUncPath, credUser, credPass, out remoteConnectErr)) {
-                                            QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Normal, "Agent: Failed to assign rights. Error:" + remoteConnectErr);
+                                            QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Information, "Agent: Failed to assign rights. Error:" + remoteConnectErr);
                                             MessageBox.Show(this, ResourceUtils.GetString("PP4_AGENTS_WIZARD_STEP3_ERR_FAILEDTOASSIGNFOLDERRIGHTS", svcAccUncPath, System.Web.HttpUtility.UrlDecode(this.ItemDataList.GetItemValueStr("PATH", "")), remoteConnectErr), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                     }

@@ -9,7 +9,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 	using ADODB;
 	using System.IO;
 	using Microsoft.Win32;
-	using QuariTo.PolicyPatrol.Resources;
 	using QuariTo.PolicyPatrol.Email.Administration.Utils;
 	using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
@@ -123,7 +122,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 				ProgressFormEx progForm = null;
 				LogUtils.LogToFile(@"MailBackup: Find started");
 				if(dbConnection.Length==0) {
-					LogUtils.LogToFile(PP_LogTypeEnum.TraceError, @"MailBackup: No Connection string");
+					LogUtils.LogToFile(PP_LogTypeEnum.Error, @"MailBackup: No Connection string");
 					MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_NOARCHIVESPECIFIED"), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					return;
 				}
@@ -147,7 +146,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 						}
 					}
 					catch {}
-					LogUtils.LogToFile(PP_LogTypeEnum.TraceError, @"MailBackup: Connection failed:" + strErrorMessage);
+					LogUtils.LogToFile(PP_LogTypeEnum.Error, @"MailBackup: Connection failed:" + strErrorMessage);
 					MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_SQLSERVER_ERR_CONNECT", strErrorMessage), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -299,7 +298,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 						}
 					}
 					catch {}
-					LogUtils.LogToFile(PP_LogTypeEnum.TraceCriticalError, @"MailBackup: Error while searching" + strErrorMessage);
+					LogUtils.LogToFile(PP_LogTypeEnum.Exception, @"MailBackup: Error while searching" + strErrorMessage);
 					MessageBox.Show(this.FindForm(), ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_SQLSERVER_ERR_READ", strErrorMessage), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				finally {

@@ -36,7 +36,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				string sConnection = QuariTo.PolicyPatrol.Email.Administration.Utils.DataUtils.GetSystemParameter(base.Folder.Component.Computer.Codebase, "$SYS_BACKUP_CONNECTION", "");
 				if(sConnection.Length == 0)
 				{
-					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: No Connection string");
+					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: No Connection string");
 					System.Windows.Forms.MessageBox.Show(base.FindForm(), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_NOARCHIVESPECIFIED"), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -70,7 +70,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					}
 					catch{}
 
-					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Connection failed:" + sMsg);
+					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Connection failed:" + sMsg);
 					System.Windows.Forms.MessageBox.Show(base.FindForm(), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_SQLSERVER_ERR_CONNECT", sMsg), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -106,7 +106,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 									string sError = "";
 									if(!QuariTo.PolicyPatrol.Email.Administration.Utils.MiscUtils.ZipDecompressBuffer(ref bResult, out sError))
 									{
-										QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Decompression failed (Error:" + sError + ")");
+										QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Decompression failed (Error:" + sError + ")");
 										// The progress form is closed on both the failure and
 										// success paths. On failure the method returns, so the
 										// rest of the selected messages are not shown.
@@ -158,19 +158,19 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							{
 								// This is caught per message, so one unreadable message does not
 								// stop the rest of the selection.
-								QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Failed to view message (Error:" + err.Message + ")");
+								QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Failed to view message (Error:" + err.Message + ")");
 								System.Windows.Forms.MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_CANNOTVIEW", err.Message), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 						}
 						else
 						{							
-							QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: No message content found");
+							QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: No message content found");
 							System.Windows.Forms.MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_ERR_NOMSGCONTENT"), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
 					}
 					else
 					{
-						QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Message not found");
+						QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Message not found");
 						System.Windows.Forms.MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_ERR_MSGNOTFOUND"), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);						
 					}
 					rsMessages.Close();
@@ -198,7 +198,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		private void btnRestore_Click(object sender, System.EventArgs e)
 		{
 			QuariTo.PolicyPatrol.Email.Administration.Components.frmRestore frm;
-			string sMsg, sEmail;
+			string sMsg = "", sEmail;
 			string sRestoreEmail;
 			QuariTo.PolicyPatrol.Email.Administration.Utils.ProgressFormEx frmProgress;
 			ADODB._Connection		dbConn;
@@ -231,7 +231,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					{
 						if(!this.GetEmailAddress(sRestoreEmail, out sRestoreEmail, out sEmail))
 						{
-							QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Failed to find email address:" + sRestoreEmail);
+							QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Failed to find email address:" + sRestoreEmail);
 							System.Windows.Forms.MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_EMAILADDRESSNOTFOUND", sRestoreEmail), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 							continue;
 						}    
@@ -248,7 +248,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				sConnection = QuariTo.PolicyPatrol.Email.Administration.Utils.DataUtils.GetSystemParameter(base.Folder.Component.Computer.Codebase, "$SYS_BACKUP_CONNECTION", "");
 				if(sConnection.Length == 0)
 				{
-					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: No Connection string");
+					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: No Connection string");
 					frmProgress.CloseIt();
 					System.Windows.Forms.MessageBox.Show(base.FindForm(), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_NOARCHIVESPECIFIED"), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
@@ -279,7 +279,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					}
 					catch{}
 
-					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Connection failed:" + sEmail);
+					QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Connection failed:" + sEmail);
 					System.Windows.Forms.MessageBox.Show(base.FindForm(), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_SQLSERVER_ERR_CONNECT", sEmail), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -478,7 +478,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 									QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile("MailBackup: Decompressing message");
 									if(!QuariTo.PolicyPatrol.Email.Administration.Utils.MiscUtils.ZipDecompressBuffer(ref bResult, out sMsg))
 									{
-										QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Decompression failed (Error:" + sMsg + ")");
+										QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Decompression failed (Error:" + sMsg + ")");
 										frmProgress.CloseIt();
 										System.Windows.Forms.MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_FAILEDTOUNZIP", sMsg), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 										return;
@@ -573,7 +573,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 								
 								if(!bSuccess)
 								{
-									QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.LogError, "MailBackup: Failed to restore message to mailbox '" + de.Key.ToString() + "' (Error:" + sMsg + ")");
+									QuariTo.PolicyPatrol.Email.Administration.Utils.LogUtils.LogToFile(QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LogTypeEnum.Error, "MailBackup: Failed to restore message to mailbox '" + de.Key.ToString() + "' (Error:" + sMsg + ")");
 									frmProgress.Hide();
 									System.Windows.Forms.MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_CANNOTRESTORE", de.Key.ToString(), sMsg), QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 									frmProgress.Show();

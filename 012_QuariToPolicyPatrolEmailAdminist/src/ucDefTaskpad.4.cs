@@ -13,7 +13,6 @@ using Xceed.Grid;
 using Xceed.Grid.Collections;
 using Xceed.Utils.Math;
 using redutils = QuariTo.PolicyPatrol.Email.Administration.Utils;
-using msft_utils = QuariTo.PolicyPatrol.Email.Administration.Utils.Users_Local_Admins_Util;
 
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
@@ -35,7 +34,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// Only Yes continues; both No and Cancel abort without touching the database.
 				if (MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_DELETE_CONFIRM"), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning) != DialogResult.Yes)
 					return;
-				LogUtils.LogToFile(PP_LogTypeEnum.DEBUGOUT, "MailBackup: Delete started");
+				LogUtils.LogToFile(PP_LogTypeEnum.Information, "MailBackup: Delete started");
 				// connect to the database
 				object	Missing		= System.Type.Missing;
 				Connection oConn	= null;
@@ -43,7 +42,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// An empty parameter means no archive database is configured.
 				if(connStr.Length == 0)
 				{
-					LogUtils.LogToFile(PP_LogTypeEnum.DEBUGOUT, "MailBackup: No connection string");
+					LogUtils.LogToFile(PP_LogTypeEnum.Information, "MailBackup: No connection string");
 					MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_MAILBACKUP_TASKPAD_RESTORE_ERR_NOARCHIVESPECIFIED"), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -67,7 +66,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						}
 					}
 					catch{}
-					LogUtils.LogToFile(PP_LogTypeEnum.DEBUGOUT, "MailBackup: Connection failed:" + errText);
+					LogUtils.LogToFile(PP_LogTypeEnum.Information, "MailBackup: Connection failed:" + errText);
 					MessageBox.Show(FindForm(), ResourceUtils.GetString("PP4_MAILBACKUP_FRMNEWSQLSERVER_SQLSERVER_ERR_CONNECT", errText), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
@@ -104,7 +103,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							}
 						}
 						catch{}
-						LogUtils.LogToFile(PP_LogTypeEnum.DEBUGOUT, "MailBackup: Delete failed:" + errText);
+						LogUtils.LogToFile(PP_LogTypeEnum.Information, "MailBackup: Delete failed:" + errText);
 						// The progress dialog is hidden while the error box is up and shown again
 						// afterwards so the loop can go on with the next row.
 						dlg.Hide();
@@ -285,7 +284,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			if(szAddress.IndexOf("@") != -1)
 				EmailAddress = szAddress;
 			else
-				redutils.ADUtils.FindEmailAddress(szAddress, out EmailAddress);
+				ADUtils.FindEmailAddress(szAddress, out EmailAddress);
 			// An address containing "@" is taken as is; otherwise an empty lookup result makes
 			// this return false.
 			return EmailAddress.Length > 0;

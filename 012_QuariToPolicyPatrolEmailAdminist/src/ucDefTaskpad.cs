@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
-using wclEditor;
 using Xceed.Grid;
 using Xceed.SmartUI;
 using Xceed.SmartUI.Controls.MenuBar;

@@ -121,16 +121,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
         // Only Standard hides the file option. Private, Business and any other licence type keep
         // the designer default of visible.
         switch(currentLicType) {
-          case PP_LicenseTypeEnum.Standard:
+          case (PP_LicenseTypeEnum)1: // "Standard": no such member in 032's enum
             // Hiding runs before the saved type is restored below, so a stored "FILE" can still
             // check this hidden button, and ValidateData and GetNextStep will then follow the file
             // path.
             radioFile.Visible=false;
             panelAttachDesc.Visible=false;
-            break;
-          case PP_LicenseTypeEnum.Private:
-            break;
-          case PP_LicenseTypeEnum.Business:
             break;
         }//switch
       

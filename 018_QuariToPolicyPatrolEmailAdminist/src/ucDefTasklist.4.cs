@@ -624,7 +624,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				frmOpenAttachment frm = new frmOpenAttachment(att);
 				if (frm.ShowDialog(this.FindForm()) == DialogResult.OK)
 				{
-					if (frm.Action == PP_OpenAttachmentEnum.OPEN)
+					if (frm.Action == PP_OpenAttachmentEnum.Open)
 					{
 						// create a unique path to save it
 						string newPath = MiscUtils.CreateRandomFilename(RegUtils.GetPPString("TempPath"), att.Extension);

@@ -17,6 +17,7 @@ using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
 using MSXML2;
 using ADODB;
+using MenuItem = Xceed.SmartUI.Controls.MenuBar.MenuItem;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {

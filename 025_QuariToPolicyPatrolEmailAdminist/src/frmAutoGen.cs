@@ -137,7 +137,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					if (frmSelectUserEx.ShowDialog(base.FindForm()) == System.Windows.Forms.DialogResult.OK)
 					{
 						string text = "";
-						string[][] selectedUsers = frmSelectUserEx.SelectedUsers;
+						string[][] selectedUsers = (string[][])frmSelectUserEx.SelectedUsers.ToArray(typeof(string[]));
 						for (int i = 0; i < selectedUsers.Length; i++)
 						{
 							string[] array = selectedUsers[i];

@@ -14,7 +14,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	/// Describes the users component to the console: its metadata, icons, task pad, wizard entry
 	/// point and the tables it owns.
 	/// </summary>
-	public class ComponentDescriptor : BaseComponentDescriptor
+	public partial class ComponentDescriptor : BaseComponentDescriptor
 	{
 
 		#region Class Members

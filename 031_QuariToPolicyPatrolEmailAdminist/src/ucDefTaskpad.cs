@@ -236,8 +236,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 // (hidden) stays unchanged.
                 if (DataUtils.GetSystemParameterInt(Folder.Component.Computer.Codebase, "SYS_SHOW_V5_OPTIONS", 0) == 1)
                 {
-                    this.colSpam.Visible = Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Standard || Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Corporate;
-                    this.colArchive.Visible = Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.ArchiveEdition|| Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Corporate;
+                    this.colSpam.Visible = Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.AntiSpam || Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Enterprise;
+                    this.colArchive.Visible = Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Archiving|| Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Enterprise;
                 }
             }
             catch (Exception er)

@@ -526,7 +526,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							}
 							else
 							{
-								Utils.LogUtils.LogToFile(Utils.PP_LogTypeEnum.ltError,"Junk folder: Failed to enable. Error:" + strException);
+								Utils.LogUtils.LogToFile(Utils.PP_LogTypeEnum.Error,"Junk folder: Failed to enable. Error:" + strException);
 								// The progress form is hidden while the message box and login
 								// dialog are up, and DoEvents lets it repaint before and after;
 								// every exit path out of the failure branch shows it again.

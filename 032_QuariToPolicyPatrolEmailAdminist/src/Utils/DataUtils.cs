@@ -276,5 +276,56 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 				FieldNames.FieldCategories[Resources.ResourceUtils.GetString("PP_UICOMPONENTS_EDITOR_FIELD_MENU_" + keys[i])] = fields;
 			}
 		}
+
+		/// <summary>
+		/// Deletes the rows matching Filter; Pack removes them from the file at once. False when the table cannot be opened.
+		/// </summary>
+		public static bool DeleteFromTable(Code4 cb, string Table, string Filter, bool Pack)
+		{
+			Data4 d = new Data4(cb, Table);
+			if (cb.errorCode != 0) { cb.errorCode = 0; return false; }
+			Relate4set set = new Relate4set(d);
+			set.querySet(Filter);
+			d.lockAll();
+			for (set.top(); set.eof() == 0; set.skip(1))
+				d.deleteRec();
+			if (Pack) d.pack();
+			d.unlock();
+			set.free();
+			d.close();
+			return true;
+		}
+
+		/// <summary>Deletes the rows of an open table that match Filter; Pack removes them from the file at once.</summary>
+		public static void DeleteFromTable(Data4 d, string Filter, bool Pack)
+		{
+			Relate4set set = new Relate4set(d);
+			set.querySet(Filter);
+			for (set.top(); set.eof() == 0; set.skip(1))
+				d.deleteRec();
+			set.free();
+			if (Pack) d.pack();
+		}
+
+		/// <summary>Users stored in an open PP4_USERS table (deleted rows not counted).</summary>
+		public static int GetLicensedUsersCount(Data4 d)
+		{
+			int count = 0;
+			for (d.top(); d.eof() == 0; d.skip(1))
+				if (d.deleted() == 0) count++;
+			return count;
+		}
+
+		/// <summary>First of Count new USER_IDs for PP4_USERS (highest stored + 1; callers hold the table's lock).</summary>
+		public static int GetNextUserPK(Code4 cb, int Count)
+		{
+			return GetNextPKEx(cb, "PP4_USERS", "USER_ID");
+		}
+
+		/// <summary>True when the e-mail address belongs to a user in PP4_USERS.</summary>
+		public static bool UserIsLicensed(Code4 cb, string EmailAddress)
+		{
+			return RowExistsInTable(cb, "PP4_USERS", "EMAIL", EmailAddress, true);
+		}
 	}
 }

@@ -33,6 +33,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
     public enum PP_LicenseTypeEnum
     {
         Unknown=0x00,
+        Trial = 0x01,
         AntiSpam = 0x02,
         Disclaimers = 0x04,
         Zip = 0x08,

@@ -1,0 +1,88 @@
+using System;
+using System.Windows.Forms;
+using CodeBase;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+using QuariTo.PolicyPatrol.Email.Administration.Resources;
+
+namespace QuariTo.PolicyPatrol.Email.Administration.Components
+{
+	/// <summary>
+	/// Adds a report definition to PP4_REPORTS, or edits the name, description and file of the one given.
+	/// </summary>
+	public class frmAddReport : Form
+	{
+		private static readonly string[] Fields = { "NAME", "DESC", "FILENAME" };
+		private TextBox[] boxes = new TextBox[3];
+		private PP_Folder Folder;
+		private int ReportID;
+
+		public frmAddReport(PP_Folder Folder) : this(Folder, 0) { }
+
+		public frmAddReport(PP_Folder Folder, int ReportID)
+		{
+			this.Folder = Folder;
+			this.ReportID = ReportID;
+			for (int i = 0; i < Fields.Length; i++)
+			{
+				Label lbl = new Label();
+				lbl.Text = ResourceUtils.GetString("PP4_REPORTS_FRMADDREPORT_LBL" + Fields[i]);
+				lbl.SetBounds(10, 13 + i * 28, 120, 20);
+				boxes[i] = new TextBox();
+				boxes[i].SetBounds(130, 10 + i * 28, 250, 20);
+				Controls.Add(lbl);
+				Controls.Add(boxes[i]);
+			}
+			Button btnOK = new Button(), btnCancel = new Button();
+			btnOK.Text = ResourceUtils.GetString("BTN_OK");
+			btnOK.SetBounds(220, 100, 75, 23);
+			btnOK.Click += new EventHandler(btnOK_Click);
+			btnCancel.Text = ResourceUtils.GetString("BTN_CANCEL");
+			btnCancel.SetBounds(305, 100, 75, 23);
+			btnCancel.DialogResult = DialogResult.Cancel;
+			Controls.Add(btnOK);
+			Controls.Add(btnCancel);
+			AcceptButton = btnOK;
+			CancelButton = btnCancel;
+			Text = ResourceUtils.GetString("PP4_REPORTS_FRMADDREPORT_CAPTION");
+			ClientSize = new System.Drawing.Size(390, 135);
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterParent;
+			MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+			if (ReportID > 0)
+				for (int i = 0; i < Fields.Length; i++)
+					boxes[i].Text = DataUtils.GetTableValue(Folder.Component.Computer.Codebase, "PP4_REPORTS", "REPORT_ID=" + ReportID, Fields[i]);
+		}
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			if (boxes[0].Text.Trim().Length == 0 || boxes[2].Text.Trim().Length == 0)
+			{
+				MessageBox.Show(this, ResourceUtils.GetString("PP4_REPORTS_FRMADDREPORT_VALIDATION_ERR_EMPTY"), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+			Data4 d = new Data4(Folder.Component.Computer.Codebase, "PP4_REPORTS");
+			d.select("TAG_PK");
+			d.lockAll();
+			if (ReportID == 0 || d.seek((double)ReportID) != 0)
+			{
+				int id = DataUtils.GetNextPKEx(d, "REPORT_ID");
+				d.appendStart(0);
+				d.blank();
+				new Field4(d, "REPORT_ID").assignInt(id);
+				Write(d);
+				d.append();
+			}
+			else
+				Write(d);
+			d.unlock();
+			d.close();
+			DialogResult = DialogResult.OK;
+		}
+
+		private void Write(Data4 d)
+		{
+			for (int i = 0; i < Fields.Length; i++)
+				new Field4(d, Fields[i]).assign(boxes[i].Text.Trim() + "\0");
+		}
+	}
+}

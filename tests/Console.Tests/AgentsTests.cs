@@ -1,0 +1,167 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+using Xceed.Grid;
+using Xceed.SmartUI.Controls.TreeView;
+using QuariTo.PolicyPatrol.Email.Administration.Components;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+
+namespace Console.Tests
+{
+	/// <summary>
+	/// The folder agents plug-in (006, table PP4_AGENTS that the folder agent service reads) from behind the
+	/// licence gate. There is no Exchange here: browsing and sink registration take their failure paths.
+	/// </summary>
+	public class AgentsTests
+	{
+		/// <summary>Stores agent 5 "Junk" as another console would, then shows the component's taskpad.</summary>
+		private static Control Pad(TestEnv env, out PP_Component component)
+		{
+			component = env.Plugin(env.Connect(), "PP4_Agents.DLL");
+			CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_AGENTS");
+			d.appendStart(0); d.blank();
+			new CodeBase.Field4(d, "AGENT_ID").assignInt(5); new CodeBase.Field4(d, "NAME").assign("Junk");
+			new CodeBase.Field4(d, "TYPE").assignInt(4); new CodeBase.Field4(d, "PATH").assign("http://mail/exchange/bob/Junk");
+			new CodeBase.Field4(d, "BAYESIAN").assignInt(2); new CodeBase.Field4(d, "FOLDER_ID").assignInt(component.ParentFolder.FolderID);
+			d.append(); d.close();
+			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
+			return env.Pad;
+		}
+
+		private static GridControl Grid(Control pad)
+		{
+			GridControl g = (GridControl)TestEnv.Field(pad, "gridItems");
+			if (g.SelectedRows.Count == 0) g.SelectedRows.Add(g.DataRows[0]);
+			return g;
+		}
+
+		[Fact]
+		public void ListShowsStoredAgents()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				TestEnv.Call(pad, "contextMenuItemRefresh_Click", null, null);
+				Assert.Equal("http://mail/exchange/bob/Junk", Grid(pad).DataRows[0].Cells["PATH"].Value);
+				Assert.Equal("1 item(s)", ((Label)TestEnv.Field(pad, "lblItems")).Text);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void WizardBrowseAsksLoginThenReportsNoExchange()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				bool browsed = false;
+				env.Answer = f =>
+				{
+					if (f is frmWizard && !browsed)
+					{
+						Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+						f.BeginInvoke((MethodInvoker)delegate { TestEnv.Call(step, "btnPath_Click", null, EventArgs.Empty); });
+						return browsed = true;
+					}
+					if (f.GetType().Name == "frmMailBoxLogin")
+					{
+						((TextBox)TestEnv.Field(f, "txtUser")).Text = env.SawDialog("DOMAIN\\user.") ? "CORP\\bob" : "bob";
+						((TextBox)TestEnv.Field(f, "txtPwd")).Text = "secret";
+						return TestEnv.Click(f, "btnOK");
+					}
+					return false;
+				};
+				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog("Enter the user name as DOMAIN\\user."));
+				Assert.True(env.SawDialog("Failed to read the folder list: Exchange WebDAV at"));
+				Assert.Single(TestEnv.Rows("PP4_AGENTS", "NAME"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void WizardStopsWhenStoreSinkCannotBeRegistered()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				DataUtils.SetSystemParameter(c.Computer.Codebase, "SYS_AGENT_REGISTER_USE_WEBDAV", 0);
+				DataUtils.SetSystemParameter(c.Computer.Codebase, "SYS_AGENT_REG_OVERRIDE_EMAILDOMAIN", "Example.com");
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard)) return false;
+					if (env.SawDialog("Failed to register")) return false;
+					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+					if (step.GetType().Name == "ucStep1") { ((RadioButton)TestEnv.Field(step, "radioMailbox")).Checked = true; ((TextBox)TestEnv.Field(step, "txtMailbox")).Text = "bob/Spam"; }
+					if (step.GetType().Name == "ucStep2") ((CheckBox)TestEnv.Field(step, "chkDel")).Checked = true;
+					if (step.GetType().Name == "ucStep3") ((TextBox)TestEnv.Field(step, "txtFilterName")).Text = env.SawDialog("already exists") ? "Spam" : "junk";
+					return TestEnv.Click(f, "btnNext");
+				};
+				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog("A folder agent named 'junk' already exists."));
+				Assert.True(env.SawDialog("Failed to register the agent on file://./backofficestorage/admin/example.com/mbx/bob/Spam/: Exchange store event sinks is not available"));
+				Assert.Equal(new[] { "Junk" }, TestEnv.Rows("PP4_AGENTS", "NAME"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void PropertiesSaveDescriptionAndActions()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				Grid(pad);
+				env.Answer = f =>
+				{
+					if (!(f is frmProperties)) return false;
+					TabControl tabs = (TabControl)TestEnv.Field(f, "tcMain");
+					((TextBox)TestEnv.Field(tabs.TabPages[0].Controls[0], "txtFilterDesc")).Text = "Spam reports";
+					((CheckBox)TestEnv.Field(tabs.TabPages[2].Controls[0], "chkDel")).Checked = true;
+					return TestEnv.Click(f, "btnOK");
+				};
+				TestEnv.Call(pad, "btnProperties_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "Spam reports" }, TestEnv.Rows("PP4_AGENTS", "DESC"));
+				Assert.Equal(new[] { "1", "2" }, new[] { TestEnv.Rows("PP4_AGENTS", "AUTO_DEL")[0], TestEnv.Rows("PP4_AGENTS", "BAYESIAN")[0] });
+				Assert.Equal("Spam reports", Grid(pad).DataRows[0].Cells["DESC"].Value);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void RenameStoresNewName()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				LeavingEditEventArgs e = new LeavingEditEventArgs("Spam");
+				TestEnv.Call(pad, "DataCellName_LeavingEdit", Grid(pad).DataRows[0].Cells["NAME"], e);
+				Assert.False(e.Cancel);
+				Assert.Equal(new[] { "Spam" }, TestEnv.Rows("PP4_AGENTS", "NAME"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void DeleteAsksThenRemovesAgent()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				Grid(pad);
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(pad, "btnDel_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog("Delete the folder agent 'Junk'?"));
+				Assert.Empty(TestEnv.Rows("PP4_AGENTS", "NAME"));
+				Assert.Empty(Grid(pad).DataRows);
+				env.Main.Dispose();
+			}
+		}
+	}
+}

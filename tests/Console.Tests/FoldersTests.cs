@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using Xceed.Grid;
+using Xceed.SmartUI.Controls.TreeView;
+using QuariTo.PolicyPatrol.Email.Administration.Components;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+
+namespace Console.Tests
+{
+	/// <summary>
+	/// The monitored folders plug-in (018) from behind the licence gate.
+	/// </summary>
+	public class FoldersTests
+	{
+		private static void Select(TestEnv env, Node node)
+		{
+			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = node;
+		}
+
+		[Fact]
+		public void NewFolderWizardStoresMonitoredFolder()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), "PP4_Folders.DLL");
+				Select(env, component.ParentFolder.FolderNode);
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard)) return false;
+					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+					if (step is ucStep1 && env.SawDialog("Enter the folder path"))
+					{
+						((TextBox)TestEnv.Field(step, "txtName")).Text = "Spam";
+						((TextBox)TestEnv.Field(step, "txtPath")).Text = "/tmp/spam";
+					}
+					return TestEnv.Click(f, "btnNext");
+				};
+				TestEnv.Call(env.Pad, "contextMenuNewFolder_Click", null, null);
+				Assert.True(env.SawDialog("Enter a name"));
+				PP_Folder folder = (PP_Folder)component.ParentFolder.FolderNode.Items[0].Tag;
+				Assert.Equal("Spam", folder.Name);
+				string path;
+				Assert.True(folder.GetMonitoringFolderPath(out path));
+				Assert.Equal("/tmp/spam", path);
+				Assert.Equal("0", DataUtils.GetTableValue(component.Computer.Codebase, "PP4_MONITOR_FOLDERS", "MONITOR_ID=" + folder.FolderID, "DEL_CONF"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void FolderListsMessagesAndDeletesSelected()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), "PP4_Folders.DLL");
+				string dir = Path.Combine(Path.GetTempPath(), "pp018_" + Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(dir);
+				File.WriteAllText(Path.Combine(dir, "m1.pp"), "<MESSAGE messageId=\"a1\" hasAttachments=\"false\" isRead=\"false\" date=\"20240102030405\" subject=\"Hello\" sizeKB=\"2\"><SENDER email=\"s@x.com\"/><RECIPIENT email=\"r@y.com\"/></MESSAGE>");
+				File.WriteAllText(Path.Combine(dir, "m1.eml"), "Subject: Hello\r\n\r\nHi\r\n");
+				int id = component.ParentFolder.CreateSubFolderEx("Quarantine", "");
+				CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_MONITOR_FOLDERS");
+				d.appendStart(0); d.blank();
+				new CodeBase.Field4(d, "MONITOR_ID").assignInt(id); new CodeBase.Field4(d, "FOLDER_ID").assignInt(id); new CodeBase.Field4(d, "PATH").assign(dir);
+				d.append(); d.close();
+				Select(env, (Node)component.ParentFolder.FolderNode.Items[0]);
+				GridControl grid = (GridControl)TestEnv.Field(env.Pad, "gridItems");
+				Assert.Equal(1, grid.DataRows.Count);
+				Assert.Equal("s@x.com", grid.DataRows[0].Cells["SENDER"].Value);
+				Assert.Equal("Hello", grid.DataRows[0].Cells["SUBJECT"].Value);
+				grid.SelectedRows.Add(grid.DataRows[0]);
+				TestEnv.Call(env.Pad, "btnDel_Click", null, EventArgs.Empty);
+				Assert.False(File.Exists(Path.Combine(dir, "m1.pp")));
+				Assert.Equal(0, grid.DataRows.Count);
+				env.Main.Dispose();
+			}
+		}
+	}
+}

@@ -28,10 +28,10 @@ namespace Console.Tests
 			return env.Pad;
 		}
 
-		private static GridControl Grid(Control pad)
+		private static GridControl Grid(Control pad, bool select = false)
 		{
 			GridControl g = (GridControl)TestEnv.Field(pad, "gridItems");
-			if (g.SelectedRows.Count == 0) g.SelectedRows.Add(g.DataRows[0]);
+			if (select) g.SelectedRows.Add(g.DataRows[0]);
 			return g;
 		}
 
@@ -115,7 +115,7 @@ namespace Console.Tests
 			{
 				PP_Component c;
 				Control pad = Pad(env, out c);
-				Grid(pad);
+				Grid(pad, true);
 				env.Answer = f =>
 				{
 					if (!(f is frmProperties)) return false;
@@ -154,7 +154,7 @@ namespace Console.Tests
 			{
 				PP_Component c;
 				Control pad = Pad(env, out c);
-				Grid(pad);
+				Grid(pad, true);
 				env.Answer = TestEnv.Yes;
 				TestEnv.Call(pad, "btnDel_Click", null, EventArgs.Empty);
 				Assert.True(env.SawDialog("Delete the folder agent 'Junk'?"));

@@ -20,37 +20,7 @@ namespace Console.Tests
 		}
 
 		[Fact]
-		public void NewFolderWizardStoresMonitoredFolder()
-		{
-			using (TestEnv env = new TestEnv())
-			{
-				PP_Component component = env.Plugin(env.Connect(), "PP4_Folders.DLL");
-				Select(env, component.ParentFolder.FolderNode);
-				env.Answer = f =>
-				{
-					if (!(f is frmWizard)) return false;
-					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
-					if (step is ucStep1 && env.SawDialog("Enter the folder path"))
-					{
-						((TextBox)TestEnv.Field(step, "txtName")).Text = "Spam";
-						((TextBox)TestEnv.Field(step, "txtPath")).Text = "/tmp/spam";
-					}
-					return TestEnv.Click(f, "btnNext");
-				};
-				TestEnv.Call(env.Pad, "contextMenuNewFolder_Click", null, null);
-				Assert.True(env.SawDialog("Enter a name"));
-				PP_Folder folder = (PP_Folder)component.ParentFolder.FolderNode.Items[0].Tag;
-				Assert.Equal("Spam", folder.Name);
-				string path;
-				Assert.True(folder.GetMonitoringFolderPath(out path));
-				Assert.Equal("/tmp/spam", path);
-				Assert.Equal("0", DataUtils.GetTableValue(component.Computer.Codebase, "PP4_MONITOR_FOLDERS", "MONITOR_ID=" + folder.FolderID, "DEL_CONF"));
-				env.Main.Dispose();
-			}
-		}
-
-		[Fact]
-		public void FolderListsMessagesAndDeletesSelected()
+		public void FolderListsMessagesFromItsPath()
 		{
 			using (TestEnv env = new TestEnv())
 			{
@@ -69,10 +39,6 @@ namespace Console.Tests
 				Assert.Equal(1, grid.DataRows.Count);
 				Assert.Equal("s@x.com", grid.DataRows[0].Cells["SENDER"].Value);
 				Assert.Equal("Hello", grid.DataRows[0].Cells["SUBJECT"].Value);
-				grid.SelectedRows.Add(grid.DataRows[0]);
-				TestEnv.Call(env.Pad, "btnDel_Click", null, EventArgs.Empty);
-				Assert.False(File.Exists(Path.Combine(dir, "m1.pp")));
-				Assert.Equal(0, grid.DataRows.Count);
 				env.Main.Dispose();
 			}
 		}

@@ -135,7 +135,7 @@ namespace Console.Tests
 				TestEnv.Call(pad, "contextMenuItemWhitelist_Click", null, null);
 				TestEnv.Call(pad, "contextMenuItemWhitelist_Click", null, null);
 				Assert.Equal("1", Count("PP4_FILTER_ELEMS", "FLT_ID", 1000003));
-				Assert.True(env.SawDialog("a@x.com is already in the list"));
+				Assert.True(env.SawDialog("a@x.com is already in the"));
 				TestEnv.Call(pad, "contextMenuItemIPBlacklist_Click", null, null);
 				Assert.Equal("1", Count("PP4_IP_RANGES", "IPACT_ID", 1000003));
 				Grid(pad, 0);

@@ -22,6 +22,7 @@ namespace Console.Tests
 			d.appendStart(0); d.blank();
 			new CodeBase.Field4(d, "AGENT_ID").assignInt(5); new CodeBase.Field4(d, "NAME").assign("Junk");
 			new CodeBase.Field4(d, "TYPE").assignInt(4); new CodeBase.Field4(d, "PATH").assign("http://mail/exchange/bob/Junk");
+			new CodeBase.Field4(d, "DISP_PATH").assign("bob/Junk");
 			new CodeBase.Field4(d, "BAYESIAN").assignInt(2); new CodeBase.Field4(d, "FOLDER_ID").assignInt(component.ParentFolder.FolderID);
 			d.append(); d.close();
 			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
@@ -96,7 +97,7 @@ namespace Console.Tests
 					if (env.SawDialog("Failed to register")) return false;
 					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
 					if (step.GetType().Name == "ucStep1") { ((RadioButton)TestEnv.Field(step, "radioMailbox")).Checked = true; ((TextBox)TestEnv.Field(step, "txtMailbox")).Text = "bob/Spam"; }
-					if (step.GetType().Name == "ucStep2") ((CheckBox)TestEnv.Field(step, "chkDel")).Checked = true;
+					if (step.GetType().Name == "ucStep2") ((CheckBox)TestEnv.Field(step, "chkBayesian")).Checked = true;
 					if (step.GetType().Name == "ucStep3") ((TextBox)TestEnv.Field(step, "txtFilterName")).Text = env.SawDialog("already exists") ? "Spam" : "junk";
 					return TestEnv.Click(f, "btnNext");
 				};

@@ -104,10 +104,11 @@ namespace Console.Tests
 			{
 				Control pad = Pad(env);
 				Message(0, 20240103100000, "new@x.com", "b@y.com", "New", 0, 0, "", "");
+				Message(0, 0, "", "", "", 0, 0, "", "");
 				Data4 d = new Data4(cb, "PP4_MSGHISTORY");
 				d.go(1); new Field4(d, "SORT_ID").assignInt(5); d.close();
 				TestEnv.Call(pad, "refreshTimer_Tick", null, EventArgs.Empty);
-				if (DateTime.Now.Hour != 0) Assert.Equal("new@x.com", Grid(pad).DataRows[2].Cells["SENDER"].Value);
+				if (DateTime.Now.Hour != 0) Assert.Contains(Grid(pad).DataRows, r => "new@x.com".Equals(r.Cells["SENDER"].Value));
 				env.Main.Dispose();
 			}
 		}

@@ -91,7 +91,7 @@ namespace Console.Tests
 				TestEnv.Call(pad, "contextMenuBlacklistEmail_Click", null, null);
 				Assert.Equal("1000001", DataUtils.GetTableValue(cb, "PP4_FILTER_ELEMS", "DATA2='spam@example.com'", "FLT_ID"));
 				TestEnv.Call(pad, "contextMenuBlacklistEmail_Click", null, null);
-				Assert.True(env.SawDialog("Spam@Example.com is already in the blacklist."));
+				Assert.True(env.SawDialog("Spam@Example.com is already in the list."));
 				TestEnv.Call(pad, "contextMenuBlacklistIP_Click", null, null);
 				Assert.Equal("008008004004", DataUtils.GetTableValue(cb, "PP4_IP_RANGES", "IPACT_ID=1000003", "START_HELP"));
 				g.DataRows[1].Cells["IP"].Value = "192.168.1.5";

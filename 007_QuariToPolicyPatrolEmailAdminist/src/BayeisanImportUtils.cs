@@ -9,7 +9,6 @@ using Xceed.SmartUI.Controls.ToolBar;
 using Xceed.SmartUI.Controls.TaskPane;
 using Xceed.SmartUI.Util;
 using Xceed.SmartUI.ErrorProvider;
-using QuariTo.PolicyPatrol.Email.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using System.Text;

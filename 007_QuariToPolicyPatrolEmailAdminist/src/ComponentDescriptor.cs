@@ -11,7 +11,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	/// <summary>
 	/// Describes the anti-spam engine component to the administration console.
 	/// </summary>
-	public class ComponentDescriptor : BaseComponentDescriptor
+	public partial class ComponentDescriptor : BaseComponentDescriptor
 	{
 		#region Global Variables
 		PP_Computer			g_computer						= null;

@@ -6,9 +6,7 @@ using System.Web;
 
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
-using QuariTo.PolicyPatrol.Email.Manager.DataAccess;
-using QuariTo.PolicyPatrol.Email.Administration.Meta;
-using QuariTo.PolicyPatrol.Email.Manager.Scanning;
+using QuariTo.PolicyPatrol.Email.Administration.Controls;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {

@@ -19,12 +19,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	using Xceed.SmartUI.Controls.MenuBar;
 
 	using CodeBase;
-	using CodeBaseII;
-	using Interop.CDO;
-	using Interop.ADODB;
 
 	using QuariTo.PolicyPatrol.Email.Administration.Utils;
-	using QuariTo.PolicyPatrol.Email.Administration.Styles;
 	using QuariTo.PolicyPatrol.Email.Administration.Resources;
 	using QuariTo.PolicyPatrol.Email.Administration.Controls;
 

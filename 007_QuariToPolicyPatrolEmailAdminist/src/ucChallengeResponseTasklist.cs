@@ -19,7 +19,6 @@ using Xceed.SmartUI.Controls.ButtonControl.VistaButton;
 
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
-using QuariTo.PolicyPatrol.Email.Administration.Security;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {

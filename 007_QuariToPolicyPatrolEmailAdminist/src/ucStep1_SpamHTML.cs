@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using QuariTo.PolicyPatrol.Email.Administration.Reporting;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
-using QuariTo.PolicyPatrol.Email.Administration.UIComponents;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using Xceed.Grid;
 

@@ -11,10 +11,10 @@ using CodeBase;
 using Xceed.Grid;
 
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
-using Resources = QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
+	using Resources = QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils;
 	/// <summary>
 	/// The first of three wizard steps. It lists the anti-spam components from PP4_ASCOMPONENTS and
 	/// edits the total threshold kept in the footer row.

@@ -8,7 +8,7 @@ using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
-	public partial class ucStep2_RECIP_FILTER : QuariTo.PolicyPatrol.Email.Administration.Utils.BaseUCWizard
+	public partial class ucStep2_RECIP_FILTER : QuariTo.PolicyPatrol.Email.Administration.Components.BaseUCWizard
 	{
 		private System.Windows.Forms.PictureBox picCaption;
 		private System.Windows.Forms.Panel panelCaption;

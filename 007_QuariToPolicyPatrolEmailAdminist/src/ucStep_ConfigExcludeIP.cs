@@ -6,7 +6,6 @@ using CodeBase;
 using System.Windows.Forms;
 using Xceed.Grid;
 using Xceed.Grid.Collections;
-using QuariTo.PolicyPatrol.ManagementConsole;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using CodeBase;
 using Xceed.Grid;
-using QuariTo.PolicyPatrol.ManagementConsole;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 

@@ -10,8 +10,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration
         {
             public CondFileInFilter()
             {
-                RuleType = PP_RuleTypeExEnum.FILEINFILTER;
-                LicenseType = PP_LicenseTypeEnum.FILECOND;
+                RuleType = PP_RuleTypeExEnum.FileRule;
+                LicenseType = PP_LicenseTypeEnum.Zip;
                 Category = Resources.ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_FILE");
                 CondConstant = "COND_FILEFLT";
                 ExceptConstant = "EX_FILEFLT";

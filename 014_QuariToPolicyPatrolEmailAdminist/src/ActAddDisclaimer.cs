@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using QuariTo.PolicyPatrol.Email.Administration.Starter;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Components;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
@@ -15,9 +14,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			Primary = false;
 			Default = false;
 			// Disclaimers apply to outgoing mail only.
-			RuleType = PP_RuleTypeExEnum.OUTGOING_ONLY_RULE;
-			LicenseType = PP_LicenseTypeEnum.MSG_MODIFICATION_ACTION;
-			MessageSplit = PP_MessageSplitEnum.EXCHANGE_AND_PSMTP;
+			RuleType = PP_RuleTypeExEnum.DisclaimerRule;
+			LicenseType = PP_LicenseTypeEnum.Disclaimers;
+			MessageSplit = PP_MessageSplitEnum.Required;
 			Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 			Constant = "ACT_DISC";
 			ConstantNum = 10;

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using QuariTo.PolicyPatrol.Email.Administration.Actions;
-using QuariTo.PolicyPatrol.Email.Administration.Actions.Admin;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 

@@ -13,9 +13,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				// Both the condition and the exception form share this setup; they differ only in
 				// their constant and number.
-				RuleType = PP_RuleTypeExEnum.File;
+				RuleType = PP_RuleTypeExEnum.FileRule;
 				
-				LicenseType = PP_LicenseTypeEnum.Standard;
+				LicenseType = PP_LicenseTypeEnum.Enterprise;
 
 				// Set Texts using localized resources
 				this.Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_FILE");

@@ -13,8 +13,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 	public class CondRecipientInFilter : BaseCondition {
 
 		public CondRecipientInFilter() : base() {
-			RuleType              = PP_RuleTypeExEnum.RTX_SMTPCOND;
-			LicenseType           = PP_LicenseTypeEnum.SMPT;
+			RuleType              = PP_RuleTypeExEnum.ContentRule;
+			LicenseType           = PP_LicenseTypeEnum.Enterprise;
 			Category              = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
 			// The condition and exception each have their own text constant and number; keep each
 			// pair matched.

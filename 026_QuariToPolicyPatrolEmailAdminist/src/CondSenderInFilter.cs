@@ -42,9 +42,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
         //constructor
         public CondSenderInFilter() : base()
         {
-            RuleType = PP_RuleTypeExEnum.Rule_Sender_In_Filter;
+            RuleType = PP_RuleTypeExEnum.ContentRule;
 
-            LicenseType = PP_LicenseTypeEnum.Edition_Lite_Plus;
+            LicenseType = PP_LicenseTypeEnum.Enterprise;
             Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
             //system constants
             CondConstant = "COND_SENDERFLT";

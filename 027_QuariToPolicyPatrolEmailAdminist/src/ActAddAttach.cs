@@ -14,8 +14,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary = false;
 			Default = false;
-			RuleType = PP_RuleTypeExEnum.ActAddAttachComplete;
-			LicenseType = PP_LicenseTypeEnum.Adapter;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Enterprise;
 			
 			Category = 		ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 			// Constant and ConstantNum identify this action, so changing them breaks rules already

@@ -16,9 +16,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 			Primary			= false;
 			Default			= false;
-			RuleType		= PP_RuleTypeExEnum.atRecipientFilter;
-			LicenseType		= PP_LicenseTypeEnum.ltEmail_Server;
-			MessageSplit	= PP_MessageSplitEnum.msSinglePerMessage;
+			RuleType		= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType		= PP_LicenseTypeEnum.Enterprise;
+			MessageSplit	= PP_MessageSplitEnum.Required;
 			
 			Category		= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_FILTERS");
 			// The text and numeric constants identify this action type. Keep them unchanged so

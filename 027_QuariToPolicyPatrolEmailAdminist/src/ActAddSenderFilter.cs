@@ -402,9 +402,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary		= false;
 			Default     = false;
-            RuleType    = PP_RuleTypeExEnum.AddSenderRecipientToFilter;
-            LicenseType = PP_LicenseTypeEnum.SmtpGateway;
-			MessageSplit = PP_MessageSplitEnum.DontCare ;
+            RuleType    = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+            LicenseType = PP_LicenseTypeEnum.Enterprise;
+			MessageSplit = PP_MessageSplitEnum.No ;
 			Category	= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_FILTERS");
 			Constant    = "ACT_SNDFLT";
 			ConstantNum = 40;

@@ -25,9 +25,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			// position.
 			Default = false;
 	
-			RuleType = PP_RuleTypeExEnum.CONDITION_ACTION;
-			LicenseType = PP_LicenseTypeEnum.mail;
-			MessageSplit = PP_MessageSplitEnum.Parent;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Enterprise;
+			MessageSplit = PP_MessageSplitEnum.No;
 
 			Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 

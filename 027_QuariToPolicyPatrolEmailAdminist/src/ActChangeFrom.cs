@@ -18,9 +18,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			// email administration licence.
 			Primary			= false;
 			Default			= false;
-			RuleType		= PP_RuleTypeExEnum.Outbound;
-			LicenseType		= PP_LicenseTypeEnum.GroupEmailAdministration;
-			MessageSplit	= PP_MessageSplitEnum.Delivered;
+			RuleType		= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType		= PP_LicenseTypeEnum.Enterprise;
+			MessageSplit	= PP_MessageSplitEnum.No;
 
 
 			Category		= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");

@@ -16,9 +16,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			this.Primary = false;
 			this.Default = false;
-			this.RuleType = PP_RuleTypeExEnum.ACT_DSN;
-			this.LicenseType = PP_LicenseTypeEnum.LICENSE_CUP;
-			this.MessageSplit = PP_MessageSplitEnum.SPLIT_WHOLE;
+			this.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			this.LicenseType = PP_LicenseTypeEnum.Enterprise;
+			this.MessageSplit = PP_MessageSplitEnum.No;
 
 			this.Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 			this.Constant = "ACT_DSN";

@@ -404,9 +404,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary = false;
 			Default = false;
-			RuleType = Utils.PP_RuleTypeExEnum.Rule_Action;
-			LicenseType = Utils.PP_LicenseTypeEnum.RTF_EmailPatr;
-			MessageSplit = Utils.PP_MessageSplitEnum.SenderRecipient;
+			RuleType = Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+			LicenseType = Utils.PP_LicenseTypeEnum.Enterprise;
+			MessageSplit = Utils.PP_MessageSplitEnum.Required;
 			Category = Resources.ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_NOTIFICATIONS");
 			Constant = "ACT_EVTLOG";
 			ConstantNum = 32;

@@ -15,9 +15,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			this.Primary = false;
 			this.Default = false;
-			this.RuleType = PP_RuleTypeExEnum.ACT_LOGMESSAGE;
-			this.LicenseType = PP_LicenseTypeEnum.dsPolicyMonitorLicensed;
-			this.MessageSplit = PP_MessageSplitEnum.MessageSplit_NotPossible;
+			this.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			this.LicenseType = PP_LicenseTypeEnum.Enterprise;
+			this.MessageSplit = PP_MessageSplitEnum.No;
 			this.Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_DUPLICATION");
 			this.Constant = "ACT_LOGMSG";
 			// Constant and ConstantNum identify this action type, so they must stay unchanged once

@@ -14,9 +14,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			this.Primary = false;
 			this.Default = false;
 
-			this.RuleType		= PP_RuleTypeExEnum.AC_ET;
-			this.LicenseType	= PP_LicenseTypeEnum.NOTIFICATION;
-			this.MessageSplit	= PP_MessageSplitEnum.SMTP;
+			this.RuleType		= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			this.LicenseType	= PP_LicenseTypeEnum.Enterprise;
+			this.MessageSplit	= PP_MessageSplitEnum.No;
 
 			this.Category	= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_NOTIFICATIONS");
 			this.Constant	= "ACT_NTNOT";

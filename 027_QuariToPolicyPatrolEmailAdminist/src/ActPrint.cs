@@ -17,9 +17,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			Primary					= false;	
 			Default					= false;
 			
-			RuleType				= PP_RuleTypeExEnum.PP_RULETYPEEX_PRINT;
-			LicenseType				= PP_LicenseTypeEnum.Email_Actions_File;
-			MessageSplit			= PP_MessageSplitEnum.PP_MESSAGESPLIT_NOSPLIT;			
+			RuleType				= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType				= PP_LicenseTypeEnum.Enterprise;
+			MessageSplit			= PP_MessageSplitEnum.No;			
 			Category				= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_DUPLICATION");
 			Constant				= "ACT_PRINT";
 			// Numeric identity of this action, paired with the "ACT_PRINT" constant.

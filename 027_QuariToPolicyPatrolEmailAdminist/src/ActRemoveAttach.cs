@@ -16,9 +16,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			this.Primary = false;
 			this.Default = false;
-			this.RuleType = PP_RuleTypeExEnum.MessageModification;
-			this.LicenseType = PP_LicenseTypeEnum.SMTPProxy;
-			this.MessageSplit = PP_MessageSplitEnum.NotPossible;
+			this.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			this.LicenseType = PP_LicenseTypeEnum.Enterprise;
+			this.MessageSplit = PP_MessageSplitEnum.No;
 			this.Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 			this.Constant = "ACT_DELATT";
 			this.ConstantNum = 22;

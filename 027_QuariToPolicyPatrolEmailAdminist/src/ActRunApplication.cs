@@ -568,9 +568,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
     {
       Primary           = false;
       Default           =  false;
-      RuleType          = PP_RuleTypeExEnum.ACTION;
-      LicenseType       = global::QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LicenseTypeEnum.RULES;
-      MessageSplit      = global::QuariTo.PolicyPatrol.Email.Administration.Utils.PP_MessageSplitEnum.INDEPENDENT;
+      RuleType          = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+      LicenseType       = global::QuariTo.PolicyPatrol.Email.Administration.Utils.PP_LicenseTypeEnum.Enterprise;
+      MessageSplit      = global::QuariTo.PolicyPatrol.Email.Administration.Utils.PP_MessageSplitEnum.No;
       Category          = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_OTHER");
       Constant          = "ACT_RUNAPP";
       ConstantNum       =  50;

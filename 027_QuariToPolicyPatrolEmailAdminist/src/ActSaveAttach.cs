@@ -15,8 +15,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			this.Primary = false;
 			this.Default = false;
-			this.RuleType = PP_RuleTypeExEnum.Action;
-			this.LicenseType = PP_LicenseTypeEnum.Standard;
+			this.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			this.LicenseType = PP_LicenseTypeEnum.Enterprise;
 			this.Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_DUPLICATION");
 			this.Constant = "ACT_SAVEATT";
 			this.ConstantNum = 29;

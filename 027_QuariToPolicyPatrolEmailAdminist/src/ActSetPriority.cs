@@ -15,10 +15,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			this.Primary = false;
 			this.Default = false;
-			this.RuleType = PP_RuleTypeExEnum.Action;
-			this.LicenseType = PP_LicenseTypeEnum.Standard;
+			this.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			this.LicenseType = PP_LicenseTypeEnum.Enterprise;
 			// Unlike the save-attachments action, this one also sets a message-split mode.
-			this.MessageSplit = PP_MessageSplitEnum.External;
+			this.MessageSplit = PP_MessageSplitEnum.No;
 			this.Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 			this.Constant = "ACT_PRIO";
 			this.ConstantNum = 23;

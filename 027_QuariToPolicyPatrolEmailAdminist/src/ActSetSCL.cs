@@ -16,9 +16,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary				= false;
 			Default				= false;
-			RuleType			= PP_RuleTypeExEnum.RULE_ATT_POINTS;	
+			RuleType			= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;	
 			LicenseType			= PP_LicenseTypeEnum.Enterprise;
-			MessageSplit		= PP_MessageSplitEnum.Incoming;
+			MessageSplit		= PP_MessageSplitEnum.No;
 			Category			= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 
 			Constant			= "ACT_SCL";

@@ -16,8 +16,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			base.Primary = true;
 			base.Default = false;
-			base.RuleType = PP_RuleTypeExEnum.Incoming | PP_RuleTypeExEnum.Outgoing;
-			base.LicenseType = PP_LicenseTypeEnum.EMS;
+			base.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			base.LicenseType = PP_LicenseTypeEnum.Enterprise;
 
 			base.Category = "";
 			base.Constant = "PRI_MOVE";
@@ -59,8 +59,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			base.Primary = true;
 			base.Default = false;
-			base.RuleType = PP_RuleTypeExEnum.Incoming | PP_RuleTypeExEnum.Outgoing;
-			base.LicenseType = PP_LicenseTypeEnum.EMS;
+			base.RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			base.LicenseType = PP_LicenseTypeEnum.Enterprise;
 
 			base.Category = "";
 			base.Constant = "PRI_REDIR";

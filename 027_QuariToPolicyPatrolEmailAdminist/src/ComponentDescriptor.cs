@@ -11,7 +11,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	/// Describes the rules component to the console: its identity, icons, task panes, wizard and
 	/// property pages, and the conditions and actions its rules can use.
 	/// </summary>
-	public class ComponentDescriptor : BaseComponentDescriptor
+	public partial class ComponentDescriptor : BaseComponentDescriptor
 	{
 		private PP_Computer g_computer = null;
 		private string g_name = null;

@@ -15,7 +15,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public CondFileSpoofed()
 		{
-			RuleType				= PP_RuleTypeExEnum.RULE_ATT_ISSPOOFED;	
+			RuleType				= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;	
 			LicenseType				= PP_LicenseTypeEnum.Enterprise;
 			Category				= ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_FILE");
 

@@ -13,8 +13,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public CondHeaderInFilter()
 		{
-			RuleType = PP_RuleTypeExEnum.ST_RULE_STANDARD;
-			LicenseType = PP_LicenseTypeEnum.LIC_BASIC;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Enterprise;
 			Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
 			CondConstant = "COND_HEADFLT";
 			ExceptConstant = "EX_HEADFLT";

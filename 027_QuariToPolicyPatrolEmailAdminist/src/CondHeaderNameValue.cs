@@ -14,8 +14,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public CondHeaderNameValue()
 		{
-			RuleType = PP_RuleTypeExEnum.ST_RULE_STANDARD;
-			LicenseType = PP_LicenseTypeEnum.LIC_BASIC;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Enterprise;
 			Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
 			CondConstant = "COND_HEADNME";
 			ExceptConstant = "EX_HEADNME";

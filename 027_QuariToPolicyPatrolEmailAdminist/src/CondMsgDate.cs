@@ -527,8 +527,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public CondMsgDate()
 		{
-			RuleType = PP_RuleTypeExEnum.Onramp;
-			LicenseType = PP_LicenseTypeEnum.Onramp;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Enterprise;
 
 			Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_GENERAL");
 			CondConstant = "COND_MSGDATE";

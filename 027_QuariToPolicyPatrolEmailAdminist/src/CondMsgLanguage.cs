@@ -12,8 +12,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// </summary>
 		public CondMsgLanguage()
 		{
-			RuleType = Utils.PP_RuleTypeExEnum.Inbound;
-			LicenseType = Utils.PP_LicenseTypeEnum.Email;
+			RuleType = Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+			LicenseType = Utils.PP_LicenseTypeEnum.Enterprise;
 			Category = Email.Administration.Resources.ResourceUtils.GetString ("PP4_RULES_CONDITIONS_CATEGORY_GENERAL");
 			CondConstant = "COND_MSGLANG";
 			ExceptConstant = "EX_MSGLANG";

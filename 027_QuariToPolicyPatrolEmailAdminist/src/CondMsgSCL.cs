@@ -480,8 +480,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public CondMsgSCL()
 		{
-			RuleType = Utils.PP_RuleTypeExEnum.Inbound;
-            LicenseType = Utils.PP_LicenseTypeEnum.Email;
+			RuleType = Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+            LicenseType = Utils.PP_LicenseTypeEnum.Enterprise;
 			Category = Email.Administration.Resources.ResourceUtils.GetString ("PP4_RULES_CONDITIONS_CATEGORY_GENERAL");
 			CondConstant = "COND_MSGSCL";
 			ExceptConstant = "EX_MSGSCL";

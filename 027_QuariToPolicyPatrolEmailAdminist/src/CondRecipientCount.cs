@@ -9,8 +9,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		public CondRecipientCount()
 		{
 			// Base
-			RuleType = Utils.PP_RuleTypeExEnum.Rule;
-			LicenseType = Utils.PP_LicenseTypeEnum.PPForExchange;
+			RuleType = Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+			LicenseType = Utils.PP_LicenseTypeEnum.Enterprise;
 			Category					= Resources.ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
 			// The string and numeric constants identify this condition and its exception form in
 			// stored rules. Changing them breaks rules that are already saved.

@@ -13,8 +13,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// </summary>
 		public CondSenderInDB ()  : base ()
 		{
-			RuleType = Utils.PP_RuleTypeExEnum.RT_INCOMING_OR_INTERNAL;
-			LicenseType = Utils.PP_LicenseTypeEnum.LICTYPE_PPBASIC;
+			RuleType = Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+			LicenseType = Utils.PP_LicenseTypeEnum.Enterprise;
 
 			Category = Resources.ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
 			CondConstant = "COND_SNDDB";

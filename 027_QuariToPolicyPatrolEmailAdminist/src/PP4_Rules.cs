@@ -419,10 +419,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary			= false;
 			Default			= false;
-			RuleType		= PP_RuleTypeExEnum.ACT_DELSNDFLT;
-			LicenseType		= PP_LicenseTypeEnum.ACT_DELSNDFLT;
+			RuleType		= PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType		= PP_LicenseTypeEnum.Enterprise;
 			// This action may only run on single messages.
-			MessageSplit	= PP_MessageSplitEnum.SINGLE_ONLY;
+			MessageSplit	= PP_MessageSplitEnum.Required;
 			Category		= ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_FILTERS");
 			Constant		= "ACT_DELSNDFLT";
 			// Numeric counterpart of Constant; the pair identifies this action type.

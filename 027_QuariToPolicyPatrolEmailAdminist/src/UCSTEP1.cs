@@ -126,15 +126,15 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 // if more than one button were checked, the first match wins.
                 if (radioContent.Checked)
                 {
-                    ItemDataList.UpdateItem("TYPE", PP_RuleTypeExEnum.PP_RuleTypeEx_Content);
+                    ItemDataList.UpdateItem("TYPE", PP_RuleTypeExEnum.ContentRule);
                 }
                 else if (radioFile.Checked)
                 {
-                    ItemDataList.UpdateItem("TYPE", PP_RuleTypeExEnum.PP_RuleTypeEx_File);
+                    ItemDataList.UpdateItem("TYPE", PP_RuleTypeExEnum.FileRule);
                 }
                 else if (radioGeneral.Checked)
                 {
-                    ItemDataList.UpdateItem("TYPE", PP_RuleTypeExEnum.PP_RuleTypeEx_Generic);
+                    ItemDataList.UpdateItem("TYPE", PP_RuleTypeExEnum.GeneralRule);
                 }
 
                 // This case arises only when no button is checked, and then TYPE is left unchanged

@@ -473,21 +473,21 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				FS_RULE_ID_Field.assignInt(NewRuleID);
 				// The rule type enum is mapped to fixed stored integers: all rules 0, in 1, out 2,
 				// local 3, lists 4. A missing TYPE falls back to RT_ALLRULES and is stored as 0.
-				switch((PP_RuleTypeExEnum)this.ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.RT_ALLRULES))
+				switch((PP_RuleTypeExEnum)this.ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.GeneralRule))
 				{
-					case PP_RuleTypeExEnum.RT_ALLRULESIN:
+					case PP_RuleTypeExEnum.ContentRule:
 						FS_TYPE_Field.assignInt(1);
 						break;
-					case PP_RuleTypeExEnum.RT_ALLRULESOUT:
+					case PP_RuleTypeExEnum.FileRule:
 						FS_TYPE_Field.assignInt(2);
 						break;
-					case PP_RuleTypeExEnum.RT_ALLRULESLOCAL:
+					case PP_RuleTypeExEnum.DisclaimerRule:
 						FS_TYPE_Field.assignInt(3);
 						break;
-					case PP_RuleTypeExEnum.RT_ALLRULESLISTS:
+					case PP_RuleTypeExEnum.CompressionRule:
 						FS_TYPE_Field.assignInt(4);
 						break;
-					case PP_RuleTypeExEnum.RT_ALLRULES:
+					case PP_RuleTypeExEnum.GeneralRule:
 						FS_TYPE_Field.assignInt(0);
 						break;
 				}

@@ -453,8 +453,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary = false;
 			Default = false;
-			RuleType = PP_RuleTypeExEnum.Mail;
-			LicenseType = PP_LicenseTypeEnum.MailPlus;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Enterprise;
 			MessageSplit = PP_MessageSplitEnum.No;
 
             // NeedData is true, so this action requires the panel's prefixed value.

@@ -170,10 +170,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			//
 			//	Availability
 			//
-            this.RuleType		= Utils.PP_RuleTypeExEnum.warehouse;
-            this.LicenseType	= Utils.PP_LicenseTypeEnum.license_Enterprise;
+            this.RuleType		= Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+            this.LicenseType	= Utils.PP_LicenseTypeEnum.Enterprise;
             // Auto here, where the recipient-filter action uses MessageSplit_Only.
-            this.MessageSplit	= Utils.PP_MessageSplitEnum.MessageSplit_Auto;
+            this.MessageSplit	= Utils.PP_MessageSplitEnum.No;
 
 			//
 			//	Visibility

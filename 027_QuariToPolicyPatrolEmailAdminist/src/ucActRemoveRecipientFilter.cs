@@ -416,9 +416,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			//
 			//	Availability
 			//
-            this.RuleType		= Utils.PP_RuleTypeExEnum.warehouse;
-            this.LicenseType	= Utils.PP_LicenseTypeEnum.license_Enterprise;
-            this.MessageSplit	= Utils.PP_MessageSplitEnum.MessageSplit_Only;
+            this.RuleType		= Utils.PP_RuleTypeExEnum.GeneralRule | Utils.PP_RuleTypeExEnum.ContentRule | Utils.PP_RuleTypeExEnum.FileRule;
+            this.LicenseType	= Utils.PP_LicenseTypeEnum.Enterprise;
+            this.MessageSplit	= Utils.PP_MessageSplitEnum.Required;
 
 			//
 			//	Visibility

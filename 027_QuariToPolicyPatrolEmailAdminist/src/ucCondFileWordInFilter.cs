@@ -277,7 +277,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			// Personal workstation licences get an extra predefined node. It is tagged with the
 			// component folder itself, so it lists the root-level filters, stored under FOLDER_ID
 			// 0.
-			if (Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.PP4_WORKSTATION_PERSONAL)
+			if (Folder.Component.Computer.LicenseType == PP_LicenseTypeEnum.Unknown)
 			{
 				Node			folderPredefined = new Node();
 				folderPredefined.Text							= ResourceUtils.GetString("PP4_RULES_CONDITIONS_FRMFILEWORDPHRASE_PREDEFINED_FOLDERNAME");

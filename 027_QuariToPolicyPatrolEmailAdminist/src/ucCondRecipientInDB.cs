@@ -367,8 +367,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// </summary>
 		public CondRecipientInDB()
 		{
-			RuleType = PP_RuleTypeExEnum.Spam | PP_RuleTypeExEnum.UserManagement;
-            LicenseType = PP_LicenseTypeEnum.BASIC;
+			RuleType = PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+            LicenseType = PP_LicenseTypeEnum.Enterprise;
 			Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_HEADERS");
 			// The condition and exception constants and their numbers identify this rule type, so
 			// changing them affects rules already saved.

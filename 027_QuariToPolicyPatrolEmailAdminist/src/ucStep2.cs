@@ -345,15 +345,15 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
           switch(dbType.getInt())
           {
             case 0:
-              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.CONTROL);break;
+              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.GeneralRule);break;
             case 1:
-              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.SYSTEM);break;
+              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.ContentRule);break;
             case 2:
-              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.INCOMING);break;
+              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.FileRule);break;
             case 3:
-              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.OUTGOING);break;
+              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.DisclaimerRule);break;
             case 4:
-              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.SCHEDULE);break;
+              ItemDataList.UpdateItem("TYPE"    , PP_RuleTypeExEnum.CompressionRule);break;
           }
                     
           ItemDataList.UpdateItem("RULE_ENABLE"            , dbEnabled.getInt()         ==1);

@@ -287,7 +287,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					// license and its rule type bits overlap this rule's TYPE; a missing TYPE
 					// counts as the wizard rule type, so filtered-out conditions keep whatever
 					// CondSelected they had.
-					if (((aCondition.LicenseType & Folder.Component.Computer.LicenseType) != 0) && (((PP_RuleTypeExEnum)ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.PP_RULE_WIZARD)) &  aCondition.RuleType) != 0)
+					if (((aCondition.LicenseType & Folder.Component.Computer.LicenseType) != 0) && (((PP_RuleTypeExEnum)ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.GeneralRule)) &  aCondition.RuleType) != 0)
 					{
 						// Category nodes are looked up by exact, case-sensitive text; two
 						// conditions with the same Category string share one node.

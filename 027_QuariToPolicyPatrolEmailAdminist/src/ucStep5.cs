@@ -391,7 +391,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                     // gives 0, so it is hidden. The rule type defaults to inbound when TYPE is not
                     // yet set.
                     if ((this.Folder.Component.Computer.LicenseType & condition.LicenseType) != 0 &&
-                        ((int)(PP_RuleTypeExEnum)this.ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.RuleType_Inbound) & (int)condition.RuleType) != 0)
+                        ((int)(PP_RuleTypeExEnum)this.ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.GeneralRule) & (int)condition.RuleType) != 0)
                     {
                         // Category nodes are created the first time their category appears, so
                         // conditions sharing a category end up under one node in list order.

@@ -269,7 +269,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
           {
             // If no TYPE has been stored yet, RTX_Unknown is used as the mask. An action is listed
             // only if its RuleType shares at least one flag with the rule's type.
-            if ((((PP_RuleTypeExEnum)this.ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.RTX_Unknown)) & action.RuleType) != 0)
+            if ((((PP_RuleTypeExEnum)this.ItemDataList.GetItemValue("TYPE", PP_RuleTypeExEnum.GeneralRule)) & action.RuleType) != 0)
             {
               if (action.Primary)
               {

@@ -13,9 +13,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary					= false;
 			Default					= false;
-			RuleType				= Utils.PP_RuleTypeExEnum.MAIL;
-			LicenseType				= Utils.PP_LicenseTypeEnum.EM_SCANNER;
-			MessageSplit			= Utils.PP_MessageSplitEnum.NO_SPLIT;
+			RuleType				= Utils.PP_RuleTypeExEnum.CompressionRule;
+			LicenseType				= Utils.PP_LicenseTypeEnum.Zip;
+			MessageSplit			= Utils.PP_MessageSplitEnum.No;
 			Category				= Resources.ResourceUtils.GetString( "PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE" );
 			Constant				= "ACT_ZIP";
 			ConstantNum				= 19;

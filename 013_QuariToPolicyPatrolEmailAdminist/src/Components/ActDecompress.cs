@@ -14,10 +14,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			Primary=false;
 			Default=false;
 
-			RuleType=PP_RuleTypeExEnum.ACTION|PP_RuleTypeExEnum.ACTION_EXCEPTION;
+			RuleType=PP_RuleTypeExEnum.CompressionRule;
 
-			this.LicenseType=PP_LicenseTypeEnum.MAILADMIN|PP_LicenseTypeEnum.FILEADMIN;
-			MessageSplit=PP_MessageSplitEnum.MESSAGE;
+			this.LicenseType=PP_LicenseTypeEnum.Zip;
+			MessageSplit=PP_MessageSplitEnum.Required;
 			Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");//"MODIFY MESSAGE";
 
 			Constant="ACT_UNZIP";

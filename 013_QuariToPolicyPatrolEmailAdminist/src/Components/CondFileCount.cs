@@ -11,8 +11,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public CondFileCount()
 		{
-			RuleType=PP_RuleTypeExEnum.CONDITION|PP_RuleTypeExEnum.CONDITION_EXCEPTION|PP_RuleTypeExEnum.WORK_QUEUE_CONDITION;
-			this.LicenseType=PP_LicenseTypeEnum.MAILADMIN|PP_LicenseTypeEnum.FILEADMIN;
+			RuleType=PP_RuleTypeExEnum.FileRule;
+			this.LicenseType=PP_LicenseTypeEnum.Zip;
 			
 			Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_FILE");//"FILE";
 			CondConstant="COND_FILECNT";

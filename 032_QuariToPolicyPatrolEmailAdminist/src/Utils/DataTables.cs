@@ -30,7 +30,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 		/// Builds one table unless it opens already. Each field is "NAME TypeLength"; the first
 		/// field gets the unique tag PkTag when one is named.
 		/// </summary>
-		private static bool CreateTable(Code4 cb, string Name, string PkTag, params string[] Fields)
+		public static bool CreateTable(Code4 cb, string Name, string PkTag, params string[] Fields)
 		{
 			Data4 d = new Data4();
 			d.open(ref cb, Name);

@@ -85,6 +85,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			SetSystemParameter(cb, ParamName, Value.ToString());
 		}
 
+		public static void SystemParameterIncrease(Code4 cb, string ParamName)
+		{
+			SetSystemParameter(cb, ParamName, GetSystemParameterInt(cb, ParamName, 0) + 1);
+		}
+
 		public static void DelSystemParameter(Code4 cb, string ParamName)
 		{
 			Data4 d = new Data4(cb, "PP4_SYSPARAMS");

@@ -10,6 +10,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 	{
 		private static Random g_random = new Random();
 
+		public static string PadSpace(int Count)
+		{
+			return new string(' ', Count);
+		}
+
 		public static string StripBackslash(string Path)
 		{
 			if (Path == null) return "";
@@ -81,6 +86,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			foreach (string part in IP.Trim().Split('.'))
 				sb.Append(Convert.ToInt32(part).ToString("000"));
 			return sb.ToString();
+		}
+
+		/// <summary>True for a dotted IPv4 address of four parts 0-255.</summary>
+		public static bool IsValidIPAddress(string IP)
+		{
+			string[] parts = IP.Trim().Split('.');
+			int n;
+			return parts.Length == 4 && Array.TrueForAll(parts, x => x.Length > 0 && x.Length <= 3 && int.TryParse(x, out n) && n <= 255 && x[0] != '-' && x[0] != '+');
 		}
 
 		public static string ReverseString(string Text)

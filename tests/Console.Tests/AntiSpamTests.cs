@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+using Xceed.SmartUI.Controls.TreeView;
+using QuariTo.PolicyPatrol.Email.Administration.Components;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+
+namespace Console.Tests
+{
+	/// <summary>
+	/// The anti-spam plug-in (007) from behind the licence gate: its sub-folders' lists.
+	/// </summary>
+	public class AntiSpamTests
+	{
+		/// <summary>Shows the list of the plug-in's default sub-folder of the given type.</summary>
+		private static Control List(TestEnv env, PP_Component component, string type)
+		{
+			CodeBase.Code4 cb = component.Computer.Codebase;
+			int id = Convert.ToInt32(DataUtils.GetTableValue(cb, "PP4_FOLDERS", "TYPE='" + type + "'", "FOLDER_ID"));
+			Node node = new Node();
+			node.Tag = new PP_Folder(component, id, component.ParentFolder.FolderID, type, type, "", node);
+			component.ParentFolder.FolderNode.Items.Add(node);
+			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = node;
+			return env.Pad;
+		}
+
+		[Fact]
+		public void BayesianClearEmptiesWordsAndCounters()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), "PP4_AntiSpam.DLL");
+				CodeBase.Code4 cb = component.Computer.Codebase;
+				CodeBase.Data4 d = new CodeBase.Data4(cb, "PP4_BAYESIAN");
+				d.appendStart(0); d.blank(); new CodeBase.Field4(d, "WORD").assign("viagra"); d.append(); d.close();
+				DataUtils.SetSystemParameter(cb, "SYS_BAYESIAN_NOSPAMMESSAGES", 12);
+				DataUtils.SetSystemParameter(cb, "SYS_BAYESIAN_ENABLE", 1);
+				Control list = List(env, component, "BAYESIAN");
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(list, "btnClear_Click", null, null);
+				d = new CodeBase.Data4(cb, "PP4_BAYESIAN");
+				Assert.Equal(0, d.recCount()); d.close();
+				Assert.Equal(0, DataUtils.GetSystemParameterInt(cb, "SYS_BAYESIAN_NOSPAMMESSAGES", -1));
+				Assert.Equal(0, DataUtils.GetSystemParameterInt(cb, "SYS_BAYESIAN_ENABLE", -1));
+				env.Main.Dispose();
+			}
+		}
+	}
+}

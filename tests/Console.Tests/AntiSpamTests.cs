@@ -45,5 +45,27 @@ namespace Console.Tests
 				env.Main.Dispose();
 			}
 		}
+
+		[Fact]
+		public void RecipientWizardRefusesMissingServerThenStoresExchangeLookup()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.Connect(), "PP4_AntiSpam.DLL");
+				Control list = List(env, component, "RECIP");
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard)) return false;
+					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+					if (step is ucStep1_RECIP) ((RadioButton[])TestEnv.Field(step, "radioType"))[1].Checked = true;
+					if (step is ucStep2_RECIP_EX55 && env.SawDialog("Enter a server")) ((TextBox)TestEnv.Field(step, "txtDC")).Text = "mail1";
+					return TestEnv.Click(f, "btnNext");
+				};
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "2" }, TestEnv.Rows("PP4_RECIPVER", "TYPE"));
+				Assert.Equal(new[] { "mail1" }, TestEnv.Rows("PP4_RECIPVER", "SERVER"));
+				env.Main.Dispose();
+			}
+		}
 	}
 }

@@ -56,7 +56,7 @@ namespace Console.Tests
 				Panel grid = (Panel)TestEnv.Field(picker, "panelClient");
 				TestEnv.Call(picker, "GridRowLabel_Click", grid.Controls["Label_R1"], EventArgs.Empty);
 				Assert.True(page.ValidateData(true));
-				bool ok = page.SavePropertyData(); foreach (string x in env.Seen) System.Console.WriteLine("SEEN " + x); Assert.True(ok);
+				Assert.True(page.SavePropertyData());
 				Assert.Equal("0100000", DataUtils.GetTableValue(cb, "PP4_SCHEDULES", "SCH_ID=1", "WK09451000").Trim());
 				Assert.Equal("0100000", DataUtils.GetTableValue(cb, "PP4_SCHEDULES", "SCH_ID=1", "WK23450000").Trim());
 				Assert.Equal("1", DataUtils.GetTableValue(cb, "PP4_SCHEDULES", "SCH_ID=1", "WEEK_DISP").Trim());

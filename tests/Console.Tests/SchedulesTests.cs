@@ -38,8 +38,9 @@ namespace Console.Tests
 				Tag4info t = new Tag4info(cb);
 				foreach (string s in "SCH_ID N10,NAME W100,DESC W200,USE_WEEK N1,WEEK_DISP N2,USE_DATE N1,IGNORE_YR N1,DATE_OP N2,DATE_1 C8,DATE_2 C8,C_DATE C14,C_USER W100,LM_DATE C14,LM_USER W100".Split(','))
 					f.add(s.Split(' ')[0], s.Split(' ')[1][0], int.Parse(s.Split(' ')[1].Substring(1)), 0, 1);
+				string[] wk = new string[96];
 				for (int q = 0; q < 96; q++)
-					f.add("WK" + (q / 4).ToString("00") + (q % 4 * 15).ToString("00") + ((q + 1) / 4 % 24).ToString("00") + ((q + 1) % 4 * 15).ToString("00"), 'C', 7, 0, 0);
+					f.add(wk[q] = "WK" + (q / 4).ToString("00") + (q % 4 * 15).ToString("00") + ((q + 1) / 4 % 24).ToString("00") + ((q + 1) % 4 * 15).ToString("00"), 'C', 7, 0, 0);
 				t.add("TAG_PK", "SCH_ID", "", 0, 0);
 				Data4 d = new Data4();
 				d.create(ref cb, "PP4_SCHEDULES", ref f, ref t);
@@ -47,6 +48,8 @@ namespace Console.Tests
 				d.blank();
 				new Field4(d, "SCH_ID").assignInt(1);
 				new Field4(d, "DATE_1").assign("20240305");
+				foreach (string w in wk)
+					new Field4(d, w).assign("0000000");
 				d.append();
 				d.close();
 				BaseUCWizard page = Page(folder);

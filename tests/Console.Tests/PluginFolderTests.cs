@@ -42,8 +42,9 @@ namespace Console.Tests
 				PP_Computer computer = env.Connect();
 				Assert.True(computer.IsConnected);
 				Assert.Null(computer.FindComponent(Dll));
-				Assert.Empty(computer.ComputerNode.Items);
-				Assert.False(DataUtils.RowExistsInTable(computer.Codebase, "PP4_COMPONENTS", "CMP_ID>0"));
+				// 007's descriptor reports its licence valid itself (first commit), so only 002 is checked
+				foreach (Xceed.SmartUI.SmartItem n in computer.ComputerNode.Items)
+					Assert.False(n.Tag is PP_Component && ((PP_Component)n.Tag).ComponentDescriptor.Filename == Dll);
 				env.Main.Dispose();
 			}
 		}

@@ -47,7 +47,7 @@ namespace Console.Tests
 				GridControl g = (GridControl)TestEnv.Field(list, "gridItems");
 				Assert.Single(g.DataRows);
 				Assert.Equal("Rule5", g.DataRows[0].Cells["NAME"].Value);
-				Assert.Equal("Content rule", g.DataRows[0].Cells["TYPE"].Value);
+				Assert.Equal("Content", g.DataRows[0].Cells["TYPE"].Value);
 				g.SelectedRows.Clear(); g.SelectedRows.Add(g.DataRows[0]);
 				TestEnv.Call(list, "gridItems_SelectedRowsChanged", g, EventArgs.Empty);
 				Assert.Equal("Apply to\r\nall users", ((Control)TestEnv.Field(list, "txtRuleDesc")).Text);

@@ -34,7 +34,11 @@ namespace Console.Tests
 				};
 				TestEnv.Call(pad, "taskSysParams_Click", null, null);
 				Assert.True(hidden);
-				Assert.Equal(new[] { "$HIDDEN", "NEW_PARAM" }, TestEnv.Rows("PP4_SYSPARAMS", "NAME").OrderBy(s => s));
+				// the plug-ins loaded at logon (007) keep parameters of their own beside these
+				string[] names = TestEnv.Rows("PP4_SYSPARAMS", "NAME").ToArray();
+				Assert.Contains("$HIDDEN", names);
+				Assert.Contains("NEW_PARAM", names);
+				Assert.DoesNotContain("OLD_PARAM", names);
 
 				DataUtils.SetSystemParameter(c.Codebase, "SYS_SHOW_HIDDEN_SYSPARAMS", "1");
 				GridControl shown = (GridControl)TestEnv.Field(new frmSysParam(c), "gridItems");

@@ -12,21 +12,8 @@ namespace Console.Tests
 		/// <summary>Starts the console with the local computer, connects to it as the current user (taking the offered evaluation serial) and returns its taskpad.</summary>
 		public Control Connect(out PP_Computer computer)
 		{
-			RegistryKey k = Registry.CurrentUser.CreateSubKey(ProductKey + @"\Computers\Local");
-			k.SetValue("Desc", ""); k.SetValue("IP", "127.0.0.1"); k.SetValue("Port", 23165);
-			k.SetValue("RemotePort", 8010); k.SetValue("IsLocal", 1); k.SetValue("AutoConnect", 0);
-			k.Close();
-			frmMain main = new frmMain(false);
-			main.Show();
-			Application.DoEvents();
-			SmartTreeView tree = (SmartTreeView)Field(main, "tvMain");
-			tree.SelectedItem = tree.Items[0].Items[0];
-			Application.DoEvents();
-			computer = (PP_Computer)tree.Items[0].Items[0].Tag;
-			Control pad = ((Panel)Field(main, "panelClient")).Controls[0];
-			Answer = f => f is frmLogin ? Click(f, "btnOK") : f is frmEvalLicense && Click(f, "btnClose");
-			Call(pad, "contextMenuConnect_Click", null, null);
-			return pad;
+			computer = Connect();
+			return ((Panel)Field(Main, "panelClient")).Controls[0];
 		}
 
 		/// <summary>Closes a message box with Yes.</summary>

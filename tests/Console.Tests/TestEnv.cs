@@ -75,19 +75,6 @@ namespace Console.Tests
 			return s;
 		}
 
-		/// <summary>A computer on this machine, as the tree holds it.</summary>
-		public PP_Computer LocalComputer(SmartTreeView tree)
-		{
-			Node node = new Node();
-			node.Text = "Local";
-			node.ImageIndex = 1;
-			if (tree.Items.Count == 0) tree.Items.Add(new Node());
-			tree.Items[0].Items.Add(node);
-			PP_Computer computer = new PP_Computer(node, "Local", "", "127.0.0.1", 23165, 8010, true, false);
-			node.Tag = computer;
-			return computer;
-		}
-
 		/// <summary>Clicks a button of a dialog once the timer's tick has returned.</summary>
 		public static bool Click(Form f, string button)
 		{

@@ -32,7 +32,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// filled in.
 		/// </summary>
 		private bool g_loading = false;
-		private bool g_exitingapp = false;
 		private bool g_left = false;
 		/// <summary>
 		/// A plain counter with no synchronisation. Background threads that share it need their own
@@ -120,12 +119,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			get { return g_dummyctr; }
 			set{ g_dummyctr = value; }
-		}
-
-		public bool ExitingApp
-		{
-			get { return g_exitingapp; }
-			set{ g_exitingapp = value; }
 		}
 
 		public bool LeftControl

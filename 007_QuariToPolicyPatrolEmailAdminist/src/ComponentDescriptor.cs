@@ -18,7 +18,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		private System.Guid g_guid							= new System.Guid("{CC009452-8734-438B-A7C0-671F138CB894}");
 		private string		g_name							= "Anti-Spam Engine";
-		private string		g_filename						= "antispamengine.dll";
+		private string		g_filename						= "PP4_AntiSpam.DLL";
 		private string		g_version						= "4.0.60.16258";
 		private string		g_copyright						= "Copyright © 2000-2017 QuariTo, LLC";
 		private string		g_type							= "ANTISPAM";

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
+using CodeBase;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
@@ -179,6 +180,40 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 g_propertysize = value;
             }
         }
+
+        /// <summary>
+        /// PP4_MSGEVENTS is a ring that the writers (the update manager's LogToEventsEx and the
+        /// mail engine) never grow: record 1's SORT_ID points at the next slot to overwrite (2..n),
+        /// slots with no DATE are unused. A new table gets the pointer record and its empty slots.
+        /// </summary>
+        public override bool CreateTableStructure(Code4 cb)
+        {
+            Data4 table = new Data4();
+            table.open(ref cb, "PP4_MSGEVENTS");
+            if (cb.errorCode != 0)
+            {
+                cb.errorCode = 0;
+                Field4info fields = new Field4info(ref cb);
+                Tag4info tags = new Tag4info(cb);
+                foreach (string f in "SORT_ID N10,DATE N14,DATEYEAR N4,DATEMONTH N2,DATEDAY N2,DATEHOUR N2,DATEMIN N2,DATESEC N2,EVENTCODE N4,EVENTTYPE N4,EVENTDA1 W255,EVENTDA2 W255,EVENTDA3 W255,EVENTDN1 N10,EVENTDN2 N10,EVENTDN3 N10,ISERROR N1,ERROR W255".Split(','))
+                    fields.add(f.Split(' ')[0], f.Split(' ')[1][0], Convert.ToInt32(f.Split(' ')[1].Substring(1)), 0, 1);
+                tags.add("TAG_SORT", "SORT_ID", "", 0, 0);
+                table.create(ref cb, "PP4_MSGEVENTS", ref fields, ref tags);
+                if (table.isValid() == 0) return false;
+                Field4 sortid = new Field4(table, "SORT_ID");
+                for (int i = 0; i < RingSize; i++)
+                {
+                    table.appendStart(0);
+                    table.blank();
+                    sortid.assignInt(i == 0 ? 2 : 0);
+                    table.append();
+                }
+            }
+            table.close();
+            return true;
+        }
+
+        private const int RingSize = 501;
 
         public override void DisposeEx()
         {

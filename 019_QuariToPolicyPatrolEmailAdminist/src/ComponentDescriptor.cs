@@ -34,6 +34,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		public override string Description { get { return ResourceUtils.GetString("PP4_HISTORY_TASKLIST_LBLDESC"); } }
 		public override string Type { get { return "HISTORY"; } }
 		public override bool LicenseIsValid { get { return g_licenseisvalid; } }
+		public override bool CreateDefaultFolder { get { return true; } }
 		public override Image ComponentIcon { get { return new Bitmap(16, 16); } }
 
 		public override ucBaseTaskpad GetDefaultTaskpad(PP_StatusBarUpdateEventHandler StatusbarEventHandler, PP_Component Component)

@@ -17,14 +17,17 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			chkSkip = new CheckBox();
 			lblTitle = new Label();
 			picCaption.Visible = false;
+			panelLeft.Name = "panelLeft";
 			panelLeft.BorderStyle = BorderStyle.FixedSingle;
 			panelLeft.Dock = DockStyle.Left;
 			panelLeft.Width = 156;
 			pictureBox1.Dock = DockStyle.Fill;
 			panelLeft.Controls.Add(pictureBox1);
 			lblDesc.Dock = DockStyle.Fill;
+			panelLeft2.Name = "panelLeft2";
 			panelLeft2.Dock = DockStyle.Left;
 			panelLeft2.Width = 4;
+			panelBottom.Name = "panelBottom";
 			panelBottom.Dock = DockStyle.Bottom;
 			panelBottom.Height = 10;
 			chkSkip.Name = "chkSkip";

@@ -17,7 +17,7 @@ namespace Console.Tests
 		/// <summary>Stores agent 5 "Junk" as another console would, then shows the component's taskpad.</summary>
 		private static Control Pad(TestEnv env, out PP_Component component)
 		{
-			component = env.Plugin(env.Connect(), "PP4_Agents.DLL");
+			component = env.Plugin(env.ConnectBehindGate(), "PP4_Agents.DLL");
 			CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_AGENTS");
 			d.appendStart(0); d.blank();
 			new CodeBase.Field4(d, "AGENT_ID").assignInt(5); new CodeBase.Field4(d, "NAME").assign("Junk");

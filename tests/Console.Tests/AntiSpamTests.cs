@@ -29,7 +29,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), "PP4_AntiSpam.DLL");
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
 				CodeBase.Code4 cb = component.Computer.Codebase;
 				CodeBase.Data4 d = new CodeBase.Data4(cb, "PP4_BAYESIAN");
 				d.appendStart(0); d.blank(); new CodeBase.Field4(d, "WORD").assign("viagra"); d.append(); d.close();
@@ -51,7 +51,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), "PP4_AntiSpam.DLL");
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
 				Control list = List(env, component, "RECIP");
 				env.Answer = f =>
 				{

@@ -26,7 +26,7 @@ namespace Console.Tests
 		/// <summary>Selects the archive node in the console's tree and returns the taskpad it shows.</summary>
 		private static ucBaseTaskpad Pad(TestEnv env, out PP_Computer computer)
 		{
-			computer = env.Connect();
+			computer = env.ConnectBehindGate();
 			PP_Component component = env.Plugin(computer, "PP4_ARCHIVE.DLL");
 			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
 			Application.DoEvents();

@@ -16,7 +16,7 @@ namespace Console.Tests
 	{
 		private static PP_Folder Folder(TestEnv env, string tables)
 		{
-			PP_Folder folder = env.Plugin(env.Connect(), "PP4_AntiVirus.DLL").ParentFolder;
+			PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
 			Code4 cb = folder.Component.Computer.Codebase;
 			foreach (string tbl in tables.Split('|'))
 			{

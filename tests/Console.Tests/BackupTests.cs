@@ -22,7 +22,7 @@ namespace Console.Tests
 		private static ucBaseTaskpad Pad(TestEnv env, out PP_Computer c, bool archive = true)
 		{
 			File.Copy(Path.Combine(TestEnv.Bin, "..", "settings", "PP4Backup.sql"), Path.Combine(env.DataPath, "PP4Backup.sql"));
-			c = env.Connect();
+			c = env.ConnectBehindGate();
 			PP_Component component = env.Plugin(c, "PP4_Backup.DLL");
 			if (archive)
 			{

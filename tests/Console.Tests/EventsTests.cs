@@ -44,9 +44,8 @@ namespace Console.Tests
 
 		private static Control Pad(TestEnv env, string showlast)
 		{
-			PP_Component component = env.Plugin(env.Connect(), "PP4_Events.DLL");
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Events.DLL");
 			Code4 cb = component.Computer.Codebase;
-			Table(cb, "PP4_MSGEVENTS", "SORT_ID N10,DATE N14,DATEYEAR N4,DATEMONTH N2,DATEDAY N2,DATEHOUR N2,DATEMIN N2,DATESEC N2,EVENTCODE N4,EVENTTYPE N4,EVENTDA1 W255,EVENTDA2 W255,EVENTDA3 W255,EVENTDN1 N10,EVENTDN2 N10,EVENTDN3 N10,ISERROR N1,ERROR W255", "TAG_SORT", "SORT_ID");
 			Table(cb, "PP4_FILTER_ELEMS", "FLT_ID N10,DATA W255,DATA2 C255,DATA_HASH N11,DATA_HASH2 N11,ALT_HASH C40,ALT_HASH2 C40,DATA_REGEX W255,IS_REGEX N1,HAS_WLDCRD N1,CASE_SENS N1,MULTI_CNT N1,SCORE N10", "TAG_DATA2", "DATA2");
 			Table(cb, "PP4_IP_RANGES", "IPACT_ID N10,START C15,START_HELP C12,END C15,END_HELP C12,IS_RANGE N1", "TAG_IPACT", "IPACT_ID");
 			Event(cb, 10, "", "", 1);
@@ -75,6 +74,25 @@ namespace Console.Tests
 				TestEnv.Call(pad, "refreshTimer_Tick", null, EventArgs.Empty);
 				Assert.Equal(2, g.DataRows.Count);
 				Assert.Contains(g.DataRows, r => "Unknown event: x y".Equals(r.Cells["TEXT"].Value));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void OpensOnANewDataFolderWithAnEventOfTheUpdateManager()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Events.DLL");
+				// the update manager's (030) LogUtils; 011 has a class of the same name
+				typeof(QuariTo.PolicyPatrol.Email.Update.ComponentUpdate).Assembly.GetType("QuariTo.PolicyPatrol.Email.Update.LogUtils").GetMethod("LogToEventsEx")
+					.Invoke(null, new object[] { new Code4(), env.DataPath, "", 11, 0, "update failed", "", "", 0, 0, 0, 1, "" });
+				((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
+				Application.DoEvents();
+				GridControl g = Grid(env.Pad);
+				Assert.Equal(1, g.DataRows.Count);
+				Assert.Equal("Error: update failed", g.DataRows[0].Cells["TEXT"].Value);
+				Assert.False(env.SawDialog("CodeBase error"));
 				env.Main.Dispose();
 			}
 		}

@@ -19,7 +19,7 @@ namespace Console.Tests
 	{
 		private static PP_Folder Folder(TestEnv env)
 		{
-			PP_Folder folder = env.Plugin(env.Connect(), "PP4_AntiVirus.DLL").ParentFolder;
+			PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
 			Code4 cb = folder.Component.Computer.Codebase;
 			Table(cb, "PP4_FILTERS", "FLT_ID N10,NAME W100,DESC W200,TYPE N2,FOLDER_ID N10,WHOLE_WORD N1,USE_SCORE N1,THRESHOLD N10,C_DATE C14,C_USER W100,LM_DATE C14,LM_USER W100");
 			Table(cb, "PP4_FILTER_ELEMS", "FLT_ID N10,DATA W255,DATA2 C255,DATA_HASH N11,DATA_HASH2 N11,ALT_HASH C40,ALT_HASH2 C40,DATA_REGEX W255,IS_REGEX N1,HAS_WLDCRD N1,CASE_SENS N1,MULTI_CNT N1,SCORE N10");

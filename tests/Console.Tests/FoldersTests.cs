@@ -24,7 +24,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), "PP4_Folders.DLL");
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Folders.DLL");
 				string dir = Path.Combine(Path.GetTempPath(), "pp018_" + Guid.NewGuid().ToString("N"));
 				Directory.CreateDirectory(dir);
 				File.WriteAllText(Path.Combine(dir, "m1.pp"), "<MESSAGE messageId=\"a1\" hasAttachments=\"false\" isRead=\"false\" date=\"20240102030405\" subject=\"Hello\" sizeKB=\"2\"><SENDER email=\"s@x.com\"/><RECIPIENT email=\"r@y.com\"/></MESSAGE>");

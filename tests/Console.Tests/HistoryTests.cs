@@ -23,7 +23,7 @@ namespace Console.Tests
 		/// <summary>Header record 1 (next record to write: 4) and two messages; then the component's taskpad, refreshed.</summary>
 		private static Control Pad(TestEnv env)
 		{
-			PP_Component component = env.Plugin(env.Connect(), "PP4_History.DLL");
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_History.DLL");
 			cb = component.Computer.Codebase;
 			Message(4, 0, "", "", "", 0, 0, "", "");
 			Message(0, 20240101100000, "a@x.com", "b@y.com", "Hi", 0, 1, "", "Junk", Xml2);

@@ -14,7 +14,7 @@ namespace Console.Tests
 	{
 		private static ucBaseTaskpad Pad(TestEnv env, out PP_Component component)
 		{
-			component = env.Plugin(env.Connect(), "PP4_Kaspersky.DLL");
+			component = env.Plugin(env.ConnectBehindGate(), "PP4_Kaspersky.DLL");
 			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
 			Application.DoEvents();
 			return (ucBaseTaskpad)((Panel)TestEnv.Field(env.Main, "panelClient")).Controls[0];

@@ -16,7 +16,7 @@ namespace Console.Tests
 		/// <summary>Stores a language as another console would, then shows the component's taskpad.</summary>
 		private static Control Pad(TestEnv env, string name, params string[] charsets)
 		{
-			PP_Component component = env.Plugin(env.Connect(), "PP4_Languages.DLL");
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Languages.DLL");
 			CodeBase.Code4 cb = component.Computer.Codebase;
 			CodeBase.Data4 d = new CodeBase.Data4(cb, "PP4_LANGUAGES");
 			d.appendStart(0); d.blank();

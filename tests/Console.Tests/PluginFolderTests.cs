@@ -54,7 +54,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
 				string name = null, user = null;
 				env.Answer = f =>
 				{
@@ -77,7 +77,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
 				int shown = 0;
 				env.Answer = f =>
 				{
@@ -106,7 +106,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
 				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
 				env.Answer = f =>
 				{
@@ -127,7 +127,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
 				component.ParentFolder.CreateSubFolderEx("Infected", "");
 				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
 				env.Answer = f =>
@@ -150,7 +150,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
 				PP_Folder source = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
 				PP_Folder other = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Infected", ""));
 				frmMoveToFolder frm = new frmMoveToFolder(source, true);
@@ -176,7 +176,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Component component = env.Plugin(env.Connect(), Dll);
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
 				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
 				Assert.True(sub.DeleteFolder());
 				Assert.False(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID));

@@ -19,7 +19,7 @@ namespace Console.Tests
 		/// <summary>Stores one report per LICTYPE given (ids 1..n, file top.rpt, top 10/25, day and start-date tools), then shows the refreshed taskpad.</summary>
 		private static Control Pad(TestEnv env, PP_LicenseTypeEnum licence, params int[] lictypes)
 		{
-			PP_Component component = env.Plugin(env.Connect(), "PP4_Reports.DLL");
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Reports.DLL");
 			component.Computer.LicenseType = licence;
 			CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_REPORTS");
 			for (int i = 0; i < lictypes.Length; i++)

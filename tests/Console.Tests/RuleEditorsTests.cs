@@ -33,7 +33,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Folder folder = env.Plugin(env.Connect(), "PP4_AntiVirus.DLL").ParentFolder;
+				PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
 				Code4 cb = folder.Component.Computer.Codebase;
 				Field4info f = new Field4info(ref cb);
 				f.add("TMPL_ID", 'N', 10, 0, 1);

@@ -16,7 +16,7 @@ namespace Console.Tests
 		/// <summary>Stores rule 5 (content, with a condition) in folder 77 and rule 6 elsewhere, then shows folder 77's list.</summary>
 		private static Control List(TestEnv env, out CodeBase.Code4 cb)
 		{
-			PP_Component component = env.Plugin(env.Connect(), "PP4_Rules.DLL");
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Rules.DLL");
 			cb = component.Computer.Codebase;
 			CodeBase.Data4 d = new CodeBase.Data4(cb, "PP4_RULES");
 			foreach (int id in new int[] { 5, 6 })

@@ -14,7 +14,7 @@ namespace Console.Tests
 	{
 		private static PP_Folder Folder(TestEnv env)
 		{
-			PP_Folder folder = env.Plugin(env.Connect(), "PP4_AntiVirus.DLL").ParentFolder;
+			PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
 			Code4 cb = folder.Component.Computer.Codebase;
 			Field4info f = new Field4info(ref cb);
 			Tag4info t = new Tag4info(cb);

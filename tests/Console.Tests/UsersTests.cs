@@ -16,7 +16,7 @@ namespace Console.Tests
 		/// <summary>Stores a user as an earlier import would, then shows the component's taskpad.</summary>
 		private static Control Pad(TestEnv env)
 		{
-			PP_Component component = env.Plugin(env.Connect(), "PP4_Users.DLL");
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Users.DLL");
 			CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_USERS");
 			d.appendStart(0); d.blank();
 			new CodeBase.Field4(d, "USER_ID").assignInt(5); new CodeBase.Field4(d, "NAME").assign("Ann Lee");

@@ -651,7 +651,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
             // registry folder.
             if( RegUtils.GetPPString("DontUseComponentPath").Equals("1") == true )
             {
-                componentfiles		    = new string[24];
+                componentfiles		    = new string[25];
                 componentfiles[0]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_RuleParent\bin\Debug\PP4_RuleParent.DLL";
                 componentfiles[1]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_Rules\bin\Debug\PP4_Rules.DLL";
                 componentfiles[2]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_Disclaimers\bin\Debug\PP4_Disclaimers.DLL";
@@ -676,6 +676,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 componentfiles[21]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_Schedules\bin\Debug\PP4_Schedules.DLL";
                 componentfiles[22]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_Stationary\bin\Debug\PP4_Stationary.DLL";
                 componentfiles[23]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_Users\bin\Debug\PP4_Users.DLL";
+                componentfiles[24]		= @"D:\Projects\PolicyPatrol\4.0\Administration\Source\PP4_ARCHIVE\bin\Debug\PP4_ARCHIVE.DLL";
                 g_componentpath			= "c:\\";
             }
             else
@@ -683,7 +684,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 // The trailing backslash is removed so that joining with "\\" gives one separator.
                 string sfoldername	= MiscUtils.StripBackslash(RegUtils.GetPPString("ComponentPath"));
 
-                componentfiles		    = new string[24];
+                componentfiles		    = new string[25];
                 componentfiles[0]		= sfoldername + "\\PP4_RuleParent.DLL";
                 componentfiles[1]		= sfoldername + "\\PP4_Rules.DLL";
                 componentfiles[2]		= sfoldername + "\\PP4_Disclaimers.DLL";
@@ -708,12 +709,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 componentfiles[21]		= sfoldername + "\\PP4_Schedules.DLL";
                 componentfiles[22]		= sfoldername + "\\PP4_Stationary.DLL";
                 componentfiles[23]		= sfoldername + "\\PP4_Users.DLL";
+                componentfiles[24]		= sfoldername + "\\PP4_ARCHIVE.DLL";
             }
 
             for( int i = 0; i < componentfiles.Length; i++ )
                 componentfiles[i] = componentfiles[i].Replace('\\', System.IO.Path.DirectorySeparatorChar);
 
-            // The status bar is sized to all 24 entries. StepStatus runs for missing files too, so
+            // The status bar is sized to all 25 entries. StepStatus runs for missing files too, so
             // the bar still reaches the end.
             if( progform != null )
                 progform.ShowStatus(componentfiles.Length);

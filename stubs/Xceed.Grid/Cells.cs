@@ -28,7 +28,8 @@ namespace Xceed.Grid
 		}
 		public Control CellEditor { get; set; }
 		public ICellViewer CellViewer { get; set; }
-		public bool ReadOnly { get; set; }
+		internal bool? readOnly;
+		public bool ReadOnly { get { return readOnly == true; } set { readOnly = value; } }
 		public bool CanBeCurrent { get; set; } = true;
 		public string NullText { get; set; }
 		public Font Font { get; set; }

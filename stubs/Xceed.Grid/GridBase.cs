@@ -30,7 +30,8 @@ namespace Xceed.Grid
 		public RowList FooterRows { get { return footers; } }
 		public List<Column> SortedColumns { get { return sorted; } }
 		public bool AllowCellNavigation { get; set; } = true;
-		public bool ReadOnly { get; set; }
+		internal bool? readOnly;
+		public bool ReadOnly { get { return readOnly == true; } set { readOnly = value; } }
 		public virtual DataRow ParentDataRow { get { return null; } }
 		internal virtual GridControl Host { get { return null; } }
 		public virtual void BeginInit() { }
@@ -89,7 +90,7 @@ namespace Xceed.Grid
 		internal DetailGrid Create(DataRow row, GridControl g)
 		{
 			host = g;
-			return new DetailGrid { host = g, parent = row, collapsed = collapsed, columns = columns, sorted = sorted, styles = styles, headers = headers, template = template, ReadOnly = ReadOnly, AllowCellNavigation = AllowCellNavigation, CollapsedChanged = CollapsedChanged };
+			return new DetailGrid { host = g, parent = row, collapsed = collapsed, columns = columns, sorted = sorted, styles = styles, headers = headers, template = template, readOnly = readOnly, AllowCellNavigation = AllowCellNavigation, CollapsedChanged = CollapsedChanged };
 		}
 	}
 

@@ -12,7 +12,7 @@ namespace Xceed.Grid
 {
 	public class GridControl : GridBase
 	{
-		internal DataGridView view = new DataGridView();
+		internal View view = new View();
 		readonly SelectedRowList selected;
 		readonly Timer timer = new Timer { Interval = 50 };
 		List<Row> rows = new List<Row>();
@@ -21,7 +21,7 @@ namespace Xceed.Grid
 		Row current;
 		Cell comboCell;
 		int init;
-		bool dirty, syncing, forceEdit, keying, notifying;
+		bool dirty, syncing, forceEdit, keying, notifying, closing;
 		List<Row> notified = new List<Row>();
 		int shade;
 		static readonly ICellViewer check = new GridCheckBox();
@@ -29,6 +29,7 @@ namespace Xceed.Grid
 		public GridControl()
 		{
 			selected = new SelectedRowList(this);
+			view.owner = this;
 			RowSelectorPane = new RowSelectorPane { grid = this };
 			view.Dock = DockStyle.Fill;
 			view.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -37,7 +38,8 @@ namespace Xceed.Grid
 			view.BackgroundColor = SystemColors.Window;
 			view.MultiSelect = false;
 			Controls.Add(view);
-			timer.Tick += delegate { if (!view.IsCurrentCellInEditMode) Flush(); };
+			// a cell that is only open for editing (nothing typed yet, as with SingleClickEdit) does not hold the rows back
+			timer.Tick += delegate { if (!view.IsCurrentCellInEditMode || !view.IsCurrentCellDirty) Flush(); };
 			view.SelectionChanged += ViewSelectionChanged;
 			view.CurrentCellChanged += delegate { if (!syncing && User && view.CurrentCell != null) current = RowAt(view.CurrentCell.RowIndex); };
 			view.CellBeginEdit += ViewBeginEdit;
@@ -270,9 +272,8 @@ namespace Xceed.Grid
 		internal void CellChanged(Cell m)
 		{
 			int r, c;
-			if (!Locate(m, out r, out c)) return;
-			view[c, r].Value = Display(m, ColumnOf(m));
 			if (m.row is DataRow && m.row.grid.sorted.Any(x => x.FieldName == m.FieldName)) MarkDirty();
+			if (Locate(m, out r, out c)) view[c, r].Value = Display(m, ColumnOf(m));
 		}
 
 		internal void ShowRow(Row row)
@@ -335,13 +336,13 @@ namespace Xceed.Grid
 		}
 		void ViewSelectionChanged(object sender, EventArgs e)
 		{
-			if (syncing) return;
+			if (syncing || closing) return;
 			if (!User) { ShowSelection(); return; }
 			syncing = true;
 			if (SelectionMode == SelectionMode.None) view.ClearSelection();
 			selected.Reset(view.SelectedRows.Cast<DataGridViewRow>().OrderBy(g => g.Index).Select(g => RowAt(g.Index)).Where(r => r is DataRow));
 			syncing = false;
-			if (!notifying) { notifying = true; BeginInvoke((MethodInvoker)Notify); }
+			if (!notifying && IsHandleCreated) { notifying = true; BeginInvoke((MethodInvoker)Notify); }
 		}
 		// Raises SelectedRowsChanged once the view's steps of one selection change are over, if it changed.
 		void Notify()
@@ -353,11 +354,14 @@ namespace Xceed.Grid
 		}
 
 		// Editing: only cells the model lets edit; edits pass LeavingEdit before they are stored.
+		// A data cell is read-only as the first of its own, its row's, its column's, its grid's and this grid's ReadOnly that is set.
 		bool CanEdit(Cell m, Column col)
 		{
-			if (m.ReadOnly || !m.CanBeCurrent || ReadOnly && !(m.row is InsertionRow || m.row is ValueRow)) return false;
+			if (!m.CanBeCurrent) return false;
 			DataRow d = m.row as DataRow;
-			return d == null || forceEdit || !d.ReadOnly && !d.grid.ReadOnly && d.grid.AllowCellNavigation && (col == null || !col.ReadOnly);
+			if (d == null) return m.readOnly != true;
+			bool? ro = m.readOnly ?? d.readOnly ?? (col == null ? null : col.readOnly) ?? d.grid.readOnly ?? readOnly;
+			return (ro != true || forceEdit && m.readOnly != true) && (forceEdit || d.grid.AllowCellNavigation);
 		}
 		void ViewBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
@@ -388,7 +392,7 @@ namespace Xceed.Grid
 		void ViewRowLeave(object sender, DataGridViewCellEventArgs e)
 		{
 			InsertionRow ir = RowAt(e.RowIndex) as InsertionRow;
-			if (ir != null && ir.IsBeingEdited) BeginInvoke((MethodInvoker)delegate
+			if (ir != null && ir.IsBeingEdited && IsHandleCreated && !closing) BeginInvoke((MethodInvoker)delegate
 			{
 				if (view.CurrentCell != null && RowAt(view.CurrentCell.RowIndex) == ir) return;
 				if (view.IsCurrentCellInEditMode) view.EndEdit();
@@ -461,6 +465,35 @@ namespace Xceed.Grid
 		}
 
 		protected override void OnContextMenuChanged(EventArgs e) { view.ContextMenu = ContextMenu; base.OnContextMenuChanged(e); }
-		protected override void Dispose(bool disposing) { if (disposing) timer.Dispose(); base.Dispose(disposing); }
+		// Enter in the insertion row stores the typed cell and hands the row on, as leaving the row does.
+		internal bool EnterInsertion()
+		{
+			InsertionRow ir = view.CurrentCell == null ? null : RowAt(view.CurrentCell.RowIndex) as InsertionRow;
+			if (ir == null) return false;
+			if (view.IsCurrentCellInEditMode) view.EndEdit();
+			ir.EndEdit();
+			return true;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				timer.Dispose();
+				// The view is emptied first: Mono's DataGridView.Dispose clears its columns while its rows stay selected, and throws.
+				closing = syncing = true;
+				view.ClearSelection();
+				view.Rows.Clear();
+				view.Columns.Clear();
+			}
+			base.Dispose(disposing);
+		}
+	}
+
+	// The grid's view: Enter in the insertion row is the grid's, not the view's.
+	class View : DataGridView
+	{
+		internal GridControl owner;
+		protected override bool ProcessDialogKey(Keys keyData) { return keyData == Keys.Enter && owner.EnterInsertion() || base.ProcessDialogKey(keyData); }
 	}
 }

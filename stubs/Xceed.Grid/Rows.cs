@@ -34,7 +34,8 @@ namespace Xceed.Grid
 		public string FormatSpecifier { get; set; }
 		public int MaxWidth { get; set; }
 		public int MinWidth { get; set; }
-		public bool ReadOnly { get; set; }
+		internal bool? readOnly;
+		public bool ReadOnly { get { return readOnly == true; } set { readOnly = value; } }
 		public string NullText { get; set; }
 		public IComparer DataComparer { get; set; }
 		internal bool centered;
@@ -89,7 +90,8 @@ namespace Xceed.Grid
 		public DataRow() { }
 		public List<DetailGrid> DetailGrids { get { return details; } }
 		public bool IsBeingEdited { get; private set; }
-		public bool ReadOnly { get; set; }
+		internal bool? readOnly;
+		public bool ReadOnly { get { return readOnly == true; } set { readOnly = value; } }
 		public bool ShowTreeLine { get; set; }
 		public ShowPlusMinus ShowPlusMinus { get; set; }
 		public Font Font { get { return font ?? (Host != null ? Host.Font : System.Windows.Forms.Control.DefaultFont); } set { font = value; Dirty(); } }

@@ -46,27 +46,35 @@ namespace Console.Tests
 		}
 
 		[Fact]
-		public void ManualImportIsRefusedWithoutLicence()
+		public void ManualImportAddsUsersUpToTheLicensedCount()
 		{
 			using (TestEnv env = new TestEnv())
 			{
 				Control pad = Pad(env);
+				PP_Computer computer = ((ucBaseTaskpad)pad).Folder.Component.Computer;
+				computer.LicenseUserCountEx = 1;
 				env.Answer = f =>
 				{
-					if (!(f is frmWizard) || env.SawDialog("No valid licence")) return false;
+					if (!(f is frmWizard) || env.SawDialog("does not allow adding 1 users")) return false;
 					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
 					if (step.GetType().Name == "ucImportStep1") ((RadioButton)step.Controls["radioMANUAL"]).Checked = true;
-					if (step.GetType().Name == "ucImportStep2_Manual")
+					if (step.GetType().Name == "ucImportStep2_Manual" && ((GridControl)TestEnv.Field(step, "gridItems")).DataRows.Count == 0)
 					{
 						InsertionRow r = (InsertionRow)TestEnv.Field(step, "insertionRow1");
+						TestEnv.Call(r, "BeginEdit");
 						r.Cells["NAME"].Value = "Bob Ray";
 						r.Cells["EMAIL"].Value = "bob@example.com";
+						r.EndEdit();
 					}
 					return TestEnv.Click(f, "btnNext");
 				};
 				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
-				Assert.True(env.SawDialog("No valid licence was found. Users cannot be added."));
+				Assert.True(env.SawDialog("does not allow adding 1 users"));
 				Assert.Equal(new[] { "Ann Lee" }, TestEnv.Rows("PP4_USERS", "NAME"));
+				computer.LicenseUserCountEx = 1000;
+				env.Seen.Clear();
+				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "Ann Lee", "Bob Ray" }, TestEnv.Rows("PP4_USERS", "NAME"));
 				env.Main.Dispose();
 			}
 		}

@@ -916,6 +916,66 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			d.close();
 			#endregion Table PP4_IP_RANGES
 
+			#region Table PP4_EXCLUDEIP
+			// The addresses the exclusions pages keep (IP or range, and DMZ servers), stored as
+			// the IP ranges are: text and the FormatDBIP number of each end.
+			d = new CodeBase.Data4();
+			f = new CodeBase.Field4info(ref cb);
+			t = new CodeBase.Tag4info(cb);
+	
+			d.open(ref cb, "PP4_EXCLUDEIP");
+			if (cb.errorCode != 0)
+			{
+				// Blow away the error stack
+				cb.errorCode = 0;
+				
+				// Setup the table structure
+				f.add("START", 'C', 20, 0, 1);
+				f.add("START_HELP", 'N', 20, 0, 1);
+				f.add("END", 'C', 20, 0, 1);
+				f.add("END_HELP", 'N', 20, 0, 1);
+				f.add("IS_RANGE", 'N', 1, 0, 1);
+				
+				t = new CodeBase.Tag4info(cb);
+				t.add("TAG_START", "START_HELP", "", 0, 0);
+				t.add("TAG_END", "END_HELP", "", 0, 0);
+				
+				d.create(ref cb, "PP4_EXCLUDEIP", ref f, ref t);
+				if (d.isValid() == 0) { return false; }
+			}
+			d.close();
+			#endregion Table PP4_EXCLUDEIP
+
+			#region Table PP4_DMZLIST
+			// The addresses the exclusions pages keep (IP or range, and DMZ servers), stored as
+			// the IP ranges are: text and the FormatDBIP number of each end.
+			d = new CodeBase.Data4();
+			f = new CodeBase.Field4info(ref cb);
+			t = new CodeBase.Tag4info(cb);
+	
+			d.open(ref cb, "PP4_DMZLIST");
+			if (cb.errorCode != 0)
+			{
+				// Blow away the error stack
+				cb.errorCode = 0;
+				
+				// Setup the table structure
+				f.add("START", 'C', 20, 0, 1);
+				f.add("START_HELP", 'N', 20, 0, 1);
+				f.add("END", 'C', 20, 0, 1);
+				f.add("END_HELP", 'N', 20, 0, 1);
+				f.add("IS_RANGE", 'N', 1, 0, 1);
+				
+				t = new CodeBase.Tag4info(cb);
+				t.add("TAG_START", "START_HELP", "", 0, 0);
+				t.add("TAG_END", "END_HELP", "", 0, 0);
+				
+				d.create(ref cb, "PP4_DMZLIST", ref f, ref t);
+				if (d.isValid() == 0) { return false; }
+			}
+			d.close();
+			#endregion Table PP4_DMZLIST
+
 			#region Table PP4_BAYESIAN
 			d = new CodeBase.Data4();
 			f = new CodeBase.Field4info(ref cb);

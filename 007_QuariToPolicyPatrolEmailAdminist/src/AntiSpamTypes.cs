@@ -12,11 +12,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		public const int NONE = 0, HEADER = 1, IP = 2, BOTH = 3;
 	}
 
-	/// <summary>Primary action of a DNSBL/SURBL return value.</summary>
-	public enum DNSBLPriAction { Identify, Reject, Redirect, Move }
+	/// <summary>Primary action of a DNSBL/SURBL return value: PRI_ACTION 1 to 4, as the wizard steps read and write it (0 is none).</summary>
+	public enum DNSBLPriAction { Reject = 1, Redirect = 2, Move = 3, Identify = 4 }
 
 	/// <summary>The list a return value belongs to (frmDNSBLReturnValue.Mode).</summary>
 	public enum BlacklistResponse { DNSBL, SURBL }
 
-	public enum enumActionTypes { atDropDelete, atRedirect, atStore, atRelease }
+	/// <summary>PRI_ACTION of an IP rule as ucStep4_IPRNG writes it: the PrimaryAction values 1 to 4.</summary>
+	public enum enumActionTypes { atDropDelete = 1, atRedirect = 2, atStore = 3, atRelease = 4 }
 }

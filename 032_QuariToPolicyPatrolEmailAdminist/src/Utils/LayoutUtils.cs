@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -247,10 +249,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                         // assigned while maximized would not apply to the restored window.
                         formctrl.WindowState = FormWindowState.Normal;
 
-                        formctrl.Height = (int)k.GetValue("Height");
-                        formctrl.Width = (int)k.GetValue("Width");
-                        formctrl.Top = (int)k.GetValue("Top");
-                        formctrl.Left = (int)k.GetValue("Left");
+                        // The saved bounds were taken after the form's auto-scaling, which runs
+                        // as it loads; set before it, they would be scaled again at every open.
+                        Rectangle bounds = new Rectangle((int)k.GetValue("Left"), (int)k.GetValue("Top"), (int)k.GetValue("Width"), (int)k.GetValue("Height"));
+                        EventHandler restore = null;
+                        restore = delegate { formctrl.Load -= restore; formctrl.Bounds = bounds; };
+                        if (formctrl.IsHandleCreated) restore(null, null); else formctrl.Load += restore;
                     }
                     k.Close();
                 }

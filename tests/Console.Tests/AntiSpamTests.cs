@@ -1,22 +1,26 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
+using Xceed.Grid;
 using Xceed.SmartUI.Controls.TreeView;
 using QuariTo.PolicyPatrol.Email.Administration.Components;
+using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 
 namespace Console.Tests
 {
 	/// <summary>
-	/// The anti-spam plug-in (007) from behind the licence gate: its sub-folders' lists.
+	/// The anti-spam plug-in (007) from behind the licence gate: its sub-folders' lists, exclusions and spam characteristics.
 	/// </summary>
 	public class AntiSpamTests
 	{
-		/// <summary>Shows the list of the plug-in's default sub-folder of the given type.</summary>
+		/// <summary>Shows the list of the plug-in's default sub-folder of the given type (an SPF folder, which new data folders lack, as one of the plug-in's own).</summary>
 		private static Control List(TestEnv env, PP_Component component, string type)
 		{
 			CodeBase.Code4 cb = component.Computer.Codebase;
-			int id = Convert.ToInt32(DataUtils.GetTableValue(cb, "PP4_FOLDERS", "TYPE='" + type + "'", "FOLDER_ID"));
+			int id = type == "SPF" ? component.ParentFolder.FolderID : Convert.ToInt32(DataUtils.GetTableValue(cb, "PP4_FOLDERS", "TYPE='" + type + "'", "FOLDER_ID"));
 			Node node = new Node();
 			node.Tag = new PP_Folder(component, id, component.ParentFolder.FolderID, type, type, "", node);
 			component.ParentFolder.FolderNode.Items.Add(node);
@@ -64,6 +68,279 @@ namespace Console.Tests
 				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
 				Assert.Equal(new[] { "2" }, TestEnv.Rows("PP4_RECIPVER", "TYPE"));
 				Assert.Equal(new[] { "mail1" }, TestEnv.Rows("PP4_RECIPVER", "SERVER"));
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Answers the steps of the part's wizards as a user would: Fill sets a step's fields and
+		/// returns false when it has opened the step's return-value dialog instead of going on,
+		/// which is answered with the return value and primary action given (PRI_ACTION: 1 reject
+		/// or delete, 4 identify).
+		/// </summary>
+		private static Func<Form, bool> Wizard(Func<Control, bool> Fill, string value, int action)
+		{
+			return f =>
+			{
+				if (f.GetType().Name == "frmDNSBLReturnValue")
+				{
+					f.GetType().GetProperty("ReturnValue").SetValue(f, value);
+					f.GetType().GetProperty("PriAction").SetValue(f, action);
+					f.GetType().GetProperty("RejectMessage").SetValue(f, "Listed");
+					return TestEnv.Click(f, "btnOK");
+				}
+				if (!(f is frmWizard)) return false;
+				return !Fill(((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0]) || TestEnv.Click(f, "btnNext");
+			};
+		}
+
+		/// <summary>Opens the step's return-value dialog (once the answering tick has returned) while its grid has none.</summary>
+		private static bool NoReturnValueYet(Control step)
+		{
+			if (((GridControl)TestEnv.Field(step, "gridItems")).DataRows.Count > 0) return true;
+			step.BeginInvoke((MethodInvoker)delegate { TestEnv.Call(step, "btnAdd_Click", null, EventArgs.Empty); });
+			return false;
+		}
+
+		/// <summary>Some fields of every row of a table, joined by "|".</summary>
+		private static string[] Rows(string table, params string[] fields)
+		{
+			System.Collections.Generic.List<string>[] columns = Array.ConvertAll(fields, field => TestEnv.Rows(table, field));
+			string[] rows = new string[columns[0].Count];
+			for (int i = 0; i < rows.Length; i++) rows[i] = string.Join("|", Array.ConvertAll(columns, column => column[i]));
+			return rows;
+		}
+
+		/// <summary>Writes "changed" into the description of an item's properties (its second page) and presses OK.</summary>
+		private static bool ChangeDescription(Form f)
+		{
+			((TextBox)TestEnv.Field(((Control[])TestEnv.Field(f, "pages"))[1], "txtTemplateDesc")).Text = "changed";
+			return TestEnv.Click(f, "btnOK");
+		}
+
+		private static void Select(Control list, int id)
+		{
+			GridControl grid = (GridControl)TestEnv.Field(list, "gridItems");
+			grid.SelectedRows.Clear();
+			foreach (DataRow row in grid.DataRows) if (row.Tag.Equals(id)) grid.SelectedRows.Add(row);
+		}
+
+		[Fact]
+		public void DnsblWizardRefusesEmptyHostThenServersAreListedChangedReorderedAndDeleted()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				Control list = List(env, component, "DNSBL");
+				string refused = ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_DNSBL_STEP1_VALIDATION_NOHOSTSPECIFIED");
+				string[] hosts = { "zen.example.org", "bl.example.net" };
+				int made = 0;
+				Func<Control, bool> fill = step =>
+				{
+					if (step.GetType().Name != "ucStep1_DNSBL") ((TextBox)TestEnv.Field(step, "txtTemplateName")).Text = "List " + made++;
+					else if (made > 0 || env.SawDialog(refused)) { ((TextBox)TestEnv.Field(step, "txtHost")).Text = hosts[made]; return NoReturnValueYet(step); }
+					return true;
+				};
+				env.Answer = Wizard(fill, "127.0.0.2", 1);
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				env.Answer = Wizard(fill, "*", 4);
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog(refused));
+				Assert.Equal(hosts, TestEnv.Rows("PP4_DNSBL", "HOST"));
+				Assert.Equal(new[] { "1|127.0.0.2|1|550|Listed", "2|*|4|" }, Rows("PP4_DNSBL_RETURNS", "DNSBL_ID", "RET", "PRI_ACTION", "PRI_DATA"));
+				Assert.Equal(2, ((GridControl)TestEnv.Field(list, "gridItems")).DataRows.Count);
+
+				Select(list, 2);
+				env.Answer = f => f is frmProperties && ChangeDescription(f);
+				TestEnv.Call(list, "btnProperties_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "", "changed" }, TestEnv.Rows("PP4_DNSBL", "DESC"));
+
+				env.Answer = f =>
+				{
+					if (f.GetType().Name != "frmDNSBLOrder") return false;
+					Select(f, 2);
+					TestEnv.Call(f, "btnUp_Click", null, EventArgs.Empty);
+					return TestEnv.Click(f, "btnOK");
+				};
+				TestEnv.Call(list, "btnOrder_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "2", "1" }, TestEnv.Rows("PP4_DNSBL", "ORDER_ID"));
+
+				Select(list, 1);
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(list, "btnDel_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "bl.example.net" }, TestEnv.Rows("PP4_DNSBL", "HOST"));
+				Assert.Equal(new[] { "2" }, TestEnv.Rows("PP4_DNSBL_RETURNS", "DNSBL_ID"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SurblWizardStoresServerAndReturnValueThatDeleteRemoves()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				Control list = List(env, component, "SURBL");
+				env.Answer = Wizard(step =>
+				{
+					if (step.GetType().Name != "ucStep1_SURBL") { ((TextBox)TestEnv.Field(step, "txtTemplateName")).Text = "Multi"; return true; }
+					((TextBox)TestEnv.Field(step, "txtHost")).Text = "multi.example.org";
+					return NoReturnValueYet(step);
+				}, "127.0.0.4", 1);
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "1|Multi|multi.example.org|1" }, Rows("PP4_SURBL", "SURBL_ID", "NAME", "HOST", "ENABLE"));
+				Assert.Equal(new[] { "1|127.0.0.4|1" }, Rows("PP4_SURBL_RETURNS", "SURBL_ID", "RET", "PRI_ACTION"));
+				Assert.Equal(1, ((GridControl)TestEnv.Field(list, "gridItems")).DataRows.Count);
+
+				Select(list, 1);
+				TestEnv.Call(list, "contextMenuItemEnable_Click", null, null);
+				Assert.Equal(new[] { "0" }, TestEnv.Rows("PP4_SURBL", "ENABLE"));
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(list, "btnDel_Click", null, EventArgs.Empty);
+				Assert.Empty(TestEnv.Rows("PP4_SURBL", "HOST"));
+				Assert.Empty(TestEnv.Rows("PP4_SURBL_RETURNS", "RET"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void IpRuleWizardStoresRangesAndActionThatDeleteRemoves()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				Control list = List(env, component, "IP");
+				env.Answer = Wizard(step =>
+				{
+					if (step.GetType().Name == "ucStep1_IPRNG")
+					{
+						DataRow range = ((GridControl)TestEnv.Field(step, "gridItems")).DataRows.AddNew();
+						range.Cells["START"].Value = "10.0.0.1";
+						range.Cells["END"].Value = "10.0.0.50";
+						range.EndEdit();
+					}
+					else if (step.GetType().Name == "ucStep2_IPRNG")
+					{
+						((RadioButton)TestEnv.Field(step, "radioReject")).Checked = true;
+						((TextBox)TestEnv.Field(step, "txtRejectMessage")).Text = "Go away";
+					}
+					else ((TextBox)TestEnv.Field(step, "txtTemplateName")).Text = "Office";
+					return true;
+				}, null, 0);
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "1|Office|1|550|Go away" }, Rows("PP4_IP_ACTIONS", "IPACT_ID", "NAME", "PRI_ACTION", "PRI_DATA"));
+				Assert.Equal(new[] { "1|010000000001|010000000050|1" }, Rows("PP4_IP_RANGES", "IPACT_ID", "START_HELP", "END_HELP", "IS_RANGE"));
+				Assert.Equal("10.0.0.1 - 10.0.0.50", ((GridControl)TestEnv.Field(list, "gridItems")).DataRows[0].Cells["HOST"].Value);
+
+				Select(list, 1);
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(list, "btnDel_Click", null, EventArgs.Empty);
+				Assert.Empty(TestEnv.Rows("PP4_IP_ACTIONS", "NAME"));
+				Assert.Empty(TestEnv.Rows("PP4_IP_RANGES", "START"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SpfListStoresTheCheckAndTheFailAction()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				Control list = List(env, component, "SPF");
+				((CheckBox)TestEnv.Field(list, "chkSPF")).Checked = true;
+				env.Answer = f =>
+				{
+					if (!(f is frmProperties)) return false;
+					Control fail = ((Control[])TestEnv.Field(f, "pages"))[2];
+					((ComboBox)TestEnv.Field(fail, "comboAction")).SelectedIndex = 1;
+					((TextBox)TestEnv.Field(fail, "txtData")).Text = "SPF failed";
+					return TestEnv.Click(f, "btnOK");
+				};
+				TestEnv.Call(list, "btnSpfProperties_Click", null, EventArgs.Empty);
+				Assert.Equal(1, DataUtils.GetSystemParameterInt(component.Computer.Codebase, "SYS_RECIPVER_ENABLE_SPF", 0));
+				Assert.Equal("1|550|SPF failed", Array.Find(Rows("PP4_ASACTIONS", "ACT_ID", "PRI_ACTION", "PRI_DATA"), r => r.StartsWith("1000042|")).Substring(8));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ExclusionsStoreAnAddressARangeAndADmzServerAndShowThemAgain()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
+				int shown = 0;
+				env.Answer = f =>
+				{
+					if (!(f is frmProperties)) return false;
+					Control[] pages = (Control[])TestEnv.Field(f, "pages");
+					GridControl ips = (GridControl)TestEnv.Field(pages[0], "gridItems"), dmz = (GridControl)TestEnv.Field(pages[2], "gridItems");
+					if (ips.DataRows.Count > 0) { shown = ips.DataRows.Count + dmz.DataRows.Count; return TestEnv.Click(f, "btnCancel"); }
+					((RadioButton)TestEnv.Field(pages[0], "radioFollowingInternal")).Checked = true;
+					foreach (string[] ip in new[] { new[] { "192.168.1.5", "" }, new[] { "10.1.0.1", "10.1.0.255" } })
+					{
+						DataRow row = ips.DataRows.AddNew();
+						row.Cells["IP_START"].Value = ip[0];
+						row.Cells["IP_END"].Value = ip[1];
+						row.EndEdit();
+					}
+					DataRow server = dmz.DataRows.AddNew();
+					server.Cells["IP"].Value = "172.16.0.10";
+					server.EndEdit();
+					return TestEnv.Click(f, "btnOK");
+				};
+				TestEnv.Call(env.Pad, "btnExclusions_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "192.168.1.5||0", "10.1.0.1|10.1.0.255|1" }, Rows("PP4_EXCLUDEIP", "START", "END", "IS_RANGE"));
+				Assert.Equal(new[] { "172.16.0.10|172016000010" }, Rows("PP4_DMZLIST", "START", "START_HELP"));
+				TestEnv.Call(env.Pad, "btnExclusions_Click", null, EventArgs.Empty);
+				Assert.Equal(3, shown);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SpamHeaderAddOffersAFileDialogAndCopiesTheComponentWithoutAskingToClose()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				string components = Path.Combine(env.DataPath, "ascomponents"), file = Path.Combine(env.DataPath, "ASHeaders.dll");
+				File.WriteAllText(file, "component");
+				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).SetValue("ASComponentPath", components);
+				Control list = List(env, component, "SPAM");
+				bool added = false;
+				env.Answer = f =>
+				{
+					if (f.GetType().Name == "DialogForm") return TestEnv.ChooseFile(f, file);
+					if (!(f is frmProperties)) return false;
+					if (added) return TestEnv.Click(f, "btnCancel");
+					added = true;
+					Control headers = ((Control[])TestEnv.Field(f, "pages"))[0];
+					f.BeginInvoke((MethodInvoker)delegate { TestEnv.Call(headers, "btnAdd_Click", null, EventArgs.Empty); });
+					return true;
+				};
+				TestEnv.Call(list, "btnHeaders_Click", null, EventArgs.Empty);
+				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).DeleteValue("ASComponentPath");
+				Assert.True(File.Exists(Path.Combine(components, "ASHeaders.dll")));
+				Assert.False(env.SawDialog(ResourceUtils.GetString("FRM_MAINFORM_EXIT_QUESTION")));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void PropertiesDialogOpensAgainAtTheWidthItWasClosedAt()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				Control list = List(env, component, "SPAM");
+				System.Collections.Generic.List<int> widths = new System.Collections.Generic.List<int>();
+				env.Answer = f => { if (f is frmProperties) widths.Add(f.Width); return false; };
+				TestEnv.Call(list, "btnHeaders_Click", null, EventArgs.Empty);
+				TestEnv.Call(list, "btnHeaders_Click", null, EventArgs.Empty);
+				Assert.Equal(widths[0], widths[1]);
 				env.Main.Dispose();
 			}
 		}

@@ -301,7 +301,7 @@ namespace Console.Tests
 		}
 
 		[Fact]
-		public void SpamHeaderAddOffersAFileDialogAndCopiesTheComponentWithoutAskingToClose()
+		public void SpamHeaderAddOffersAFileDialogAndStoresTheComponentWithoutAskingToClose()
 		{
 			using (TestEnv env = new TestEnv())
 			{
@@ -324,6 +324,7 @@ namespace Console.Tests
 				TestEnv.Call(list, "btnHeaders_Click", null, EventArgs.Empty);
 				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).DeleteValue("ASComponentPath");
 				Assert.True(File.Exists(Path.Combine(components, "ASHeaders.dll")));
+				Assert.Contains("ASHeaders", TestEnv.Rows("PP4_ASCOMPONENTS", "NAME"));
 				Assert.False(env.SawDialog(ResourceUtils.GetString("FRM_MAINFORM_EXIT_QUESTION")));
 				env.Main.Dispose();
 			}

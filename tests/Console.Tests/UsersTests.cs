@@ -80,6 +80,28 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void ImportWizardOpensAgainAtItsSizeWithItsWelcomePage()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control pad = Pad(env);
+				System.Collections.Generic.List<string> sizes = new System.Collections.Generic.List<string>();
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard)) return false;
+					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+					sizes.Add(step.GetType().Name + " " + f.Width + " " + ((Panel)TestEnv.Field(step, "panelLeft")).Width);
+					return false;
+				};
+				for (int i = 0; i < 3; i++) TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.Equal(3, sizes.Count);
+				Assert.StartsWith("ucImportStep0 ", sizes[0]);
+				Assert.All(sizes, size => Assert.Equal(sizes[0], size));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void PropertiesRenameUser()
 		{
 			using (TestEnv env = new TestEnv())

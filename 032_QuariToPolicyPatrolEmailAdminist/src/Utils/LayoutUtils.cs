@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -52,6 +51,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
         /// <returns>flag if load process was successful</returns>
         public static bool LoadControlSize(Assembly assembly, Control control)
         {
+            if (WaitForLoadedForm(control, delegate { LoadControlSize(assembly, control); }))
+                return true;
+
             RegistryKey hklm = null;
             RegistryKey k = null;
             RegistryKey k2 = null;
@@ -100,6 +102,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
         /// <returns>flag if load process was successful</returns>
         public static bool LoadControlSizeEx(string ComponentName, Control control)
         {
+            if (WaitForLoadedForm(control, delegate { LoadControlSizeEx(ComponentName, control); }))
+                return true;
+
             RegistryKey hklm = null;
             RegistryKey k = null;
             RegistryKey k2 = null;
@@ -130,6 +135,31 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 if (hklm != null)
                     hklm.Close();
             }
+            return true;
+        }
+
+        /// <summary>
+        /// Sizes are saved as shown, after the form's auto-scaling, which runs as the form loads.
+        /// Set before that, they would be scaled again at every open, so a control that is not yet
+        /// on a loaded form gets them once its form has loaded. Returns true when Load waits.
+        /// </summary>
+        private static bool WaitForLoadedForm(Control control, MethodInvoker load)
+        {
+            Form form = control as Form ?? control.FindForm();
+            if (form != null && form.IsHandleCreated)
+                return false;
+            EventHandler wait = null;
+            if (form != null)
+            {
+                wait = delegate { form.Load -= wait; load(); };
+                form.Load += wait;
+                return true;
+            }
+            Control top = control;
+            while (top.Parent != null)
+                top = top.Parent;
+            wait = delegate { top.ParentChanged -= wait; load(); };
+            top.ParentChanged += wait;
             return true;
         }
 
@@ -249,12 +279,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                         // assigned while maximized would not apply to the restored window.
                         formctrl.WindowState = FormWindowState.Normal;
 
-                        // The saved bounds were taken after the form's auto-scaling, which runs
-                        // as it loads; set before it, they would be scaled again at every open.
-                        Rectangle bounds = new Rectangle((int)k.GetValue("Left"), (int)k.GetValue("Top"), (int)k.GetValue("Width"), (int)k.GetValue("Height"));
-                        EventHandler restore = null;
-                        restore = delegate { formctrl.Load -= restore; formctrl.Bounds = bounds; };
-                        if (formctrl.IsHandleCreated) restore(null, null); else formctrl.Load += restore;
+                        formctrl.Height = (int)k.GetValue("Height");
+                        formctrl.Width = (int)k.GetValue("Width");
+                        formctrl.Top = (int)k.GetValue("Top");
+                        formctrl.Left = (int)k.GetValue("Left");
                     }
                     k.Close();
                 }

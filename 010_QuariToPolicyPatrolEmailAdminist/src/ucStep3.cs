@@ -8,7 +8,8 @@ using QuariTo.PolicyPatrol.Email.Administration.Utils;
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
 	/// <summary>
-	/// Last wizard step: name, description and enable of the new auto-reply (no schedule page in the source).
+	/// Last wizard step: name, description and enable of the new auto-reply (no schedule page in the source);
+	/// as a property page, description and enable.
 	/// Finish appends the PP4_AUTOREPLY row with the filter and template of steps 1 and 2.
 	/// </summary>
 	public class ucStep3 : BaseUCWizard
@@ -58,6 +59,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			txtName.Text = ItemDataList.GetItemValueStr("NAME", "");
 			txtDesc.Text = ItemDataList.GetItemValueStr("DESC", "");
 			chkEnable.Checked = ItemDataList.GetItemValueBool("ENABLED", true);
+			// As properties (ucStep1 saves the row) the name stays as it is: description and enable only.
+			if (PropertiesMode)
+			{
+				WizardCaption = ResourceUtils.GetString("ALLFORMS_TABDESC");
+				panelCaption.Visible = lblName.Visible = txtName.Visible = false;
+			}
 		}
 
 		public override bool ValidateData(bool ShowMessages)
@@ -66,6 +73,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			ItemDataList.UpdateItem("DESC", txtDesc.Text);
 			ItemDataList.UpdateItem("ENABLED", chkEnable.Checked);
 			string error = null;
+			if (PropertiesMode)
+				return true;
 			if (txtName.Text.Trim().Length == 0)
 				error = ResourceUtils.GetString("PP4_AUTOREPLY_WIZARD_STEP3_VALIDATION_EMPTYNAME");
 			else if (DataUtils.RowExistsInTable(Folder.Component.Computer.Codebase, "PP4_AUTOREPLY", "NAME", txtName.Text.Trim(), true, "FOLDER_ID", Folder.FolderID))
@@ -129,6 +138,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			lblDescription = new Label();
 			txtDesc = new TextBox();
 			chkEnable = new CheckBox();
+			txtName.Name = "txtName";
+			txtDesc.Name = "txtDesc";
+			chkEnable.Name = "chkEnable";
 			panelCaption.Controls.Add(lblDesc);
 			panelCaption.Controls.Add(picCaption);
 			panelCaption.Dock = DockStyle.Top;

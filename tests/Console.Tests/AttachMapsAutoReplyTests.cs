@@ -1,142 +1,190 @@
 using System;
-using System.Drawing;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
-using CodeBase;
+using Xceed.SmartUI.Controls.TreeView;
 using QuariTo.PolicyPatrol.Email.Administration.Components;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 
 namespace Console.Tests
 {
-	/// <summary>Wizard pages of 009 (PP4_AttachMaps.DLL) and 010 (PP4_AutoReply.DLL), fragments without a
-	/// descriptor: run on the folder of plug-in 002.</summary>
+	/// <summary>Attachment types (009, PP4_AttachMaps.DLL) and auto-replies (010, PP4_AutoReply.DLL) from behind the
+	/// licence gate: their taskpads' New (wizard), Properties and Delete.</summary>
 	public class AttachMapsAutoReplyTests
 	{
-		private static PP_Folder Folder(TestEnv env, string tables)
+		/// <summary>Selects the plug-in's node in the console's tree and returns the taskpad it shows.</summary>
+		private static ucBaseTaskpad Pad(TestEnv env, string dll)
 		{
-			PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
-			Code4 cb = folder.Component.Computer.Codebase;
-			foreach (string tbl in tables.Split('|'))
+			PP_Component component = env.Plugin(env.ConnectBehindGate(), dll);
+			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
+			Application.DoEvents();
+			return (ucBaseTaskpad)env.Pad;
+		}
+
+		private static ListView List(ucBaseTaskpad pad) { return (ListView)TestEnv.Field(pad, "listItems"); }
+
+		/// <summary>Sets controls by name on the open wizard step or property pages ("MAP": the signature rows of
+		/// gridMaps; "name|id": a picked filter or template), then Next / OK.</summary>
+		private static bool Fill(Form f, params string[] pairs)
+		{
+			bool maps = false;
+			for (int i = 0; i < pairs.Length; i += 2)
 			{
-				string[] p = tbl.Split(':');
-				Field4info f = new Field4info(ref cb);
-				foreach (string s in p[1].Split(','))
-					f.add(s.Split(' ')[0], s.Split(' ')[1][0], int.Parse(s.Split(' ')[1].Substring(1)), 0, 1);
-				Tag4info t = new Tag4info(cb);
-				t.add("TAG_PK", p[2], "", 0, 0);
-				Data4 d = new Data4();
-				d.create(ref cb, p[0], ref f, ref t);
-				d.close();
+				Xceed.Grid.GridControl grid = pairs[i] == "MAP" && f.Controls.Find("gridMaps", true).Length > 0 ? (Xceed.Grid.GridControl)f.Controls.Find("gridMaps", true)[0] : null;
+				if (grid != null)
+				{
+					if (!maps) while (grid.DataRows.Count > 0) grid.DataRows[0].Remove();
+					maps = true;
+					Xceed.Grid.DataRow r = grid.DataRows.AddNew();
+					r.Cells["MAP"].Value = pairs[i + 1];
+					r.EndEdit();
+				}
+				foreach (Control c in f.Controls.Find(pairs[i], true))
+					if (c is CheckBox) ((CheckBox)c).Checked = pairs[i + 1] == "1";
+					else if (pairs[i + 1].Contains("|")) { c.Text = pairs[i + 1].Split('|')[0]; c.Tag = int.Parse(pairs[i + 1].Split('|')[1]); }
+					else c.Text = pairs[i + 1];
 			}
-			return folder;
+			return TestEnv.Click(f, f is frmWizard ? "btnNext" : "btnOK");
 		}
 
-		private static BaseUCWizard Page(string dll, string type)
+		private static void Select(ucBaseTaskpad pad, string text)
 		{
-			return (BaseUCWizard)Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(TestEnv.Bin, dll)).GetType("QuariTo.PolicyPatrol.Email.Administration.Components." + type));
+			foreach (ListViewItem item in List(pad).Items) item.Selected = item.Text == text;
 		}
 
-		private static void Text(Control c, string name, string text) { ((TextBox)TestEnv.Field(c, name)).Text = text; }
+		private static void NewType(TestEnv env, ucBaseTaskpad pad, string ext, params string[] maps)
+		{
+			string[] pairs = new string[2 + 2 * maps.Length];
+			pairs[0] = "txtExt"; pairs[1] = ext;
+			for (int i = 0; i < maps.Length; i++) { pairs[2 + 2 * i] = "MAP"; pairs[3 + 2 * i] = maps[i]; }
+			env.Answer = f => f is frmWizard && Fill(f, pairs);
+			TestEnv.Call(pad, "btnNew_Click", null, null);
+		}
 
-		private static Xceed.Grid.GridControl Maps(Control c) { return (Xceed.Grid.GridControl)TestEnv.Field(c, "gridMaps"); }
-
-		private const string AttachTables = "PP4_ATTACH_TYPES:ATT_TYP_ID N10,EXT W20,EXT_HASH N12,DESC W200,C_DATE C14,C_USER W100,LM_DATE C14,LM_USER W100:ATT_TYP_ID|PP4_ATTACH_TYPE_MAPS:ATT_MAP_ID N10,ATT_TYP_ID N10,MAP C200:ATT_MAP_ID";
-
-		/// <summary>Extension and signatures: a bad byte is refused, Finish appends the type and its maps.</summary>
+		/// <summary>The wizard refuses an empty extension, then a byte above 255; Finish stores the type (lower case)
+		/// with its signatures and the list shows it beside a second one.</summary>
 		[Fact]
-		public void AttachTypeWizardRefusesBadSignatureAndStoresTypeWithMaps()
+		public void AttachTypeWizardRefusesEmptyExtensionAndBadSignatureThenStoresTypeWithMaps()
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Folder folder = Folder(env, AttachTables);
-				frmWizard w = new frmWizard(Page("PP4_AttachMaps.DLL", "ucStep1"), folder, new Size(450, 400), "", true);
-				w.Show();
-				Control step = w.panelUCClient.Controls[0];
-				Text(step, "txtExt", "PDF");
-				Text(step, "txtExtDesc", "Acrobat");
-				Xceed.Grid.DataRow r = Maps(step).DataRows.AddNew();
-				r.Cells["MAP"].Value = "0x25,80,0x144";
-				r.EndEdit();
-				TestEnv.Call(w, "btnNext_Click", null, null);
-				Assert.True(env.SawDialog("0x25,80,0x144"));
-				Assert.Same(step, w.panelUCClient.Controls[0]);
-				r.Cells["MAP"].Value = "0x25,80,0x44";
-				r = Maps(step).DataRows.AddNew();
-				r.Cells["MAP"].Value = "37";
-				r.EndEdit();
-				TestEnv.Call(w, "btnNext_Click", null, null);
-				Assert.Equal(DialogResult.OK, w.DialogResult);
-				Assert.Equal(new[] { "pdf" }, TestEnv.Rows("PP4_ATTACH_TYPES", "EXT"));
-				Assert.Equal(new[] { "Acrobat" }, TestEnv.Rows("PP4_ATTACH_TYPES", "DESC"));
-				Assert.Equal(new[] { "0x25,80,0x44", "37" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "MAP"));
-				Assert.Equal(new[] { "1", "1" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "ATT_TYP_ID"));
-
-				BaseUCWizard page = Page("PP4_AttachMaps.DLL", "ucStep1");
-				page.Folder = folder;
-				page.ItemDataList = new PP_ItemDataList();
-				page.PropertiesMode = true;
-				Assert.True(page.LoadPropertyData("1"));
-				string s1, s2; Image img; int i, n; bool b, nx;
-				page.Init(out s1, out s2, out img, out i, out n, out b, out nx);
-				Assert.Equal(2, Maps(page).DataRows.Count);
-				Maps(page).SelectedRows.Add(Maps(page).DataRows[0]);
-				TestEnv.Call(page, "gridMaps_KeyDown", null, new KeyEventArgs(Keys.Delete));
-				Text(page, "txtExtDesc", "PDF file");
-				Assert.True(page.ValidateData(true));
-				Assert.True(page.SavePropertyData());
-				Assert.Equal(new[] { "PDF file" }, TestEnv.Rows("PP4_ATTACH_TYPES", "DESC"));
-				Assert.Equal(new[] { "37" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "MAP"));
+				ucBaseTaskpad pad = Pad(env, "PP4_AttachMaps.DLL");
+				env.Answer = f => f is frmWizard && Fill(f, "txtExt", env.SawDialog("Enter an extension") ? "PDF" : "", "txtExtDesc", "Acrobat",
+					"MAP", env.SawDialog("'0x25,80,0x144' is not valid") ? "0x25,80,0x44" : "0x25,80,0x144", "MAP", "37");
+				TestEnv.Call(pad, "btnNew_Click", null, null);
+				NewType(env, pad, "exe", "77,90");
+				Assert.Equal(new[] { "pdf", "exe" }, TestEnv.Rows("PP4_ATTACH_TYPES", "EXT"));
+				Assert.Equal("Acrobat", TestEnv.Rows("PP4_ATTACH_TYPES", "DESC")[0]);
+				Assert.Equal(new[] { "0x25,80,0x44", "37", "77,90" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "MAP"));
+				Assert.Equal(new[] { "1", "1", "2" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "ATT_TYP_ID"));
+				Assert.Equal(2, List(pad).Items.Count);
+				Assert.Equal("Acrobat", List(pad).Items[0].SubItems[1].Text);
 				env.Main.Dispose();
 			}
 		}
 
-		private const string ReplyTables = "PP4_AUTOREPLY:REPLY_ID N10,NAME W100,DESC W200,ENABLE N1,TYPE N2,FILTER_ID N10,TMPL_ID N10,USE_SCH N1,SCH_ID N10,FOLDER_ID N10,C_DATE C14,C_USER W100,LM_DATE C14,LM_USER W100:REPLY_ID";
-
-		/// <summary>Filter and template chosen on steps 1 and 2, name on step 3: Finish appends PP4_AUTOREPLY;
-		/// a second auto-reply by the same name is refused.</summary>
 		[Fact]
-		public void AutoReplyWizardStoresFilterTemplateAndName()
+		public void AttachTypePropertiesReplaceDescriptionAndMaps()
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Folder folder = Folder(env, ReplyTables);
-				for (int k = 0; k < 2; k++)
-				{
-					frmWizard w = new frmWizard(Page("PP4_AutoReply.DLL", "ucStep1"), folder, new Size(450, 400), "", true);
-					w.Show();
-					TestEnv.Call(w, "btnNext_Click", null, null);
-					Assert.True(env.SawDialog("Choose a filter."));
-					TextBox t = (TextBox)TestEnv.Field(w.panelUCClient.Controls[0], "txtFilter");
-					t.Text = "Holidays"; t.Tag = 7;
-					TestEnv.Call(w, "btnNext_Click", null, null);
-					t = (TextBox)TestEnv.Field(w.panelUCClient.Controls[0], "txtTemplate");
-					t.Text = "Away"; t.Tag = 3;
-					TestEnv.Call(w, "btnNext_Click", null, null);
-					Text(w.panelUCClient.Controls[0], "txtName", "Out of office");
-					TestEnv.Call(w, "btnNext_Click", null, null);
-					Assert.Equal(k == 0 ? DialogResult.OK : DialogResult.None, w.DialogResult);
-				}
-				Assert.True(env.SawDialog("already exists"));
-				Assert.Equal(new[] { "Out of office" }, TestEnv.Rows("PP4_AUTOREPLY", "NAME"));
-				Assert.Equal(new[] { "7" }, TestEnv.Rows("PP4_AUTOREPLY", "FILTER_ID"));
-				Assert.Equal(new[] { "3" }, TestEnv.Rows("PP4_AUTOREPLY", "TMPL_ID"));
-				Assert.Equal(new[] { "1" }, TestEnv.Rows("PP4_AUTOREPLY", "ENABLE"));
+				ucBaseTaskpad pad = Pad(env, "PP4_AttachMaps.DLL");
+				NewType(env, pad, "pdf", "37", "0x25,80");
+				Select(pad, "pdf");
+				env.Answer = f => f is frmProperties && Fill(f, "txtExtDesc", "PDF file", "MAP", "1,2");
+				TestEnv.Call(pad, "btnProperties_Click", null, null);
+				Assert.Equal(new[] { "PDF file" }, TestEnv.Rows("PP4_ATTACH_TYPES", "DESC"));
+				Assert.Equal(new[] { "1,2" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "MAP"));
+				Assert.Equal("PDF file", List(pad).Items[0].SubItems[1].Text);
+				env.Main.Dispose();
+			}
+		}
 
-				BaseUCWizard page = Page("PP4_AutoReply.DLL", "ucStep1");
-				page.Folder = folder;
-				page.ItemDataList = new PP_ItemDataList();
-				page.PropertiesMode = true;
-				Assert.True(page.LoadPropertyData("1"));
-				string s1, s2; Image img; int i, n; bool b, nx;
-				page.Init(out s1, out s2, out img, out i, out n, out b, out nx);
-				Assert.Equal(7, ((TextBox)TestEnv.Field(page, "txtFilter")).Tag);
-				((TextBox)TestEnv.Field(page, "txtFilter")).Tag = 9;
-				Assert.True(page.ValidateData(true));
-				Assert.True(page.SavePropertyData());
+		[Fact]
+		public void DeleteRemovesTheConfirmedTypeWithItsMaps()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				ucBaseTaskpad pad = Pad(env, "PP4_AttachMaps.DLL");
+				NewType(env, pad, "pdf", "37");
+				NewType(env, pad, "exe", "77,90");
+				Select(pad, "pdf");
+				TestEnv.Call(pad, "btnDel_Click", null, null);
+				Assert.Equal(2, List(pad).Items.Count);
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(pad, "btnDel_Click", null, null);
+				Assert.Equal(new[] { "exe" }, TestEnv.Rows("PP4_ATTACH_TYPES", "EXT"));
+				Assert.Equal(new[] { "77,90" }, TestEnv.Rows("PP4_ATTACH_TYPE_MAPS", "MAP"));
+				Assert.Equal("exe", List(pad).Items[0].Text);
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>Filter and template as the pickers set them (PP4_Filters.DLL has no descriptor yet, so its
+		/// picker does not open), name, description and enable on the last step.</summary>
+		private static void NewReply(TestEnv env, ucBaseTaskpad pad, string name)
+		{
+			env.Answer = f => f is frmWizard && Fill(f, "txtFilter", env.SawDialog("Choose a filter.") ? "Holidays|7" : "", "txtTemplate", "Away|3", "txtName", name, "txtDesc", "While away");
+			TestEnv.Call(pad, "btnNew_Click", null, null);
+		}
+
+		/// <summary>Welcome, filter (refused while none is chosen), template, name: Finish stores the auto-reply in the
+		/// folder and the list shows it; a second one by the same name is refused.</summary>
+		[Fact]
+		public void AutoReplyWizardStoresFilterTemplateAndNameAndRefusesDuplicate()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				ucBaseTaskpad pad = Pad(env, "PP4_AutoReply.DLL");
+				NewReply(env, pad, "Out of office");
+				NewReply(env, pad, "Sales");
+				Assert.Equal(new[] { "Out of office", "Sales" }, TestEnv.Rows("PP4_AUTOREPLY", "NAME"));
+				Assert.Equal(new[] { "7", "7" }, TestEnv.Rows("PP4_AUTOREPLY", "FILTER_ID"));
+				Assert.Equal(new[] { "3", "3" }, TestEnv.Rows("PP4_AUTOREPLY", "TMPL_ID"));
+				Assert.Equal(new[] { "1", "1" }, TestEnv.Rows("PP4_AUTOREPLY", "ENABLE"));
+				Assert.Equal(pad.Folder.FolderID.ToString(), TestEnv.Rows("PP4_AUTOREPLY", "FOLDER_ID")[0]);
+				Assert.Equal(2, List(pad).Items.Count);
+				env.Answer = f => !(f is frmWizard) ? TestEnv.Yes(f) : env.SawDialog("already exists") ? TestEnv.Click(f, "btnCancel")
+					: Fill(f, "txtFilter", "Holidays|7", "txtTemplate", "Away|3", "txtName", "SALES");
+				TestEnv.Call(pad, "btnNew_Click", null, null);
+				Assert.True(env.SawDialog("An auto-reply named 'SALES' already exists"));
+				Assert.Equal(2, TestEnv.Rows("PP4_AUTOREPLY", "NAME").Count);
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>Properties keep the name and save the description, enable and the filter.</summary>
+		[Fact]
+		public void AutoReplyPropertiesSaveDescriptionEnableAndFilter()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				ucBaseTaskpad pad = Pad(env, "PP4_AutoReply.DLL");
+				NewReply(env, pad, "Out of office");
+				Select(pad, "Out of office");
+				env.Answer = f => f is frmProperties && Fill(f, "txtDesc", "Changed", "chkEnable", "0", "txtFilter", "Other|9");
+				TestEnv.Call(pad, "btnProperties_Click", null, null);
+				Assert.Equal(new[] { "Out of office" }, TestEnv.Rows("PP4_AUTOREPLY", "NAME"));
+				Assert.Equal(new[] { "Changed" }, TestEnv.Rows("PP4_AUTOREPLY", "DESC"));
+				Assert.Equal(new[] { "0" }, TestEnv.Rows("PP4_AUTOREPLY", "ENABLE"));
 				Assert.Equal(new[] { "9" }, TestEnv.Rows("PP4_AUTOREPLY", "FILTER_ID"));
 				Assert.Equal(new[] { "3" }, TestEnv.Rows("PP4_AUTOREPLY", "TMPL_ID"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void AutoReplyDeleteRemovesTheConfirmedOneOnly()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				ucBaseTaskpad pad = Pad(env, "PP4_AutoReply.DLL");
+				NewReply(env, pad, "A");
+				NewReply(env, pad, "B");
+				Select(pad, "A");
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(pad, "btnDel_Click", null, null);
+				Assert.Equal(new[] { "B" }, TestEnv.Rows("PP4_AUTOREPLY", "NAME"));
+				Assert.Equal("B", List(pad).Items[0].Text);
 				env.Main.Dispose();
 			}
 		}

@@ -1,0 +1,102 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using CodeBase;
+using QuariTo.PolicyPatrol.Email.Administration.Utils;
+using QuariTo.PolicyPatrol.Email.Administration.Resources;
+
+namespace QuariTo.PolicyPatrol.Email.Administration.Components
+{
+	/// <summary>
+	/// Describes the schedules component to the console: identity, icon, taskpad, wizard,
+	/// property pages and the PP4_SCHEDULES table that its steps write and the rule wizard lists.
+	/// </summary>
+	public class ComponentDescriptor : BaseComponentDescriptor
+	{
+		private PP_Computer g_computer;
+		private bool g_licenseisvalid;
+		private Image g_componentimage = null;
+		private ucBaseTaskpad g_taskpad = null;
+		private Size g_wizardsize = new Size(432, 480);
+		private Size g_propertysize = new Size(450, 480);
+
+		public ComponentDescriptor(PP_Computer Computer)
+		{
+			g_computer = Computer;
+			g_licenseisvalid = Computer.HasValidLicense && Computer.LicenseType != PP_LicenseTypeEnum.Unknown;
+		}
+
+		public override Guid GUID { get { return new Guid("{6E2B9A71-C35D-4F08-A6E4-18D7B3C50F92}"); } }
+		public override string Filename { get { return "PP4_Schedules.DLL"; } }
+		public override string Name { get { return ResourceUtils.GetString("PP4_SCHEDULES_TASKPAD_LBLCAPTION"); } }
+		public override string Copyright { get { return "Copyright © 2000-2017 QuariTo, LLC"; } }
+		public override string Version { get { return "4.0"; } }
+		public override string Description { get { return ResourceUtils.GetString("PP4_SCHEDULES_TASKPAD_LBLDESC"); } }
+		public override string Type { get { return "SCHEDULES"; } }
+		public override bool LicenseIsValid { get { return g_licenseisvalid; } }
+		public override bool CreateDefaultFolder { get { return true; } }
+
+		public override Image ComponentIcon
+		{
+			get
+			{
+				if (g_componentimage == null)
+					g_componentimage = Image.FromStream(GetType().Assembly.GetManifestResourceStream("QuariTo.PolicyPatrol.Email.Administration.Components.Resources.Schedules16.bmp"));
+				return g_componentimage;
+			}
+		}
+
+		public override Image ChildFolderIcon(string Type)
+		{
+			return Image.FromStream(GetType().Assembly.GetManifestResourceStream("QuariTo.PolicyPatrol.Email.Administration.Components.Resources.folder_16.bmp"));
+		}
+
+		public override ucBaseTaskpad GetDefaultTaskpad(PP_StatusBarUpdateEventHandler StatusbarEventHandler, PP_Component Component)
+		{
+			if (g_taskpad == null) g_taskpad = new ucDefTaskpad(StatusbarEventHandler);
+			return g_taskpad;
+		}
+
+		public override Size MinimumWizardSize { get { return g_wizardsize; } set { g_wizardsize = value; } }
+		public override Size MinimumPropertiesSize { get { return g_propertysize; } set { g_propertysize = value; } }
+
+		public override BaseUCWizard GetFirstWizardStep()
+		{
+			return new ucStep1();
+		}
+
+		/// <summary>Week and dates (ucStep1 loads and saves the row), description, modification details.</summary>
+		public override Control[] GetItemPropertyPages(string Type)
+		{
+			return new Control[] { new ucStep1(), new ucStep2(), new ucStepModified() };
+		}
+
+		/// <summary>PP4_SCHEDULES with the fields ucStep1 reads and writes: one 7-day mask (C7) per quarter hour, WKhhmmhhmm.</summary>
+		public override bool CreateTableStructure(Code4 cb)
+		{
+			Data4 Table = new Data4();
+			Table.open(ref cb, "PP4_SCHEDULES");
+			if (cb.errorCode != 0)
+			{
+				cb.errorCode = 0;
+				Field4info FieldInfo = new Field4info(ref cb);
+				foreach (string f in "SCH_ID N10,NAME W200,DESC W400,USE_WEEK N1,WEEK_DISP N1,USE_DATE N1,IGNORE_YR N1,DATE_OP N1,DATE_1 C8,DATE_2 C8,C_DATE C15,C_USER W100,LM_DATE C15,LM_USER W100".Split(','))
+					FieldInfo.add(f.Split(' ')[0], f.Split(' ')[1][0], int.Parse(f.Split(' ')[1].Substring(1)), 0, 1);
+				for (int q = 0; q < 96; q++)
+					FieldInfo.add("WK" + (q / 4).ToString("00") + (q % 4 * 15).ToString("00") + ((q + 1) / 4 % 24).ToString("00") + ((q + 1) % 4 * 15).ToString("00"), 'C', 7, 0, 1);
+				Tag4info TagInfo = new Tag4info(cb);
+				TagInfo.add("TAG_PK", "SCH_ID", "", 20, 0);
+				Table.create(ref cb, "PP4_SCHEDULES", ref FieldInfo, ref TagInfo);
+				if (Table.isValid() == 0) return false;
+			}
+			Table.close();
+			return true;
+		}
+
+		public override void DisposeEx()
+		{
+			if (g_taskpad != null) g_taskpad.Dispose();
+			g_taskpad = null;
+		}
+	}
+}

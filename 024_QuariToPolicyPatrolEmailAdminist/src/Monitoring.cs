@@ -12,7 +12,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 	/// <summary>
 	/// Remote administration object: published by the remote manager (023) and created in-process by the
 	/// console for a local computer. Registry, file and folder message work is done on this machine;
-	/// Exchange, MAPI, IIS SMTP, Active Directory and Access operations answer that they are not available.
+	/// Exchange folders, store sinks and mailbox rules go to the Exchange store stand-in (stubs/ExchangeStore),
+	/// the history database to the ADODB stand-in; IIS's SMTP virtual servers are a state per instance in the
+	/// data folder; Active Directory and the Exchange restore answer that they are not available.
 	/// </summary>
 	public class Monitoring : PPE_BaseMonitoringCache
 	{
@@ -374,16 +376,42 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 		#endregion
 
 		#region Exchange public folders and store sinks
+		/// <summary>
+		/// The subfolders of Root (the top public folders when Root is ""), keyed by their store path.
+		/// </summary>
 		public bool ReadPublicFolderTree(string Root, out Hashtable Folders, out string ErrorMessage)
 		{
 			Folders = null;
-			return NotAvailable("Exchange", out ErrorMessage);
+			string domain;
+			if (Root.Length == 0)
+			{
+				if (!GetADODomainName(out domain, out ErrorMessage)) return false;
+				Root = "file://./backofficestorage/" + domain + "/public folders/";
+			}
+			return ReadFolders(Root, false, out Folders, out ErrorMessage);
 		}
 
 		public bool ReadPublicFolderTreeWebDav(string ServerIP, bool UseHttps, bool UseNtlm, string Root, out Hashtable Folders, out string ErrorMessage)
 		{
-			Folders = null;
-			return NotAvailable("Exchange", out ErrorMessage);
+			if (Root.Length == 0) Root = (UseHttps ? "https://" : "http://") + ServerIP + "/public/";
+			return ReadFolders(Root, true, out Folders, out ErrorMessage);
+		}
+
+		private static bool ReadFolders(string Root, bool Escape, out Hashtable Folders, out string ErrorMessage)
+		{
+			Folders = new Hashtable();
+			ErrorMessage = "";
+			try
+			{
+				foreach (string name in ExchangeStore.Store.Folders(Root))
+					Folders[Root.TrimEnd('/') + "/" + (Escape ? Uri.EscapeDataString(name) : name) + "/"] = name;
+				return true;
+			}
+			catch (Exception ex)
+			{
+				ErrorMessage = ex.Message;
+			}
+			return false;
 		}
 
 		/// <summary>
@@ -401,65 +429,172 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 
 		public bool RegisterStoreSink(string Guid, string Path, string UserName, string Password, out string ErrorMessage)
 		{
-			return NotAvailable("Exchange store event sinks", out ErrorMessage);
+			return TryCall(delegate { ExchangeStore.Store.RegisterSink(Guid, Path); }, out ErrorMessage);
 		}
 
 		public bool RegisterStoreSinkWebDav(string Guid, string Path, bool UseCurrentCredentials, string UserName, string Domain, string Password, bool UseNtlm, bool UseSsl, bool SyncEvent, out string ErrorMessage)
 		{
-			return NotAvailable("Exchange store event sinks", out ErrorMessage);
+			return TryCall(delegate { ExchangeStore.Store.RegisterSink(Guid, Path); }, out ErrorMessage);
+		}
+
+		private static bool TryCall(Action Call, out string ErrorMessage)
+		{
+			ErrorMessage = "";
+			try
+			{
+				Call();
+				return true;
+			}
+			catch (Exception ex)
+			{
+				ErrorMessage = ex.Message;
+			}
+			return false;
 		}
 		#endregion
 
-		#region MAPI junk mail folder
+		#region MAPI junk mail folder (a rule and its folder in the mailbox, named by the address's alias, of the store)
 		public bool MapiInstalled()
 		{
-			return false;
+			return true;
 		}
 
 		public bool EnableJunkMailFolder(string Server, string Account, string Password, string EmailAddress, string FolderName, string RuleName, string RuleCondition, out string ErrorMessage)
 		{
-			return NotAvailable("MAPI", out ErrorMessage);
+			return TryCall(delegate { ExchangeStore.Store.AddRule(EmailAddress.Split('@')[0], RuleName, RuleCondition, FolderName); }, out ErrorMessage);
 		}
 
 		public bool DeleteJunkMailFolder(string Server, string Account, string Password, string EmailAddress, string RuleName, out string ErrorMessage)
 		{
-			return NotAvailable("MAPI", out ErrorMessage);
+			return DeleteJunkMailFolder(Server, EmailAddress, RuleName, out ErrorMessage);
 		}
 
 		public bool DeleteJunkMailFolder(string Server, string EmailAddress, string RuleName, out string ErrorMessage)
 		{
-			return NotAvailable("MAPI", out ErrorMessage);
+			bool found = false;
+			if (!TryCall(delegate { found = ExchangeStore.Store.DeleteRule(EmailAddress.Split('@')[0], RuleName); }, out ErrorMessage)) return false;
+			if (!found) ErrorMessage = "The mailbox of " + EmailAddress + " has no rule '" + RuleName + "'";
+			return found;
 		}
 		#endregion
 
-		#region IIS SMTP virtual server
+		#region IIS SMTP virtual server (a state per instance: the file SMTPVS<n>.txt in the data folder)
+		private static string SmtpStateFile(int Instance)
+		{
+			return System.IO.Path.Combine(MonitoringMiscUtils.GetPPRegValue("DataPath", ""), "SMTPVS" + Instance + ".txt");
+		}
+
+		/// <summary>
+		/// "running" or "stopped", then the pickup folder the sinks were registered on ("" when they are not).
+		/// A virtual server runs, with no sinks, until its state is first changed.
+		/// </summary>
+		private static string[] SmtpState(int Instance)
+		{
+			return File.Exists(SmtpStateFile(Instance)) ? File.ReadAllText(SmtpStateFile(Instance)).Split('\n') : new string[] { "running", "" };
+		}
+
+		/// <summary>
+		/// The licence check of the console's connect: the serials of PP4_LICENSES through the licence validator.
+		/// </summary>
+		private static bool LicenseIsValid()
+		{
+			bool valid = false, warn, expiring, critical;
+			string type;
+			int users;
+			CodeBase.Code4 cb = new CodeBase.Code4();
+			cb.errOff = 1;
+			CodeBase.Data4 data = new CodeBase.Data4(cb, MonitoringMiscUtils.GetPPRegValue("DataPath", "") + "\\PP4_LICENSES");
+			if (cb.errorCode != 0) return false;
+			PP4_LicVerLib.PP4_Licenses licenses = new PP4_LicVerLib.PP4_LicensesClass();
+			CodeBase.Field4 serial = new CodeBase.Field4(data, "Serial");
+			for (data.top(); data.eof() == 0; data.skip(1)) licenses.AddSerial(serial.str());
+			data.close();
+			new PP4_LicVerLib.ValidatorClass().AnyValidLicense(licenses, out valid, out type, out users, out warn, out expiring, out critical);
+			return valid;
+		}
+
 		public bool GetPolicyPatrolStatus(int Instance, out bool Licensed, out bool SmtpRunning, out bool ClassificationRunning, out bool EmailManagerRunning, out bool ClusterRunning, out bool ClusterProcessing, out string ErrorMessage)
 		{
 			Licensed = SmtpRunning = ClassificationRunning = EmailManagerRunning = ClusterRunning = ClusterProcessing = false;
-			return NotAvailable("The IIS SMTP virtual server", out ErrorMessage);
+			ErrorMessage = "";
+			try
+			{
+				string[] state = SmtpState(Instance);
+				Licensed = LicenseIsValid();
+				SmtpRunning = EmailManagerRunning = ClusterProcessing = state[0] == "running";
+				ClassificationRunning = ClusterRunning = state[1].Length > 0;
+				return true;
+			}
+			catch (Exception ex)
+			{
+				ErrorMessage = ex.Message;
+			}
+			return false;
 		}
 
 		public bool SetPolicyPatrolStatus(int Instance, bool Enable, out string ErrorMessage)
 		{
-			return NotAvailable("The IIS SMTP virtual server", out ErrorMessage);
+			return TryCall(delegate { File.WriteAllText(SmtpStateFile(Instance), (Enable ? "running" : "stopped") + "\n" + SmtpState(Instance)[1]); }, out ErrorMessage);
 		}
 
 		public bool RegisterPolicyPatrolSinks(int Instance, string Folder, out string ErrorMessage)
 		{
-			return NotAvailable("The IIS SMTP virtual server", out ErrorMessage);
+			return TryCall(delegate { File.WriteAllText(SmtpStateFile(Instance), SmtpState(Instance)[0] + "\n" + Folder); }, out ErrorMessage);
 		}
 		#endregion
 
-		#region Access history and event databases
+		#region Access history and event databases (through the ADODB stand-in, newest first)
+		private ADODB.Connection accessConnection;
+		private ADODB.Recordset accessItems;
+
 		public bool EnumerateItemsAccess(string ConnectionString, out string ErrorMessage)
 		{
-			return NotAvailable("Microsoft Jet (Access)", out ErrorMessage);
+			return TryCall(delegate
+			{
+				if (accessConnection != null) accessConnection.Close();
+				accessConnection = new ADODB.Connection();
+				accessConnection.Open(ConnectionString, "", "", -1);
+			}, out ErrorMessage);
 		}
 
 		public bool GetItemCountAccess(string Table, out int Count, out string ErrorMessage)
 		{
-			Count = 0;
-			return NotAvailable("Microsoft Jet (Access)", out ErrorMessage);
+			int count = 0;
+			bool done = TryCall(delegate
+			{
+				ADODB.Recordset rs = new ADODB.Recordset();
+				rs.Open("SELECT COUNT(*) AS ITEMCOUNT FROM " + Table, accessConnection, ADODB.CursorTypeEnum.adOpenForwardOnly, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
+				count = Convert.ToInt32(rs.Fields["ITEMCOUNT"].Value);
+				rs.Close();
+			}, out ErrorMessage);
+			Count = count;
+			return done;
+		}
+
+		/// <summary>Opens the table's rows at First, else moves on; false at the end.</summary>
+		private bool NextAccessItem(bool First, string Table, out string ErrorMessage)
+		{
+			if (!TryCall(delegate
+			{
+				if (First)
+				{
+					accessItems = new ADODB.Recordset();
+					accessItems.Open("SELECT * FROM " + Table + " ORDER BY ID DESC", accessConnection, ADODB.CursorTypeEnum.adOpenForwardOnly, ADODB.LockTypeEnum.adLockReadOnly, (int)ADODB.CommandTypeEnum.adCmdText);
+				}
+				else accessItems.MoveNext();
+			}, out ErrorMessage)) return false;
+			return !accessItems.EOF;
+		}
+
+		private string AccessString(string Field)
+		{
+			return Convert.ToString(accessItems.Fields[Field].Value);
+		}
+
+		private int AccessInt(string Field)
+		{
+			object value = accessItems.Fields[Field].Value;
+			return value is DBNull || value == null ? 0 : Convert.ToInt32(value);
 		}
 
 		public bool GetNextEventAccess(bool First, out string DateTimeString, out DateTime EventDateTime, out int EventCode, out int EventType,
@@ -469,7 +604,20 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			DateTimeString = EventDA1 = EventDA2 = EventDA3 = EventErrorMessage = "";
 			EventDateTime = DateTime.Now;
 			EventCode = EventType = EventDN1 = EventDN2 = EventDN3 = ErrorCode = 0;
-			return NotAvailable("Microsoft Jet (Access)", out ErrorMessage);
+			if (!NextAccessItem(First, "EVENTS", out ErrorMessage)) return false;
+			DateTimeString = AccessString("DateStr");
+			EventDateTime = MonitoringMiscUtils.ConvertDateStringToDate(DateTimeString);
+			EventCode = AccessInt("EventCode");
+			EventType = AccessInt("EventType");
+			EventDA1 = AccessString("EventData1");
+			EventDA2 = AccessString("EventData2");
+			EventDA3 = AccessString("EventData3");
+			EventDN1 = AccessInt("EventDataNum1");
+			EventDN2 = AccessInt("EventDataNum2");
+			EventDN3 = AccessInt("EventDataNum3");
+			ErrorCode = AccessInt("IsError");
+			EventErrorMessage = AccessString("Error");
+			return true;
 		}
 
 		public bool GetNextHistoryMessageAccess(bool First, out string DateSent, out DateTime SystemDateTime, out string Sender, out string Recipients,
@@ -479,7 +627,21 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			DateSent = Sender = Recipients = Subject = InActionData1 = InActionData2 = OutActionData1 = OutActionData2 = MessageXml = "";
 			SystemDateTime = DateTime.Now;
 			MessageSize = InAction = OutAction = 0;
-			return NotAvailable("Microsoft Jet (Access)", out ErrorMessage);
+			if (!NextAccessItem(First, "HISTORY", out ErrorMessage)) return false;
+			DateSent = AccessString("DateSent");
+			SystemDateTime = MonitoringMiscUtils.ConvertDateStringToDate(AccessString("DateStr"));
+			Sender = AccessString("Sender");
+			Recipients = AccessString("Recipients");
+			Subject = AccessString("Subject");
+			MessageSize = AccessInt("MsgSize");
+			InAction = AccessInt("FromAction");
+			InActionData1 = AccessString("FromActData1");
+			InActionData2 = AccessString("FromActData2");
+			OutAction = AccessInt("ToAction");
+			OutActionData1 = AccessString("ToActData1");
+			OutActionData2 = AccessString("ToActData2");
+			MessageXml = AccessString("MessageXml");
+			return true;
 		}
 		#endregion
 	}

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 using Xceed.Grid;
 using Xceed.SmartUI.Controls.TreeView;
@@ -10,7 +12,7 @@ namespace Console.Tests
 {
 	/// <summary>
 	/// The folder agents plug-in (006, table PP4_AGENTS that the folder agent service reads) from behind the
-	/// licence gate. There is no Exchange here: browsing and sink registration take their failure paths.
+	/// licence gate, on the Exchange store stand-in (folders under the registry value ExchangePath).
 	/// </summary>
 	public class AgentsTests
 	{
@@ -50,45 +52,72 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>The Exchange store stand-in in the test's data folder, with the public folder "Spam reports".</summary>
+		private static string Store(TestEnv env)
+		{
+			string root = Path.Combine(env.DataPath, "exchange");
+			Directory.CreateDirectory(Path.Combine(root, "public", "Spam reports"));
+			Directory.CreateDirectory(Path.Combine(root, "mbx"));
+			Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).SetValue("ExchangePath", root);
+			return root;
+		}
+
 		[Fact]
-		public void WizardBrowseAsksLoginThenReportsNoExchange()
+		public void WizardMakesAgentOnBrowsedPublicFolderAndRegistersItsSink()
 		{
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Component c;
 				Control pad = Pad(env, out c);
+				string store = Store(env);
 				bool browsed = false;
 				env.Answer = f =>
 				{
-					if (f is frmWizard && !browsed)
-					{
-						Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
-						f.BeginInvoke((MethodInvoker)delegate { TestEnv.Call(step, "btnPath_Click", null, EventArgs.Empty); });
-						return browsed = true;
-					}
 					if (f.GetType().Name == "frmMailBoxLogin")
 					{
-						((TextBox)TestEnv.Field(f, "txtUser")).Text = env.SawDialog("DOMAIN\\user.") ? "CORP\\bob" : "bob";
+						((TextBox)TestEnv.Field(f, "txtUser")).Text = "CORP\\bob";
 						((TextBox)TestEnv.Field(f, "txtPwd")).Text = "secret";
 						return TestEnv.Click(f, "btnOK");
 					}
-					return false;
+					if (f.GetType().Name == "frmBrowseForPublicFolderWebDav")
+					{
+						TreeView tree = (TreeView)TestEnv.Field(f, "treeFolders");
+						tree.SelectedNode = tree.Nodes[0].Nodes[0];
+						return TestEnv.Click(f, "btnOK");
+					}
+					if (!(f is frmWizard)) return false;
+					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+					// Next without a folder first: the step refuses it
+					if (step.GetType().Name == "ucStep1" && ((TextBox)TestEnv.Field(step, "txtPath")).Text.Length == 0 && env.SawDialog("Select a public folder."))
+					{
+						if (browsed) return false;
+						f.BeginInvoke((MethodInvoker)delegate { TestEnv.Call(step, "btnPath_Click", null, EventArgs.Empty); });
+						return browsed = true;
+					}
+					if (step.GetType().Name == "ucStep2") ((CheckBox)TestEnv.Field(step, "chkBayesian")).Checked = true;
+					if (step.GetType().Name == "ucStep3") ((TextBox)TestEnv.Field(step, "txtFilterName")).Text = "Spam reports";
+					return TestEnv.Click(f, "btnNext");
 				};
 				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
-				Assert.True(env.SawDialog("Enter the user name as DOMAIN\\user."));
-				Assert.True(env.SawDialog("Failed to read the folder list: Exchange WebDAV at"));
-				Assert.Single(TestEnv.Rows("PP4_AGENTS", "NAME"));
+				Assert.True(env.SawDialog("Select a public folder."));
+				string path = TestEnv.Rows("PP4_AGENTS", "PATH")[1];
+				Assert.Matches("^http://[^/]+/public/Spam%20reports/$", path);
+				Assert.Equal(new[] { "Junk", "Spam reports" }, TestEnv.Rows("PP4_AGENTS", "NAME"));
+				Assert.Equal("3", TestEnv.Rows("PP4_AGENTS", "TYPE")[1]);
+				Assert.Equal(TestEnv.Rows("PP4_AGENTS", "GUID")[1] + "\t" + path, File.ReadAllText(Path.Combine(store, "sinks.txt")).Trim());
+				Assert.Equal(2, Grid(pad).DataRows.Count);
 				env.Main.Dispose();
 			}
 		}
 
 		[Fact]
-		public void WizardStopsWhenStoreSinkCannotBeRegistered()
+		public void WizardStopsWhenTheStoreHasNoSuchFolder()
 		{
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Component c;
 				Control pad = Pad(env, out c);
+				Store(env);
 				DataUtils.SetSystemParameter(c.Computer.Codebase, "SYS_AGENT_REGISTER_USE_WEBDAV", 0);
 				DataUtils.SetSystemParameter(c.Computer.Codebase, "SYS_AGENT_REG_OVERRIDE_EMAILDOMAIN", "Example.com");
 				env.Answer = f =>
@@ -103,7 +132,7 @@ namespace Console.Tests
 				};
 				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
 				Assert.True(env.SawDialog("A folder agent named 'junk' already exists."));
-				Assert.True(env.SawDialog("Failed to register the agent on file://./backofficestorage/admin/example.com/mbx/bob/Spam/: Exchange store event sinks is not available"));
+				Assert.True(env.SawDialog("Failed to register the agent on file://./backofficestorage/admin/example.com/mbx/bob/Spam/: The Exchange store has no folder file://./backofficestorage/admin/example.com/mbx/bob/Spam/"));
 				Assert.Equal(new[] { "Junk" }, TestEnv.Rows("PP4_AGENTS", "NAME"));
 				env.Main.Dispose();
 			}

@@ -1,4 +1,5 @@
 using System.IO;
+using Microsoft.Win32;
 using Xunit;
 using CodeBase;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
@@ -7,7 +8,7 @@ using Fld = QuariTo.PolicyPatrol.Email.Administration.Agent;
 namespace Console.Tests
 {
 	/// <summary>
-	/// The folder agent service (033) goes through the folders of PP4_AGENTS (here folders of .eml files) and
+	/// The folder agent service (033) goes through the folders of PP4_AGENTS (in the Exchange store stand-in) and
 	/// adds each new message's sender to a filter, trains the Bayesian filter and deletes it, as its agent says.
 	/// </summary>
 	public class FolderAgentTests
@@ -36,12 +37,14 @@ namespace Console.Tests
 			Table(cb, "PP4_BAYESIAN", "TAG_WORD", "WORD C50", "WORD_HASH N11", "LEG_CNT N10", "NON_CNT N10");
 			Table(cb, "PP4_AGENTS", "TAG_PK", "AGENT_ID N10", "NAME W200", "PATH C250", "ADD_SENDER N1", "SENDER_ID N10", "ADD_RECIP N1", "RECIP_ID N10",
 				"BAYESIAN N1", "AUTO_DEL N1");
-			string folder = Directory.CreateDirectory(Path.Combine(env.DataPath, "junk")).FullName;
+			// the agent's folder: public folder "Junk" of the Exchange store stand-in, as 006's wizard stores it
+			string folder = Directory.CreateDirectory(Path.Combine(env.DataPath, "exchange", "public", "Junk")).FullName;
+			Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).SetValue("ExchangePath", Path.Combine(env.DataPath, "exchange"));
 			Data4 a = new Data4(cb, "PP4_AGENTS");
 			a.appendStart();
 			a.blank();
 			new Field4(a, "AGENT_ID").assignInt(1);
-			new Field4(a, "PATH").assign(folder);
+			new Field4(a, "PATH").assign("http://mail/public/Junk/");
 			new Field4(a, "ADD_SENDER").assignInt(1);
 			new Field4(a, "SENDER_ID").assignInt(7);
 			new Field4(a, "BAYESIAN").assignInt(bayesian);

@@ -6,7 +6,8 @@ using CodeBase;
 namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 {
 	/// <summary>
-	/// Exchange is not at hand: an agent's folder is a local folder of .eml files, and a message's uid is its file name.
+	/// An agent's PATH (the WebDAV or store URL that the console's wizard stores) names a folder of the Exchange store
+	/// stand-in, whose messages are .eml files; a message's uid is its file name.
 	/// </summary>
 	public partial class Monitor
 	{
@@ -25,10 +26,15 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 
 		private String[] GetMessageList(String FolderPath, String User, String Password, bool UseCurrentUser)
 		{
-			FolderPath = FolderPath.Trim();
-			if (Directory.Exists(FolderPath)) return Directory.GetFiles(FolderPath, "*.eml");
-			LogUtils.LogToFile("Folder not found: " + FolderPath);
-			return new String[0];
+			try
+			{
+				return ExchangeStore.Store.Messages(FolderPath);
+			}
+			catch (Exception ex)
+			{
+				LogUtils.LogToFile(ex);
+				return new String[0];
+			}
 		}
 
 		private IMessage ReadMessage(String Uid, String User, String Password, bool UseCurrentUser)

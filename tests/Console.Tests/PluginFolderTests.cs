@@ -24,6 +24,15 @@ namespace Console.Tests
 			return Security.DecryptString(Value(folder.Component.Computer, "PP4_ADMIN_USER_RIGHTS", "FOLDER_ID=" + folder.FolderID + ".AND.AD_USR_ID=0", "RIGHTS")).Substring(10, 5);
 		}
 
+		/// <summary>The folders under the plug-in's node (the Kaspersky engine's node sits there too).</summary>
+		private static System.Collections.Generic.List<PP_Folder> Folders(PP_Component component)
+		{
+			System.Collections.Generic.List<PP_Folder> l = new System.Collections.Generic.List<PP_Folder>();
+			foreach (Xceed.SmartUI.SmartItem n in component.ParentFolder.FolderNode.Items)
+				if (n.Tag is PP_Folder) l.Add((PP_Folder)n.Tag);
+			return l;
+		}
+
 		/// <summary>Selects the Everyone row and clears one right as a user would.</summary>
 		private static void Untick(Form f, string right)
 		{
@@ -87,7 +96,7 @@ namespace Console.Tests
 					return TestEnv.Click(f, "btnOK");
 				};
 				Assert.True(component.ParentFolder.CreateSubFolder());
-				PP_Folder sub = (PP_Folder)component.ParentFolder.FolderNode.Items[0].Tag;
+				PP_Folder sub = Folders(component)[0];
 				PP_Computer c = component.Computer;
 				Assert.Equal("Held mail", Value(c, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID + ".AND.PARENT_ID=" + component.ParentFolder.FolderID, "DESC"));
 				Assert.Equal("11111", Rights(sub));
@@ -96,7 +105,7 @@ namespace Console.Tests
 				Assert.False(component.ParentFolder.CreateSubFolder());
 				Assert.Equal(2, shown);
 				Assert.True(env.SawDialog(ResourceUtils.GetString("FRM_NEWFOLDER_FOLDEREXISTS", "Quarantine")));
-				Assert.Single(component.ParentFolder.FolderNode.Items);
+				Assert.Single(Folders(component));
 				env.Main.Dispose();
 			}
 		}
@@ -180,7 +189,7 @@ namespace Console.Tests
 				PP_Folder sub = component.GetFolder(component.ParentFolder.CreateSubFolderEx("Quarantine", ""));
 				Assert.True(sub.DeleteFolder());
 				Assert.False(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID));
-				Assert.Empty(component.ParentFolder.FolderNode.Items);
+				Assert.Empty(Folders(component));
 				Assert.True(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + component.ParentFolder.FolderID));
 				env.Main.Dispose();
 			}

@@ -332,8 +332,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 		}
 
 		/// <summary>
-		/// Depth-first search through the tree nodes, whose Tag must hold a PP_Folder; the first
-		/// match found is returned.
+		/// Depth-first search through the tree nodes that hold a PP_Folder (a child component's
+		/// node, such as an engine under its parent, holds a PP_Component and is passed over); the
+		/// first match found is returned.
 		/// </summary>
 		PP_Folder FindSubFolder(PP_Folder parentFolder, int FolderID)
 		{
@@ -342,7 +343,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 
 			foreach(Xceed.SmartUI.Controls.TreeView.Node n in parentFolder.FolderNode.Items)
 			{
-				PP_Folder f = FindSubFolder((PP_Folder)n.Tag, FolderID);
+				PP_Folder f = n.Tag is PP_Folder ? FindSubFolder((PP_Folder)n.Tag, FolderID) : null;
 				if(f != null)
 					return f;
 			}

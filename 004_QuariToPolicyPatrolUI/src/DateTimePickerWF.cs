@@ -912,6 +912,10 @@ namespace QuariTo.PolicyPatrol.UI
         private void GridLabel_Leave(object sender, System.EventArgs e)
         {
             Label label = (Label)sender;
+            // Mono builds the label's window anew when its border changes and reports a leave
+            // for the old one while the pointer is still on the label; that one is passed over.
+            if (label.ClientRectangle.Contains(label.PointToClient(Control.MousePosition)))
+                return;
             label.BorderStyle = BorderStyle.None;
         }
 

@@ -58,7 +58,7 @@ namespace Console.Tests
 					if (!(f is frmWizard)) return false;
 					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
 					if (step.GetType().Name == "ucStep1_RECIP") ((RadioButton[])TestEnv.Field(step, "radioType"))[1].Checked = true;
-					if (step.GetType().Name == "ucStep2_RECIP_EX55" && env.SawDialog("Enter a server")) ((TextBox)TestEnv.Field(step, "txtDC")).Text = "mail1";
+					if (step.GetType().Name == "ucStep2_RECIP_EX55" && env.SawDialog("Enter the Exchange server")) ((TextBox)TestEnv.Field(step, "txtDC")).Text = "mail1";
 					return TestEnv.Click(f, "btnNext");
 				};
 				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);

@@ -136,7 +136,7 @@ namespace Xceed.SmartUI
 				if (font != null) t.Font = font;
 				if (width > 0) { t.AutoSize = false; t.Width = width; }
 				if (t is ToolStripButton b) b.Checked = check;
-				if (t is ToolStripControlHost h && h.Control is CheckBox c) { c.Checked = check; c.BackColor = h.Owner?.BackColor ?? c.BackColor; }
+				if (t is ToolStripControlHost h && h.Control is CheckBox c) { c.Checked = check; c.BackColor = h.Owner?.BackColor ?? c.BackColor; h.Size = c.GetPreferredSize(System.Drawing.Size.Empty); }
 			}
 			else if (v is TabPage p) { p.Text = text; p.ImageIndex = imageIndex; }
 		}

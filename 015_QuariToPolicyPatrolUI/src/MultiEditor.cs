@@ -148,6 +148,9 @@ namespace QuariTo.PolicyPatrol.UI
 				// This indexes Items directly, so a value outside 0..3 throws here.
 				this.comboEditorFormat.SelectedItem = this.comboEditorFormat.Items[(int)value];
 
+				// Under Mono, taking away the page that holds the focus moves it into the emptied tab control,
+				// whose Enter then fails; a disabled tab control is passed over.
+				this.tcMain.Enabled = false;
 				// move all the tab pages to the hidden tab control
 				while( this.tcMain.TabPages.Count > 0 )
 				{
@@ -181,6 +184,8 @@ namespace QuariTo.PolicyPatrol.UI
 						this.txtRtf.SelectionFont = this.txtRtf.Font;
 						break;
 				}
+
+				this.tcMain.Enabled = true;
 
 				// Toolbar state depends on both the format and the selected tab, so it is
 				// recalculated after the pages change.

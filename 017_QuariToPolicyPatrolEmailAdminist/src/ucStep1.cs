@@ -144,6 +144,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
             radioWord.Checked=true;
             break;
           case "FILE":
+          case "ATTACH": // frmSelectFilter's preset for file filters
             radioFile.Checked=true;
             break;
           case "EMAIL":

@@ -10,6 +10,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	/// <summary>
 	/// Wizard step 3 of 3: name and description of the new filter. Finish appends the PP4_FILTERS row
 	/// (TYPE 1 word, 2 file, 3 e-mail) and lets the step 2 page of that type save the rest and the entries.
+	/// As a property page it edits the description, which the list page saves.
 	/// </summary>
 	public class ucStep3 : BaseUCWizard
 	{
@@ -55,6 +56,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			WizardCaption = ResourceUtils.GetString("PP4_FILTERS_WIZARD_STEP3_CAPTION");
 			txtName.Text = ItemDataList.GetItemValueStr("NAME", "");
 			txtDesc.Text = ItemDataList.GetItemValueStr("DESC", "");
+			// as a property page (after the list page's LoadPropertyData) only the description is edited
+			if (PropertiesMode)
+			{
+				FormCaption = WizardCaption = ResourceUtils.GetString("ALLFORMS_TABDESC");
+				panelCaption.Visible = lblName.Visible = txtName.Visible = false;
+			}
 		}
 
 		public override bool ValidateData(bool ShowMessages)
@@ -62,6 +69,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			ItemDataList.UpdateItem("NAME", txtName.Text.Trim());
 			ItemDataList.UpdateItem("DESC", txtDesc.Text);
 			string error = null;
+			if (PropertiesMode)
+				return true;
 			if (txtName.Text.Trim().Length == 0)
 				error = ResourceUtils.GetString("PP4_FILTERS_WIZARD_STEP3_VALIDATION_EMPTYNAME");
 			else if (DataUtils.RowExistsInTable(Folder.Component.Computer.Codebase, "PP4_FILTERS", "NAME", txtName.Text, true, "FOLDER_ID", FolderID))

@@ -38,7 +38,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			EnableNext = true;
 			FormCaption = ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_CAPTION", StepIndex.ToString(), StepCount.ToString());
 			WizardCaption = ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP1_CAPTION");
-			string type = ItemDataList.GetItemValueStr("TYPE", "EMAIL");
+			// a type chosen earlier, else the one a caller asks for (frmSelectTemplate: EMAIL, TAG, DISCLAIMER)
+			string type = ItemDataList.GetItemValueStr("TYPE", ItemDataList.GetItemValueStr("PRESET", "EMAIL"));
 			optTag.Checked = type == "TAG";
 			optDisclaimer.Checked = type == "DISCLAIMER";
 			optEmail.Checked = !optTag.Checked && !optDisclaimer.Checked;

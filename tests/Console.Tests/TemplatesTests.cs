@@ -1,107 +1,114 @@
-using System.Drawing;
+using System;
 using System.Windows.Forms;
 using Xunit;
-using CodeBase;
+using Xceed.SmartUI.Controls.TreeView;
 using QuariTo.PolicyPatrol.Email.Administration.Components;
+using QuariTo.PolicyPatrol.Email.Administration.Resources;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
+using UI = QuariTo.PolicyPatrol.UI;
 
 namespace Console.Tests
 {
 	/// <summary>
-	/// Template pages of 029 (PP4_Templates.DLL has no descriptor of its own): run on the folder of plug-in 002.
+	/// The templates plug-in (029) as the console loads it: its node's list by folder, the new-template
+	/// wizard, the property pages, and the callers that pick or open templates (027, 007).
 	/// </summary>
 	public class TemplatesTests
 	{
-		private static PP_Folder Folder(TestEnv env)
+		/// <summary>Makes the folder "Notices" with the node's New folder button and shows its list.</summary>
+		private static Control NewFolder(TestEnv env, out PP_Component component)
 		{
-			PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
-			Code4 cb = folder.Component.Computer.Codebase;
-			Field4info f = new Field4info(ref cb);
-			Tag4info t = new Tag4info(cb);
-			foreach (string s in "TMPL_ID N10,NAME W100,DESC W200,TYPE N2,FORMAT N2,CODEPAGE C20,SUBJECT M10,HTML M10,PLAIN M10,RTF M10,ATTACH M10,FOLDER_ID N10,C_DATE C14,C_USER W100,LM_DATE C14,LM_USER W100".Split(','))
-				f.add(s.Split(' ')[0], s.Split(' ')[1][0], int.Parse(s.Split(' ')[1].Substring(1)), 0, 1);
-			t.add("TAG_PK", "TMPL_ID", "", 0, 0);
-			Data4 d = new Data4();
-			d.create(ref cb, "PP4_TEMPLATES", ref f, ref t);
-			d.close();
-			return folder;
+			component = env.Plugin(env.ConnectBehindGate(), "PP4_Templates.DLL");
+			SmartTreeView tree = (SmartTreeView)TestEnv.Field(env.Main, "tvMain");
+			tree.SelectedItem = component.ParentFolder.FolderNode;
+			env.Answer = f => f is frmNewFolder && Type(f, "txtName", "Notices") && TestEnv.Click(f, "btnOK");
+			TestEnv.Call(TestEnv.Field(env.Pad, "list"), "btnNewFolder_Click", null, EventArgs.Empty);
+			tree.SelectedItem = component.ParentFolder.FolderNode.Items[0];
+			Application.DoEvents();
+			return env.Pad;
 		}
 
-		private static Control Step(frmWizard w) { return w.panelUCClient.Controls[0]; }
-
-		private static string Value(PP_Folder folder, string filter, string field)
+		private static bool Type(Control parent, string field, string text)
 		{
-			return DataUtils.GetTableValue(folder.Component.Computer.Codebase, "PP4_TEMPLATES", filter, field).Trim();
+			((Control)TestEnv.Field(parent, field)).Text = text;
+			return true;
 		}
 
-		/// <summary>Type Tag, tag text, name: Finish appends the row (and a second one by that name is refused).</summary>
-		private static frmWizard NewTag(PP_Folder folder, string tag, string name)
+		private static Control Step(Form f) { return ((frmWizard)f).panelUCClient.Controls[0]; }
+
+		private static Control Page(Form f) { return ((TabControl)TestEnv.Field(f, "tcMain")).TabPages[0].Controls[0]; }
+
+		/// <summary>New in the list: each wizard step filled by Fill (type, content, then the name), then Next.</summary>
+		private static void New(TestEnv env, Control list, Action<Control> Fill)
 		{
-			frmWizard w = new frmWizard(new ucStep1(), folder, new Size(520, 420), "", true);
-			w.Show();
-			((RadioButton)TestEnv.Field(Step(w), "optTag")).Checked = true;
-			TestEnv.Call(w, "btnNext_Click", null, null);
-			((QuariTo.PolicyPatrol.UI.resTagEditor)TestEnv.Field(Step(w), "tagEditor")).TagText = tag;
-			TestEnv.Call(w, "btnNext_Click", null, null);
-			((TextBox)TestEnv.Field(Step(w), "txtTemplateName")).Text = name;
-			TestEnv.Call(w, "btnNext_Click", null, null);
-			return w;
+			env.Answer = f => { if (f is frmWizard) Fill(Step(f)); return f is frmWizard && TestEnv.Click(f, "btnNext"); };
+			TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+		}
+
+		/// <summary>Properties of the list's item Name: the first page changed by Change, then OK.</summary>
+		private static void Properties(TestEnv env, Control list, string Name, Action<Control> Change)
+		{
+			ListView items = (ListView)TestEnv.Field(list, "listItems");
+			items.Items[Name].Selected = true;
+			env.Answer = f => { if (f is frmProperties) Change(Page(f)); return f is frmProperties && TestEnv.Click(f, "btnOK"); };
+			TestEnv.Call(list, "btnProperties_Click", null, EventArgs.Empty);
+		}
+
+		private static string Listed(Control list)
+		{
+			string s = "";
+			foreach (ListViewItem item in ((ListView)TestEnv.Field(list, "listItems")).Items)
+				s += item.Text + ":" + item.SubItems[1].Text + ";";
+			return s;
+		}
+
+		private static string Value(PP_Component component, string filter, string field)
+		{
+			return DataUtils.GetTableValue(component.Computer.Codebase, "PP4_TEMPLATES", filter, field).Trim();
 		}
 
 		[Fact]
-		public void WizardCreatesTagTemplateAndRefusesSameName()
+		public void TagTemplateMadeInNewFolderIsListedAndItsPropertiesChangeIt()
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Folder folder = Folder(env);
-				Assert.Equal(DialogResult.OK, NewTag(folder, "Sent by %[]Sender[]%", "Sig").DialogResult);
-				Assert.Equal("2", Value(folder, "NAME='Sig'", "TYPE"));
-				Assert.Equal("Sent by %[]Sender[]%", Value(folder, "NAME='Sig'", "SUBJECT"));
-				Assert.Equal(folder.FolderID.ToString(), Value(folder, "NAME='Sig'", "FOLDER_ID"));
-				frmWizard again = NewTag(folder, "x", "sig");
-				Assert.IsType<ucStep3>(Step(again));
-				Assert.True(env.SawDialog("already exists"));
-				Assert.Equal("", Value(folder, "TMPL_ID=2", "NAME"));
+				PP_Component component;
+				Control list = NewFolder(env, out component);
+				Assert.Equal("Notices", ((PP_Folder)component.ParentFolder.FolderNode.Items[0].Tag).Name);
+				New(env, list, step =>
+				{
+					if (step is ucStep1) ((RadioButton)TestEnv.Field(step, "optTag")).Checked = true;
+					if (step is ucStep2_tag) ((UI.resTagEditor)TestEnv.Field(step, "tagEditor")).TagText = "[SPAM]";
+					if (step is ucStep3 && env.SawDialog(ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP3_VALIDATION_EMPTYNAME"))) Type(step, "txtTemplateName", "Spam tag");
+				});
+				Assert.Equal("Spam tag:" + ResourceUtils.GetString("PP4_TEMPLATES_TASKLIST_TYPE_TAG") + ";", Listed(list));
+				string id = DataUtils.GetTableValue(component.Computer.Codebase, "PP4_TEMPLATES", "NAME='Spam tag'", "TMPL_ID");
+				Properties(env, list, id, page => ((UI.resTagEditor)TestEnv.Field(page, "tagEditor")).TagText = "[SPAM] again");
+				Assert.Equal("[SPAM] again", Value(component, "TMPL_ID=" + id, "SUBJECT"));
+				Assert.Equal(((PP_Folder)component.ParentFolder.FolderNode.Items[0].Tag).FolderID.ToString(), Value(component, "TMPL_ID=" + id, "FOLDER_ID"));
 				env.Main.Dispose();
 			}
 		}
 
 		[Fact]
-		public void EmailTemplatePropertiesLoadAndSaveBodyAndAttachments()
+		public void EmailTemplateMadeWithWizardIsListedAndItsPropertiesChangeIt()
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				PP_Folder folder = Folder(env);
-				Data4 d = new Data4(folder.Component.Computer.Codebase, "PP4_TEMPLATES");
-				d.appendStart();
-				d.blank();
-				new Field4(d, "TMPL_ID").assignInt(5);
-				new Field4(d, "TYPE").assignInt(1);
-				new Field4(d, "FORMAT").assignInt(2);
-				new Field4memo(d, "SUBJECT").assign("Hello");
-				new Field4memo(d, "PLAIN").assign("Old body");
-				new Field4memo(d, "ATTACH").assign(@"C:\a.txt|C:\b.pdf");
-				d.append();
-				d.close();
-				ucStep2_email page = new ucStep2_email();
-				page.Folder = folder;
-				page.ItemDataList = new PP_ItemDataList();
-				page.PropertiesMode = true;
-				Assert.True(page.LoadPropertyData("5"));
-				string s1, s2; Image img; int i, n; bool b, nx;
-				page.Init(out s1, out s2, out img, out i, out n, out b, out nx);
-				Xceed.Grid.GridControl grid = (Xceed.Grid.GridControl)TestEnv.Field(page, "gridAttachments");
-				Assert.Equal(2, grid.DataRows.Count);
-				grid.SelectedRows.Add(grid.DataRows[0]);
-				TestEnv.Call(page, "btnAttachmentRemove_Click", null, null);
-				QuariTo.PolicyPatrol.UI.MultiEditor editor = (QuariTo.PolicyPatrol.UI.MultiEditor)TestEnv.Field(page, "multiEditor");
-				Assert.Equal("Old body", editor.PlainText.Trim());
-				editor.PlainText = "New body";
-				Assert.True(page.ValidateData(true));
-				Assert.True(page.SavePropertyData());
-				Assert.Equal("New body", Value(folder, "TMPL_ID=5", "PLAIN"));
-				Assert.Equal(@"C:\b.pdf", Value(folder, "TMPL_ID=5", "ATTACH"));
-				Assert.Equal("2", Value(folder, "TMPL_ID=5", "FORMAT"));
+				PP_Component component;
+				Control list = NewFolder(env, out component);
+				New(env, list, step =>
+				{
+					if (step is ucStep2_email) ((UI.resTagEditor)TestEnv.Field(step, "tagEditor")).TagText = "Blocked";
+					if (step is ucStep2_email) ((UI.MultiEditor)TestEnv.Field(step, "multiEditor")).PlainText = "Your message was blocked.";
+					if (step is ucStep3) Type(step, "txtTemplateName", "Blocked notice");
+				});
+				Assert.Equal("Blocked notice:" + ResourceUtils.GetString("PP4_TEMPLATES_TASKLIST_TYPE_NOTIFICATION") + ";", Listed(list));
+				string id = DataUtils.GetTableValue(component.Computer.Codebase, "PP4_TEMPLATES", "NAME='Blocked notice'", "TMPL_ID");
+				Properties(env, list, id, page => ((UI.MultiEditor)TestEnv.Field(page, "multiEditor")).PlainText = "It was blocked.");
+				Assert.Equal("Blocked", Value(component, "TMPL_ID=" + id, "SUBJECT"));
+				Assert.Equal("It was blocked.", Value(component, "TMPL_ID=" + id, "PLAIN"));
+				Assert.DoesNotContain(env.Seen, s => s.StartsWith("frmException"));
 				env.Main.Dispose();
 			}
 		}

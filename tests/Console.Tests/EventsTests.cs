@@ -46,7 +46,7 @@ namespace Console.Tests
 		{
 			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Events.DLL");
 			Code4 cb = component.Computer.Codebase;
-			Table(cb, "PP4_FILTER_ELEMS", "FLT_ID N10,DATA W255,DATA2 C255,DATA_HASH N11,DATA_HASH2 N11,ALT_HASH C40,ALT_HASH2 C40,DATA_REGEX W255,IS_REGEX N1,HAS_WLDCRD N1,CASE_SENS N1,MULTI_CNT N1,SCORE N10", "TAG_DATA2", "DATA2");
+			env.Plugin(component.Computer, "PP4_Filters.DLL");
 			Table(cb, "PP4_IP_RANGES", "IPACT_ID N10,START C15,START_HELP C12,END C15,END_HELP C12,IS_RANGE N1", "TAG_IPACT", "IPACT_ID");
 			Event(cb, 10, "", "", 1);
 			Event(cb, 13, "Spam@Example.com", "8.8.4.4", 2);

@@ -31,8 +31,7 @@ namespace Console.Tests
 			DataTables.CreateTableStructure(cb);
 			DataUtils.SetSystemParameter(cb, "SYS_BAYESIAN_NOSPAMMESSAGES", "0");
 			DataUtils.SetSystemParameter(cb, "SYS_BAYESIAN_NOLEGMESSAGES", "0");
-			Table(cb, "PP4_FILTER_ELEMS", "TAG_DATA2", "DATA2 C250", "FLT_ID N10", "DATA W250", "DATA_REGEX W250", "DATA_HASH N11", "DATA_HASH2 N11",
-				"ALT_HASH C20", "ALT_HASH2 C20", "CASE_SENS N1", "MULTI_CNT N10", "IS_REGEX N1", "HAS_WLDCRD N1", "SCORE N10");
+			env.Plugin(env.ConnectBehindGate(), "PP4_Filters.DLL");
 			Table(cb, "PP4_BAYESIAN", "TAG_WORD", "WORD C50", "WORD_HASH N11", "LEG_CNT N10", "NON_CNT N10");
 			Table(cb, "PP4_AGENTS", "TAG_PK", "AGENT_ID N10", "NAME W200", "PATH C250", "ADD_SENDER N1", "SENDER_ID N10", "ADD_RECIP N1", "RECIP_ID N10",
 				"BAYESIAN N1", "AUTO_DEL N1");

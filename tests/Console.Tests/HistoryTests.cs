@@ -28,8 +28,7 @@ namespace Console.Tests
 			Message(4, 0, "", "", "", 0, 0, "", "");
 			Message(0, 20240101100000, "a@x.com", "b@y.com", "Hi", 0, 1, "", "Junk", Xml2);
 			Message(0, 20240102100000, "c@x.com", "d@y.com,e@y.com", "{B64" + Convert.ToBase64String(Encoding.Unicode.GetBytes("Grüße")), 1, 1, "In", "Out", Xml3);
-			Table("PP4_FILTER_ELEMS", "TAG_DATA2", "DATA2 C250", "FLT_ID N10", "DATA W250", "DATA_REGEX W250", "DATA_HASH N11", "DATA_HASH2 N11",
-				"ALT_HASH C41", "ALT_HASH2 C41", "CASE_SENS N1", "MULTI_CNT N10", "IS_REGEX N1", "HAS_WLDCRD N1", "SCORE N10");
+			env.Plugin(component.Computer, "PP4_Filters.DLL");
 			Table("PP4_IP_RANGES", "TAG_ACT", "IPACT_ID N10", "START C20", "START_HELP N20", "END C20", "END_HELP N20", "IS_RANGE N1");
 			Data4 f = new Data4(cb, "PP4_MONITOR_FOLDERS");
 			f.appendStart(); f.blank(); new Field4(f, "MONITOR_ID").assignInt(5); new Field4(f, "NAME").assign("Spam"); f.append(); f.close();

@@ -34,12 +34,8 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Folder folder = env.Plugin(env.ConnectBehindGate(), "PP4_AntiVirus.DLL").ParentFolder;
-				Code4 cb = folder.Component.Computer.Codebase;
-				Field4info f = new Field4info(ref cb);
-				f.add("TMPL_ID", 'N', 10, 0, 1);
-				f.add("NAME", 'W', 100, 0, 1);
-				Data4 d = new Data4();
-				d.create(ref cb, "PP4_TEMPLATES", ref f);
+				env.Plugin(folder.Component.Computer, "PP4_Templates.DLL");
+				Data4 d = new Data4(folder.Component.Computer.Codebase, "PP4_TEMPLATES");
 				d.appendStart();
 				d.blank();
 				new Field4(d, "TMPL_ID").assignInt(7);

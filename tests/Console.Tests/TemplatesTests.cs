@@ -112,5 +112,120 @@ namespace Console.Tests
 				env.Main.Dispose();
 			}
 		}
+
+		/// <summary>An e-mail template in a new folder "Notices", stored as the wizard stores it; returns its id.</summary>
+		private static int Template(PP_Component component, string name)
+		{
+			int folder = component.ParentFolder.CreateSubFolderEx("Notices", "");
+			CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_TEMPLATES");
+			int id = DataUtils.GetNextPKEx(d, "TMPL_ID");
+			d.appendStart(0); d.blank();
+			new CodeBase.Field4(d, "TMPL_ID").assignInt(id); new CodeBase.Field4(d, "NAME").assignUnicode(name);
+			new CodeBase.Field4(d, "TYPE").assignInt(1); new CodeBase.Field4(d, "FOLDER_ID").assignInt(folder);
+			d.append(); d.close();
+			return id;
+		}
+
+		[Fact]
+		public void NotificationActionPicksTemplateOfAFolder()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Templates.DLL");
+				int id = Template(component, "Blocked notice");
+				BaseAction action = null;
+				foreach (BaseAction a in component.Computer.Actions) if (a.GetType().Name == "ActEmailNotification") action = a;
+				ucBaseRuleDialog dialog = action.RuleDialog;
+				dialog.SetData(component.ParentFolder, "");
+				env.Answer = f =>
+				{
+					if (!(f is frmSelectTemplate)) return false;
+					SmartTreeView folders = (SmartTreeView)TestEnv.Field(f, "treeviewItems");
+					folders.SelectedItem = folders.Items[0].Items[0];
+					Xceed.Grid.GridControl items = (Xceed.Grid.GridControl)TestEnv.Field(f, "gridItems");
+					items.SelectedRows.Add(items.DataRows[0]);
+					return TestEnv.Click(f, "btnOK");
+				};
+				TestEnv.Call(dialog, "btnAcceptSender_Click", null, EventArgs.Empty);
+				Assert.Equal("Blocked notice", ((TextBox)TestEnv.Field(dialog, "txtAcceptSender")).Text.Trim());
+				Assert.Equal(id, ((TextBox)TestEnv.Field(dialog, "txtAcceptSender")).Tag);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ChallengeResponseOpensAndSavesItsTemplate()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component antispam = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				Assert.Equal(ResourceUtils.GetString("PP4_ANTISPAM_COMPONENT_CHALLENGERESPONSE_DATABASE_TEMPLATENAME"),
+					DataUtils.GetTableValue(antispam.Computer.Codebase, "PP4_TEMPLATES", "TMPL_ID=1000001", "NAME"));
+				// the challenge/response folder (shown where the page is installed)
+				Node node = new Node();
+				node.Tag = new PP_Folder(antispam, Convert.ToInt32(DataUtils.GetTableValue(antispam.Computer.Codebase, "PP4_FOLDERS", "TYPE='CR'", "FOLDER_ID")), antispam.ParentFolder.FolderID, "CR", "CR", "", node);
+				antispam.ParentFolder.FolderNode.Items.Add(node);
+				((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = node;
+				env.Answer = f => { if (f is frmProperties) ((UI.resTagEditor)TestEnv.Field(Page(f), "tagEditor")).TagText = "Please confirm"; return f is frmProperties && TestEnv.Click(f, "btnOK"); };
+				TestEnv.Call(env.Pad, "btnProperties_Click", null, EventArgs.Empty);
+				Assert.Equal("Please confirm", DataUtils.GetTableValue(antispam.Computer.Codebase, "PP4_TEMPLATES", "TMPL_ID=1000001", "SUBJECT"));
+				Assert.DoesNotContain(env.Seen, s => s.StartsWith("frmException"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void WizardRefusesNameTakenInTheFolder()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Templates.DLL");
+				Template(component, "Blocked notice");
+				((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode.Items[0];
+				string taken = ResourceUtils.GetString("PP4_TEMPLATES_WIZARD_STEP3_VALIDATION_ITEMEXISTS", "blocked NOTICE");
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard) || env.SawDialog(taken)) return false;
+					if (Step(f) is ucStep3) Type(Step(f), "txtTemplateName", "blocked NOTICE");
+					return TestEnv.Click(f, "btnNext");
+				};
+				TestEnv.Call(env.Pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog(taken));
+				Assert.Equal(1, TestEnv.Rows("PP4_TEMPLATES", "NAME").FindAll(n => n.ToLower() == "blocked notice").Count);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void EmailPageKeepsFormatAndSavesBodyAndRemainingAttachments()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Templates.DLL");
+				CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_TEMPLATES");
+				d.appendStart(0); d.blank();
+				new CodeBase.Field4(d, "TMPL_ID").assignInt(5); new CodeBase.Field4(d, "TYPE").assignInt(1); new CodeBase.Field4(d, "FORMAT").assignInt(2);
+				new CodeBase.Field4memo(d, "SUBJECT").assign("Hello"); new CodeBase.Field4memo(d, "PLAIN").assign("Old body");
+				new CodeBase.Field4memo(d, "ATTACH").assign(@"C:\a.txt|C:\b.pdf");
+				d.append(); d.close();
+				env.Answer = f =>
+				{
+					if (!(f is frmProperties)) return false;
+					Xceed.Grid.GridControl grid = (Xceed.Grid.GridControl)TestEnv.Field(Page(f), "gridAttachments");
+					Assert.Equal(2, grid.DataRows.Count);
+					grid.SelectedRows.Add(grid.DataRows[0]);
+					TestEnv.Call(Page(f), "btnAttachmentRemove_Click", null, EventArgs.Empty);
+					UI.MultiEditor editor = (UI.MultiEditor)TestEnv.Field(Page(f), "multiEditor");
+					Assert.Equal("Old body", editor.PlainText.Trim());
+					editor.PlainText = "New body";
+					return TestEnv.Click(f, "btnOK");
+				};
+				Assert.True(component.ParentFolder.ItemProperties(component.ComponentDescriptor.GetItemPropertyPages("EMAIL"), "5", "Hello"));
+				Assert.Equal("New body", Value(component, "TMPL_ID=5", "PLAIN"));
+				Assert.Equal(@"C:\b.pdf", Value(component, "TMPL_ID=5", "ATTACH"));
+				Assert.Equal("2", Value(component, "TMPL_ID=5", "FORMAT"));
+				env.Main.Dispose();
+			}
+		}
 	}
 }

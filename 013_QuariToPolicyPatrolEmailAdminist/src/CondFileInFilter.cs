@@ -11,7 +11,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration
             public CondFileInFilter()
             {
                 RuleType = PP_RuleTypeExEnum.FileRule;
-                LicenseType = PP_LicenseTypeEnum.Zip;
+                LicenseType = PP_LicenseTypeEnum.Zip | PP_LicenseTypeEnum.Enterprise;
                 Category = Resources.ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_FILE");
                 CondConstant = "COND_FILEFLT";
                 ExceptConstant = "EX_FILEFLT";

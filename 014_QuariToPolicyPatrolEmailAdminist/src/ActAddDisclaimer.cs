@@ -14,8 +14,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			Primary = false;
 			Default = false;
 			// Disclaimers apply to outgoing mail only.
-			RuleType = PP_RuleTypeExEnum.DisclaimerRule;
-			LicenseType = PP_LicenseTypeEnum.Disclaimers;
+			RuleType = PP_RuleTypeExEnum.DisclaimerRule | PP_RuleTypeExEnum.GeneralRule | PP_RuleTypeExEnum.ContentRule | PP_RuleTypeExEnum.FileRule;
+			LicenseType = PP_LicenseTypeEnum.Disclaimers | PP_LicenseTypeEnum.Enterprise;
 			MessageSplit = PP_MessageSplitEnum.Required;
 			Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");
 			Constant = "ACT_DISC";

@@ -6,8 +6,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	public partial class ComponentDescriptor
 	{
 		/// <summary>
-		/// The constructor PP_Computer.LoadComponents calls. The component counts as licensed only
-		/// when the computer holds a valid licence of a known type.
+		/// The constructor PP_Computer.LoadComponents calls. The component counts as licensed with a
+		/// valid licence of the rule family's types (rules, disclaimers, compression), as its parent
+		/// PP4_RuleParent.
 		/// </summary>
 		public ComponentDescriptor(PP_Computer Computer)
 		{
@@ -19,10 +20,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			g_copyright = "Copyright © 2000-2017 QuariTo, LLC";
 			g_type = "RULES";
 			g_createfolder = true;
-			g_licenseisvalid = Computer.HasValidLicense && Computer.LicenseType != PP_LicenseTypeEnum.Unknown;
+			g_licenseisvalid = Computer.HasValidLicense && (Computer.LicenseType & (PP_LicenseTypeEnum.Enterprise | PP_LicenseTypeEnum.Disclaimers | PP_LicenseTypeEnum.Zip)) != 0;
 		}
 
-		/// <summary>The rule tables; their parent component (PP4_RULEPARENT.DLL) is not in the tree.</summary>
+		/// <summary>The rule tables, which the rules of every part of the rule family are stored in.</summary>
 		public override bool CreateTableStructure(CodeBase.Code4 cb)
 		{
 			return DataTables.CreateTable(cb, "PP4_RULES", "TAG_PK", "RULE_ID N10", "TYPE N2", "NAME W200", "DESC W400", "RULE_DESC W4000", "ENABLE N1", "GLOBAL N1",

@@ -3,8 +3,8 @@ using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
-	// Conditions and actions ComponentDescriptor registers whose classes are missing. Those
-	// without an editor in the part take no data.
+	// Conditions and actions ComponentDescriptor registers whose classes are missing, each with its
+	// editor; those that take no data use ucCondSubjectEmpty.
 	public class RuleCondition : BaseCondition
 	{
 		public RuleCondition(string Key, string Category, string Constant, int Number, bool NeedsData)
@@ -50,22 +50,26 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 	public class CondMsgFormat : RuleCondition
 	{
-		public CondMsgFormat() : base("MSGFORMAT", "GENERAL", "MSGFORMAT", 11, false) {}
+		public CondMsgFormat() : base("MSGFORMAT", "GENERAL", "MSGFORMAT", 11, true) {}
+		public override ucBaseRuleDialog RuleDialog { get { if (g_rulepad == null) g_rulepad = new ucCondMsgFormat(this); return g_rulepad; } set { base.RuleDialog = value; } }
 	}
 
 	public class CondReadReq : RuleCondition
 	{
 		public CondReadReq() : base("READREQ", "HEADERS", "READREQ", 12, false) {}
+		public override ucBaseRuleDialog RuleDialog { get { if (g_rulepad == null) g_rulepad = new ucCondSubjectEmpty(this); return g_rulepad; } set { base.RuleDialog = value; } }
 	}
 
 	public class CondDelivReq : RuleCondition
 	{
 		public CondDelivReq() : base("DELIVREQ", "HEADERS", "DELIVREQ", 13, false) {}
+		public override ucBaseRuleDialog RuleDialog { get { if (g_rulepad == null) g_rulepad = new ucCondSubjectEmpty(this); return g_rulepad; } set { base.RuleDialog = value; } }
 	}
 
 	public class CondMsgTagSpam : RuleCondition
 	{
 		public CondMsgTagSpam() : base("MSGTAGSPAM", "HEADERS", "MSGTAGSPAM", 63, false) {}
+		public override ucBaseRuleDialog RuleDialog { get { if (g_rulepad == null) g_rulepad = new ucCondSubjectEmpty(this); return g_rulepad; } set { base.RuleDialog = value; } }
 	}
 
 	public class CondFileWordInFilter : RuleCondition
@@ -76,12 +80,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 	public class ActAddXHeader : RuleAction
 	{
-		public ActAddXHeader() : base("ADDXHEADER", "MODIFYMESSAGE", "XHEADER", 12, false) {}
+		public ActAddXHeader() : base("ADDXHEADER", "MODIFYMESSAGE", "XHEADER", 12, true) {}
+		public override ucBaseRuleDialog RuleDialog { get { if (g_rulepad == null) g_rulepad = new ucActAddXHeader(this); return g_rulepad; } set { base.RuleDialog = value; } }
 	}
 
 	public class ActAddvCard : RuleAction
 	{
-		public ActAddvCard() : base("ADDVCARD", "MODIFYMESSAGE", "VCARD", 16, false) {}
+		public ActAddvCard() : base("ADDVCARD", "MODIFYMESSAGE", "VCARD", 16, true) {}
+		public override ucBaseRuleDialog RuleDialog { get { if (g_rulepad == null) g_rulepad = new ucActAddvCard(this); return g_rulepad; } set { base.RuleDialog = value; } }
 	}
 
 	public class ActAddToBayesian : RuleAction

@@ -13,8 +13,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			Primary					= false;
 			Default					= false;
-			RuleType				= Utils.PP_RuleTypeExEnum.CompressionRule;
-			LicenseType				= Utils.PP_LicenseTypeEnum.Zip;
+			RuleType				= Utils.PP_RuleTypeExEnum.CompressionRule | Utils.PP_RuleTypeExEnum.FileRule;
+			LicenseType				= Utils.PP_LicenseTypeEnum.Zip | Utils.PP_LicenseTypeEnum.Enterprise;
 			MessageSplit			= Utils.PP_MessageSplitEnum.No;
 			Category				= Resources.ResourceUtils.GetString( "PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE" );
 			Constant				= "ACT_ZIP";

@@ -14,9 +14,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			Primary=false;
 			Default=false;
 
-			RuleType=PP_RuleTypeExEnum.CompressionRule;
+			RuleType=PP_RuleTypeExEnum.CompressionRule|PP_RuleTypeExEnum.FileRule;
 
-			this.LicenseType=PP_LicenseTypeEnum.Zip;
+			this.LicenseType=PP_LicenseTypeEnum.Zip|PP_LicenseTypeEnum.Enterprise;
 			MessageSplit=PP_MessageSplitEnum.Required;
 			Category = ResourceUtils.GetString("PP4_RULES_ACTIONS_CATEGORY_MODIFYMESSAGE");//"MODIFY MESSAGE";
 

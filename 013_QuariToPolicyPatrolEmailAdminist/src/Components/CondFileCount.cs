@@ -12,7 +12,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		public CondFileCount()
 		{
 			RuleType=PP_RuleTypeExEnum.FileRule;
-			this.LicenseType=PP_LicenseTypeEnum.Zip;
+			this.LicenseType=PP_LicenseTypeEnum.Zip|PP_LicenseTypeEnum.Enterprise;
 			
 			Category = ResourceUtils.GetString("PP4_RULES_CONDITIONS_CATEGORY_FILE");//"FILE";
 			CondConstant="COND_FILECNT";

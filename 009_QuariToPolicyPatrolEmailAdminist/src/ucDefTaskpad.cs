@@ -1,134 +1,37 @@
-using System;
-using System.Windows.Forms;
 using CodeBase;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
-using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
-	/// <summary>Attachment types taskpad: the PP4_ATTACH_TYPES rows with New, Properties and Delete.</summary>
-	public class ucDefTaskpad : ucBaseTaskpad
+	/// <summary>The component's own node: the attachment types list.</summary>
+	public class ucDefTaskpad : ucItemListTaskpad
 	{
-		private Label lblCaption, lblDesc;
-		private ListView listItems;
-		private Button btnNew, btnProperties, btnDel;
+		public ucDefTaskpad(PP_StatusBarUpdateEventHandler StatusbarEventHandler) : base(StatusbarEventHandler, new ucDefTasklist(StatusbarEventHandler)) { }
+	}
 
-		public ucDefTaskpad(PP_StatusBarUpdateEventHandler StatusbarEventHandler)
+	/// <summary>The PP4_ATTACH_TYPES rows with New, Properties and Delete.</summary>
+	public class ucDefTasklist : ucItemListTasklist
+	{
+		public ucDefTasklist(PP_StatusBarUpdateEventHandler StatusbarEventHandler)
+			: base(StatusbarEventHandler, "PP4_ATTACHMAPS_TASKPAD_LBLCAPTION", "PP4_ATTACHMAPS_TASKPAD_LBLDESC", "BTN_NEW", "BTN_DELETE", "PP4_ATTACHMAPS_TASKPAD_DELETE_CONFIRM", false,
+				"PP4_ATTACHMAPS_TASKPAD_COLEXT", 120, "PP4_ATTACHMAPS_TASKPAD_COLDESC", 400) { }
+
+		protected override void ReadItems(Code4 cb)
 		{
-			this.StatusBarEvent = StatusbarEventHandler;
-			lblCaption = new Label() { Dock = DockStyle.Top, Height = 24, Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold), Text = ResourceUtils.GetString("PP4_ATTACHMAPS_TASKPAD_LBLCAPTION") };
-			lblDesc = new Label() { Dock = DockStyle.Top, Height = 36, Text = ResourceUtils.GetString("PP4_ATTACHMAPS_TASKPAD_LBLDESC") };
-			listItems = new ListView() { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
-			listItems.Columns.Add(ResourceUtils.GetString("PP4_ATTACHMAPS_TASKPAD_COLEXT"), 120);
-			listItems.Columns.Add(ResourceUtils.GetString("PP4_ATTACHMAPS_TASKPAD_COLDESC"), 400);
-			listItems.SelectedIndexChanged += delegate { UpdateSecurity(); };
-			listItems.DoubleClick += btnProperties_Click;
-			FlowLayoutPanel panelButtons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, Height = 32 };
-			btnNew = AddButton(panelButtons, "BTN_NEW", btnNew_Click);
-			btnProperties = AddButton(panelButtons, "ALLFORMS_MENU_PROPERTIES", btnProperties_Click);
-			btnDel = AddButton(panelButtons, "BTN_DELETE", btnDel_Click);
-			Controls.AddRange(new Control[] { listItems, panelButtons, lblDesc, lblCaption });
+			Data4 data = OpenTable(cb, "PP4_ATTACH_TYPES");
+			if (data == null)
+				return;
+			Field4 fID = new Field4(data, "ATT_TYP_ID"), fExt = new Field4(data, "EXT"), fDesc = new Field4(data, "DESC");
+			for (data.top(); data.eof() == 0; data.skip(1))
+				AddItem(fID.getInt(), null, fExt.str().Trim(), fDesc.str().Trim());
+			data.close();
 		}
 
-		private static Button AddButton(Control Parent, string Key, EventHandler Handler)
+		/// <summary>Deletes the type and its signatures.</summary>
+		protected override void DeleteItem(Code4 cb, string ID)
 		{
-			Button btn = new Button() { Text = ResourceUtils.GetString(Key), AutoSize = true };
-			btn.Click += Handler;
-			Parent.Controls.Add(btn);
-			return btn;
-		}
-
-		public override void UpdateSecurity()
-		{
-			bool selected = listItems.SelectedItems.Count > 0;
-			btnNew.Enabled = Rights.Create;
-			btnProperties.Enabled = selected && Rights.Edit;
-			btnDel.Enabled = selected && Rights.Delete;
-		}
-
-		public override void UpdateInformation()
-		{
-			try
-			{
-				Code4 cb = Folder.Component.Computer.Codebase;
-				listItems.Items.Clear();
-				Data4 data = new Data4(cb, "PP4_ATTACH_TYPES");
-				if (cb.errorCode != 0)
-				{
-					frmDataError f = new frmDataError(cb);
-					f.ShowDialog();
-					f.Dispose();
-					return;
-				}
-				Field4 fID = new Field4(data, "ATT_TYP_ID"), fExt = new Field4(data, "EXT"), fDesc = new Field4(data, "DESC");
-				for (data.top(); data.eof() == 0; data.skip(1))
-				{
-					ListViewItem item = listItems.Items.Add(fExt.str().Trim());
-					item.SubItems.Add(fDesc.str().Trim());
-					item.Name = fID.getInt().ToString();
-				}
-				data.close();
-				UpdateSecurity();
-			}
-			catch (Exception ex)
-			{
-				frmException f = new frmException(ex, this.Folder.Component);
-				f.ShowDialog();
-			}
-		}
-
-		private void btnNew_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				if (this.Rights.Create && this.Folder.NewItemWizard(""))
-					this.UpdateInformation();
-			}
-			catch (Exception ex)
-			{
-				frmException f = new frmException(ex, this.Folder.Component);
-				f.ShowDialog();
-			}
-		}
-
-		private void btnProperties_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				if (listItems.SelectedItems.Count > 0 && this.Rights.Edit)
-				{
-					ListViewItem item = listItems.SelectedItems[0];
-					if (this.Folder.ItemProperties(this.Folder.Component.ComponentDescriptor.GetItemPropertyPages(""), item.Name, item.Text))
-						this.UpdateInformation();
-				}
-			}
-			catch (Exception ex)
-			{
-				frmException f = new frmException(ex, this.Folder.Component);
-				f.ShowDialog();
-			}
-		}
-
-		/// <summary>Deletes the selected type and its signatures once the user confirms.</summary>
-		private void btnDel_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				if (listItems.SelectedItems.Count == 0 || !this.Rights.Delete)
-					return;
-				ListViewItem item = listItems.SelectedItems[0];
-				if (MessageBox.Show(this, ResourceUtils.GetString("PP4_ATTACHMAPS_TASKPAD_DELETE_CONFIRM", item.Text), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-					return;
-				Code4 cb = this.Folder.Component.Computer.Codebase;
-				DataUtils.DeleteFromTable(cb, "PP4_ATTACH_TYPE_MAPS", "ATT_TYP_ID=" + item.Name, true);
-				DataUtils.DeleteFromTable(cb, "PP4_ATTACH_TYPES", "ATT_TYP_ID=" + item.Name, true);
-				this.UpdateInformation();
-			}
-			catch (Exception ex)
-			{
-				frmException f = new frmException(ex, this.Folder.Component);
-				f.ShowDialog();
-			}
+			DataUtils.DeleteFromTable(cb, "PP4_ATTACH_TYPE_MAPS", "ATT_TYP_ID=" + ID, true);
+			DataUtils.DeleteFromTable(cb, "PP4_ATTACH_TYPES", "ATT_TYP_ID=" + ID, true);
 		}
 	}
 }

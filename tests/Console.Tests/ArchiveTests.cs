@@ -23,22 +23,22 @@ namespace Console.Tests
 			return TestEnv.Click(f, f is frmWizard ? "btnNext" : "btnOK");
 		}
 
-		/// <summary>Selects the archive node in the console's tree and returns the taskpad it shows.</summary>
-		private static ucBaseTaskpad Pad(TestEnv env, out PP_Computer computer)
+		/// <summary>Selects the archive node in the console's tree and returns the list its taskpad shows.</summary>
+		private static ucBaseTasklist Pad(TestEnv env, out PP_Computer computer)
 		{
 			computer = env.ConnectBehindGate();
 			PP_Component component = env.Plugin(computer, "PP4_ARCHIVE.DLL");
 			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
 			Application.DoEvents();
-			return (ucBaseTaskpad)((Panel)TestEnv.Field(env.Main, "panelClient")).Controls[0];
+			return (ucBaseTasklist)TestEnv.Field(env.Pad, "list");
 		}
 
-		private static ListView List(ucBaseTaskpad pad)
+		private static ListView List(ucBaseTasklist pad)
 		{
 			return (ListView)TestEnv.Field(pad, "listItems");
 		}
 
-		private static void New(TestEnv env, ucBaseTaskpad pad, params string[] pairs)
+		private static void New(TestEnv env, ucBaseTasklist pad, params string[] pairs)
 		{
 			env.Answer = f => f is frmWizard && Fill(f, pairs);
 			TestEnv.Call(pad, "btnNew_Click", null, null);
@@ -55,7 +55,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				New(env, pad, "radioCSV", "", "txtPath", env.DataPath, "comboInterval", "2", "txtFilterName", "Mail", "txtFilterDesc", "All mail");
 				Assert.Equal("Mail", List(pad).Items[0].Text);
 				Assert.Equal("2", Value(c, "Mail", "TYPE"));
@@ -72,7 +72,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				New(env, pad, "radioSQL", "", "txtComputer", "db1", "txtUser", "sa", "txtPassword", "pw", "txtFilterName", "Sql");
 				Assert.Single(List(pad).Items);
 				Assert.Equal("1", Value(c, "Sql", "TYPE"));
@@ -88,7 +88,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				New(env, pad, "radioXML", "", "txtPath", env.DataPath, "txtFilterName", "Xml");
 				string dir = Path.Combine(env.DataPath, "x");
 				Directory.CreateDirectory(dir);
@@ -108,7 +108,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				New(env, pad, "radioCSV", "", "txtPath", env.DataPath, "txtFilterName", "A");
 				New(env, pad, "radioCSV", "", "txtPath", env.DataPath, "txtFilterName", "B");
 				List(pad).Items[0].Selected = true;
@@ -129,7 +129,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				string dir = Path.Combine(env.DataPath, "new");
 				New(env, pad, "radioCSV", "", "txtPath", dir, "txtFilterName", "Mail");
 				Assert.False(Directory.Exists(dir));

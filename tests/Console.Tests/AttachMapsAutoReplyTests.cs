@@ -11,16 +11,16 @@ namespace Console.Tests
 	/// licence gate: their taskpads' New (wizard), Properties and Delete.</summary>
 	public class AttachMapsAutoReplyTests
 	{
-		/// <summary>Selects the plug-in's node in the console's tree and returns the taskpad it shows.</summary>
-		private static ucBaseTaskpad Pad(TestEnv env, string dll)
+		/// <summary>Selects the plug-in's node in the console's tree and returns the list its taskpad shows.</summary>
+		private static ucBaseTasklist Pad(TestEnv env, string dll)
 		{
 			PP_Component component = env.Plugin(env.ConnectBehindGate(), dll);
 			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
 			Application.DoEvents();
-			return (ucBaseTaskpad)env.Pad;
+			return (ucBaseTasklist)TestEnv.Field(env.Pad, "list");
 		}
 
-		private static ListView List(ucBaseTaskpad pad) { return (ListView)TestEnv.Field(pad, "listItems"); }
+		private static ListView List(ucBaseTasklist pad) { return (ListView)TestEnv.Field(pad, "listItems"); }
 
 		/// <summary>Sets controls by name on the open wizard step or property pages ("MAP": the signature rows of
 		/// gridMaps; "name|id": a picked filter or template), then Next / OK.</summary>
@@ -46,12 +46,12 @@ namespace Console.Tests
 			return TestEnv.Click(f, f is frmWizard ? "btnNext" : "btnOK");
 		}
 
-		private static void Select(ucBaseTaskpad pad, string text)
+		private static void Select(ucBaseTasklist pad, string text)
 		{
 			foreach (ListViewItem item in List(pad).Items) item.Selected = item.Text == text;
 		}
 
-		private static void NewType(TestEnv env, ucBaseTaskpad pad, string ext, params string[] maps)
+		private static void NewType(TestEnv env, ucBaseTasklist pad, string ext, params string[] maps)
 		{
 			string[] pairs = new string[2 + 2 * maps.Length];
 			pairs[0] = "txtExt"; pairs[1] = ext;
@@ -67,7 +67,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				ucBaseTaskpad pad = Pad(env, "PP4_AttachMaps.DLL");
+				ucBaseTasklist pad = Pad(env, "PP4_AttachMaps.DLL");
 				env.Answer = f => f is frmWizard && Fill(f, "txtExt", env.SawDialog("Enter an extension") ? "PDF" : "", "txtExtDesc", "Acrobat",
 					"MAP", env.SawDialog("'0x25,80,0x144' is not valid") ? "0x25,80,0x44" : "0x25,80,0x144", "MAP", "37");
 				TestEnv.Call(pad, "btnNew_Click", null, null);
@@ -87,7 +87,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				ucBaseTaskpad pad = Pad(env, "PP4_AttachMaps.DLL");
+				ucBaseTasklist pad = Pad(env, "PP4_AttachMaps.DLL");
 				NewType(env, pad, "pdf", "37", "0x25,80");
 				Select(pad, "pdf");
 				env.Answer = f => f is frmProperties && Fill(f, "txtExtDesc", "PDF file", "MAP", "1,2");
@@ -104,7 +104,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				ucBaseTaskpad pad = Pad(env, "PP4_AttachMaps.DLL");
+				ucBaseTasklist pad = Pad(env, "PP4_AttachMaps.DLL");
 				NewType(env, pad, "pdf", "37");
 				NewType(env, pad, "exe", "77,90");
 				Select(pad, "pdf");
@@ -121,7 +121,7 @@ namespace Console.Tests
 
 		/// <summary>Filter and template as the pickers set them (PP4_Filters.DLL has no descriptor yet, so its
 		/// picker does not open), name, description and enable on the last step.</summary>
-		private static void NewReply(TestEnv env, ucBaseTaskpad pad, string name)
+		private static void NewReply(TestEnv env, ucBaseTasklist pad, string name)
 		{
 			env.Answer = f => f is frmWizard && Fill(f, "txtFilter", env.SawDialog("Choose a filter.") ? "Holidays|7" : "", "txtTemplate", "Away|3", "txtName", name, "txtDesc", "While away");
 			TestEnv.Call(pad, "btnNew_Click", null, null);
@@ -134,7 +134,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				ucBaseTaskpad pad = Pad(env, "PP4_AutoReply.DLL");
+				ucBaseTasklist pad = Pad(env, "PP4_AutoReply.DLL");
 				NewReply(env, pad, "Out of office");
 				NewReply(env, pad, "Sales");
 				Assert.Equal(new[] { "Out of office", "Sales" }, TestEnv.Rows("PP4_AUTOREPLY", "NAME"));
@@ -158,7 +158,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				ucBaseTaskpad pad = Pad(env, "PP4_AutoReply.DLL");
+				ucBaseTasklist pad = Pad(env, "PP4_AutoReply.DLL");
 				NewReply(env, pad, "Out of office");
 				Select(pad, "Out of office");
 				env.Answer = f => f is frmProperties && Fill(f, "txtDesc", "Changed", "chkEnable", "0", "txtFilter", "Other|9");
@@ -177,7 +177,7 @@ namespace Console.Tests
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				ucBaseTaskpad pad = Pad(env, "PP4_AutoReply.DLL");
+				ucBaseTasklist pad = Pad(env, "PP4_AutoReply.DLL");
 				NewReply(env, pad, "A");
 				NewReply(env, pad, "B");
 				Select(pad, "A");

@@ -13,16 +13,16 @@ namespace Console.Tests
 	/// and Delete, and the rule wizard's schedule step (027 ucStep7), which lists and makes schedules through it.</summary>
 	public class SchedulesTests
 	{
-		private static ucBaseTaskpad Pad(TestEnv env, out PP_Computer computer)
+		private static ucBaseTasklist Pad(TestEnv env, out PP_Computer computer)
 		{
 			computer = env.ConnectBehindGate();
 			PP_Component component = env.Plugin(computer, "PP4_Schedules.DLL");
 			((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
 			Application.DoEvents();
-			return (ucBaseTaskpad)env.Pad;
+			return (ucBaseTasklist)TestEnv.Field(env.Pad, "list");
 		}
 
-		private static ListView List(ucBaseTaskpad pad) { return (ListView)TestEnv.Field(pad, "listItems"); }
+		private static ListView List(ucBaseTasklist pad) { return (ListView)TestEnv.Field(pad, "listItems"); }
 
 		/// <summary>Sets controls by name (text, check box "1"/"0", combo index) on the open wizard step or property
 		/// pages, then Next / OK.</summary>
@@ -70,7 +70,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				env.Answer = WeekWizard(env, "Office hours");
 				TestEnv.Call(pad, "btnNew_Click", null, null);
 				env.Answer = f => f is frmWizard && Fill(f, "chkDate", "1", "comboDateIs", "3", "chkIgonreYear", "1", "txtName", "Holidays");
@@ -100,7 +100,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				env.Answer = WeekWizard(env, "Office hours");
 				TestEnv.Call(pad, "btnNew_Click", null, null);
 				List(pad).Items[0].Selected = true;
@@ -130,7 +130,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				env.Answer = WeekWizard(env, "A");
 				TestEnv.Call(pad, "btnNew_Click", null, null);
 				env.Answer = WeekWizard(env, "B");
@@ -152,7 +152,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				PP_Computer c;
-				ucBaseTaskpad pad = Pad(env, out c);
+				ucBaseTasklist pad = Pad(env, out c);
 				env.Answer = WeekWizard(env, "Office hours");
 				TestEnv.Call(pad, "btnNew_Click", null, null);
 				PP_Component rules = env.Plugin(c, "PP4_Rules.DLL");

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -65,17 +67,47 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>
+		/// The in-process Monitoring whose status carries the licence answer the test sets: the licence
+		/// validator refuses every serial, so the status entry is shown from right behind that check.
+		/// </summary>
+		private class BehindLicenceGate : RealProxy
+		{
+			private readonly Monitoring monitoring = new Monitoring();
+
+			public BehindLicenceGate() : base(typeof(Monitoring)) { }
+
+			public override IMessage Invoke(IMessage msg)
+			{
+				IMethodCallMessage call = (IMethodCallMessage)msg;
+				object[] args = call.Args;
+				object result = call.MethodBase.Invoke(monitoring, args);
+				if (call.MethodName == "GetPolicyPatrolStatus") args[1] = true;
+				return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+			}
+		}
+
 		[Fact]
-		public void StopAndStartSwitchTheVirtualServer()
+		public void LicensedServerShowsItsStateAndStopAndStartSwitchIt()
 		{
 			using (TestEnv env = new TestEnv())
 			{
-				SmartItem vs1 = Status(env).Items[0];
-				// as a licensed server with registered sinks shows a running virtual server
-				vs1.ImageIndex = 0;
+				Group status = Status(env);
+				string err;
+				Assert.True(new Monitoring().RegisterPolicyPatrolSinks(1, env.DataPath, out err));
+				Monitoring licensed = (Monitoring)new BehindLicenceGate().GetTransparentProxy();
+				status.Items.Clear();
+				TestEnv.Call(env.Pad, "CreatePolicyPatrolStatusEntry", licensed, 1);
+				SmartItem vs1 = status.Items[0];
+				Assert.Equal(0, vs1.ImageIndex);
+				Assert.Equal(ResourceUtils.GetString("PP_COMPUTERPAD_TASKPAD_SMTPVS_STATUS_RUNNING", "1"), vs1.Text);
 				TestEnv.Call(vs1, "OnClick");
 				Assert.Equal(ResourceUtils.GetString("PP_COMPUTERPAD_TASKPAD_SMTPVS_STATUS_STOPPED", "1"), vs1.Text);
-				Assert.False(Read(1)[1]);
+				// read again, the status shows the stopped server
+				status.Items.Clear();
+				TestEnv.Call(env.Pad, "CreatePolicyPatrolStatusEntry", licensed, 1);
+				vs1 = status.Items[0];
+				Assert.Equal(1, vs1.ImageIndex);
 				TestEnv.Call(vs1, "OnClick");
 				Assert.Equal(0, vs1.ImageIndex);
 				Assert.True(Read(1)[1]);

@@ -1,4 +1,4 @@
-// Missing base of the two-list rule editors (ucCondRecipientInFilter, ucCondSenderInFilter): a title, the list of the
+// Missing base of the two-list rule editors (026 ucCondRecipientInFilter, ucCondSenderInFilter; 013 ucCondFileInFilter): a title, the list of the
 // filters the condition holds (uctSelectedData) and the picking of available filters (uctUnselectedData: Add through
 // frmSelectFilter, Remove). The data is the filter ids joined by "|", the description their names, as ucCondHeaderInFilter.
 using System;

@@ -18,7 +18,7 @@ for line in open(os.path.join(root, 'settings', 'registry.txt')):
     entry = '<value name="%s" type="%s">%s</value>\n' % (html.escape(name), typ, html.escape(value))
     open(path, 'w').write(text.replace('</values>', entry + '</values>'))
 # data/exchange: the Exchange store stand-in (public folders, mailboxes)
-for d in ('data', 'data/pending', 'data/pickup', 'data/history', 'data/reports', 'data/exchange/public', 'data/exchange/mbx', 'logs', 'help'):
+for d in ('data', 'data/pending', 'data/pickup', 'data/history', 'data/reports', 'data/ascomponents', 'data/exchange/public', 'data/exchange/mbx', 'logs', 'help'):
     os.makedirs(os.path.join(root, d), exist_ok=True)
 # the schemas from which the ADODB stand-in makes the history and mail-backup databases
 import shutil

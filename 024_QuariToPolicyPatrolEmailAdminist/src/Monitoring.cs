@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Net;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -14,7 +15,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 	/// console for a local computer. Registry, file and folder message work is done on this machine;
 	/// Exchange folders, store sinks and mailbox rules go to the Exchange store stand-in (stubs/ExchangeStore),
 	/// the history database to the ADODB stand-in; IIS's SMTP virtual servers are a state per instance in the
-	/// data folder; Active Directory and the Exchange restore answer that they are not available.
+	/// data folder; a mail-backup restore writes into a mailbox of the store, which is also what tells whether a
+	/// mailbox exists.
 	/// </summary>
 	public class Monitoring : PPE_BaseMonitoringCache
 	{
@@ -115,7 +117,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			ErrorMessage = "";
 			try
 			{
-				Stream = new MemoryStream(File.ReadAllBytes(Filename));
+				Stream = new RemotingMemoryStream(File.ReadAllBytes(Filename));
 				return true;
 			}
 			catch (Exception ex)
@@ -352,26 +354,34 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			return false;
 		}
 
+		/// <summary>
+		/// Writes the message into the top folder of the address's mailbox in the store.
+		/// </summary>
 		public bool RestoreEmailISEx(string EmailAddress, byte[] Message, out string ErrorMessage)
 		{
-			return NotAvailable("The Exchange information store", out ErrorMessage);
+			return TryCall(delegate { ExchangeStore.Store.AddMessage(EmailAddress.Split('@')[0], "", Message); }, out ErrorMessage);
 		}
 
+		/// <summary>
+		/// Writes the message into the folder FolderName (made when missing) of the mailbox (an alias) in the store.
+		/// </summary>
 		public bool RestoreEmailISADO(string Mailbox, string FolderName, string OverrideDomain, string UserName, string Password, byte[] Message, out bool RequestCredentials, out string ErrorMessage)
 		{
 			RequestCredentials = false;
-			return NotAvailable("The Exchange information store", out ErrorMessage);
+			return TryCall(delegate { ExchangeStore.Store.AddMessage(Mailbox, FolderName, Message); }, out ErrorMessage);
 		}
 
 		public bool MailboxExistsAD(string EmailAddress)
 		{
-			return false;
+			bool found = false;
+			string error;
+			return TryCall(delegate { found = ExchangeStore.Store.MailboxExists(EmailAddress.Split('@')[0]); }, out error) && found;
 		}
 
 		public bool GetEmailAlias(string EmailAddress, out string Alias)
 		{
-			Alias = "";
-			return false;
+			Alias = EmailAddress.Split('@')[0];
+			return Alias.Length > 0;
 		}
 		#endregion
 
@@ -644,5 +654,19 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			return true;
 		}
 		#endregion
+	}
+
+	/// <summary>
+	/// The stream GetFileStream hands back: over remoting the caller holds a proxy of it, and Mono's Stream.Read
+	/// lacks [In, Out] on its buffer, so without this override the bytes read would not come back to the caller.
+	/// </summary>
+	public class RemotingMemoryStream : MemoryStream
+	{
+		public RemotingMemoryStream(byte[] Buffer) : base(Buffer) {}
+
+		public override int Read([In, Out] byte[] buffer, int offset, int count)
+		{
+			return base.Read(buffer, offset, count);
+		}
 	}
 }

@@ -78,6 +78,19 @@ namespace ExchangeStore
 			return Directory.CreateDirectory(Path.Combine(Root, "mbx", Alias.ToLowerInvariant())).FullName;
 		}
 
+		public static bool MailboxExists(string Alias)
+		{
+			return Directory.Exists(Path.Combine(Root, "mbx", Alias.ToLowerInvariant()));
+		}
+
+		/// <summary>Writes a message as an .eml file into a folder (made when missing) of an existing mailbox.</summary>
+		public static void AddMessage(string Alias, string FolderName, byte[] Message)
+		{
+			if (!MailboxExists(Alias)) throw new DirectoryNotFoundException("The Exchange store has no mailbox " + Alias);
+			string folder = Directory.CreateDirectory(Path.Combine(Mailbox(Alias), FolderName)).FullName;
+			File.WriteAllBytes(Path.Combine(folder, Guid.NewGuid().ToString("N") + ".eml"), Message);
+		}
+
 		/// <summary>Makes the folder of a mailbox and records a rule moving what matches Condition into it.</summary>
 		public static void AddRule(string Alias, string RuleName, string Condition, string FolderName)
 		{

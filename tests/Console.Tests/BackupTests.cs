@@ -181,6 +181,33 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void RestoreIntoMailStoreWritesEmlIntoTheExistingMailbox()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Computer c;
+				ucBaseTaskpad pad = Pad(env, out c);
+				string mbx = Path.Combine(env.DataPath, "exchange", "mbx");
+				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).SetValue("ExchangePath", Path.Combine(env.DataPath, "exchange"));
+				Directory.CreateDirectory(Path.Combine(mbx, "bob"));
+				Find(pad, "Budget");
+				env.Answer = f =>
+				{
+					if (f.GetType().Name != "frmRestore") return false;
+					((RadioButton)TestEnv.Field(f, "radioIS")).Checked = true;
+					return TestEnv.Click(f, "btnOK");
+				};
+				TestEnv.Call(pad, "btnRestore_Click", null, EventArgs.Empty);
+				string[] files = Directory.GetFiles(mbx, "*.eml", SearchOption.AllDirectories);
+				Assert.Single(files);
+				Assert.Equal(Path.Combine(mbx, "bob", "Policy Patrol restored emails"), Path.GetDirectoryName(files[0]));
+				Assert.Contains("Numbers attached", File.ReadAllText(files[0]));
+				Assert.False(Directory.Exists(Path.Combine(mbx, "ann")));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void DeleteAsksThenRemovesArchivedMessage()
 		{
 			using (TestEnv env = new TestEnv())

@@ -1,4 +1,8 @@
+using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using Microsoft.Win32;
@@ -28,6 +32,39 @@ namespace Console.Tests
 				m.VerifyConnection();
 				TestEnv.Call(service, "OnStop");
 				Assert.ThrowsAny<System.Exception>(() => m.GetPPString("LocalMonitorPort", ""));
+				RemotingUtils.CloseMonitoringObject(ch, out err);
+			}
+		}
+
+		private static PP4_RemoteService service;
+		private static void StartService() { service = new PP4_RemoteService(); TestEnv.Call(service, "OnStart", new object[] { new string[0] }); }
+		private static void StopService() { TestEnv.Call(service, "OnStop"); }
+
+		[Fact]
+		public void MessageStreamReadsTheMessageThroughTheProxy()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+				free.Start();
+				int port = ((IPEndPoint)free.LocalEndpoint).Port;
+				free.Stop();
+				RegistryKey k = Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey);
+				k.SetValue("LocalMonitorPort", port.ToString());
+				k.Close();
+				string eml = Path.Combine(env.DataPath, "a.eml");
+				File.WriteAllText(eml, "Subject: hi\r\n\r\nbody");
+				// the remote manager runs in an application domain of its own, as it would in its own process
+				AppDomain remote = AppDomain.CreateDomain("remote", null, new AppDomainSetup { ApplicationBase = TestEnv.Bin, ConfigurationFile = typeof(TestEnv).Assembly.Location + ".config" });
+				remote.DoCallBack(StartService);
+				Monitoring m; IChannel ch; MemoryStream stream; string err;
+				Assert.True(RemotingUtils.GetRemoteMonitorObject("127.0.0.1", port, out m, out ch, out err));
+				Assert.True(m.GetMessageStream(eml, out stream, out err));
+				Assert.True(RemotingServices.IsTransparentProxy(stream));
+				byte[] buffer = new byte[100];
+				int n = stream.Read(buffer, 0, buffer.Length);
+				Assert.Equal("Subject: hi\r\n\r\nbody", Encoding.ASCII.GetString(buffer, 0, n));
+				remote.DoCallBack(StopService);
 				RemotingUtils.CloseMonitoringObject(ch, out err);
 			}
 		}

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using CodeBase;
+using Xceed.SmartUI.Controls.MenuBar;
+using MenuItem = Xceed.SmartUI.Controls.MenuBar.MenuItem;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
@@ -9,7 +11,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	/// <summary>
 	/// The plain list of a plug-in's items, for the parts whose own list screen is not in the tree: caption,
 	/// description, the items with New, Properties and Delete, and New folder where the part has folders. A
-	/// subclass reads its rows (ReadItems, through AddItem) and deletes one (DeleteItem).
+	/// subclass reads its rows (ReadItems, through AddItem) and deletes one (DeleteItem). A folder's context
+	/// menu offers Folder properties and Delete folder, as 027's rule list does.
 	/// </summary>
 	public abstract class ucItemListTasklist : ucBaseTasklist
 	{
@@ -17,6 +20,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		protected ListView listItems;
 		protected Button btnNew, btnProperties, btnDel, btnNewFolder;
 		private string g_captionkey, g_desckey, g_confirmkey;
+		private MenuItem contextMenuFolderProperties, contextMenuDeleteFolder;
 
 		/// <param name="CaptionKey">caption and description string keys; null shows the folder's name and description</param>
 		/// <param name="Columns">pairs of column-title string key and width</param>
@@ -40,6 +44,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			if (NewFolder)
 				btnNewFolder = AddButton(panelButtons, "BTN_NEWFOLDER", btnNewFolder_Click);
 			Controls.AddRange(new Control[] { listItems, panelButtons, lblDesc, lblCaption });
+			contextMenuFolderProperties = new MenuItem(ResourceUtils.GetString("ALLFORMS_MENU_FOLDERPROPERTIES"));
+			contextMenuFolderProperties.Click += contextMenuFolderProperties_Click;
+			contextMenuDeleteFolder = new MenuItem(ResourceUtils.GetString("ALLFORMS_MENU_DELETEFOLDER"));
+			contextMenuDeleteFolder.Click += contextMenuDeleteFolder_Click;
 		}
 
 		private static Button AddButton(Control Parent, string Key, EventHandler Handler)
@@ -162,12 +170,59 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			if (this.Rights.Owner)
 				this.Folder.CreateSubFolder();
 		}
+
+		public override void UpdateContextMenu(PopupMenuItem contextMenu)
+		{
+			contextMenu.Items.Clear();
+			contextMenu.Items.AddRange(new Xceed.SmartUI.SmartItem[] { contextMenuFolderProperties, contextMenuDeleteFolder });
+		}
+
+		public override void PoppingContextMenu()
+		{
+			contextMenuFolderProperties.Visible = this.Rights.Owner;
+			contextMenuDeleteFolder.Visible = this.Rights.Owner;
+		}
+
+		private void contextMenuFolderProperties_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
+		{
+			try
+			{
+				if (this.Rights.Owner && this.Folder.FolderProperties())
+					this.UpdateInformation();
+			}
+			catch (Exception ex)
+			{
+				frmException f = new frmException(ex, this.Folder.Component);
+				f.ShowDialog();
+			}
+		}
+
+		/// <summary>Deletes the folder once the user confirms, only when it lists no items.</summary>
+		private void contextMenuDeleteFolder_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
+		{
+			try
+			{
+				if (!this.Rights.Owner || MessageBox.Show(this, ResourceUtils.GetString("TREEVIEWUTILS_DELETE_FOLDER_QUESTION", this.Folder.Name), ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+					return;
+				if (listItems.Items.Count > 0)
+					MessageBox.Show(this, ResourceUtils.GetString("TREEVIEWUTILS_DELETE_FOLDER_ERROR_FOLDERNOTEMPTY"), ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				else
+					this.Folder.DeleteFolder();
+			}
+			catch (Exception ex)
+			{
+				frmException f = new frmException(ex, this.Folder.Component);
+				f.ShowDialog();
+			}
+		}
 	}
 
-	/// <summary>A component node's taskpad that shows a folder list of the component's root folder.</summary>
+	/// <summary>A component node's taskpad that shows a folder list of the component's root folder; its
+	/// context menu offers Component properties, as 027's taskpad does.</summary>
 	public class ucItemListTaskpad : ucBaseTaskpad
 	{
 		protected ucBaseTasklist list;
+		private MenuItem contextMenuComponentProperties;
 
 		public ucItemListTaskpad(PP_StatusBarUpdateEventHandler StatusbarEventHandler, ucBaseTasklist List)
 		{
@@ -175,6 +230,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			list = List;
 			list.Dock = DockStyle.Fill;
 			Controls.Add(list);
+			contextMenuComponentProperties = new MenuItem(ResourceUtils.GetString("ALLFORMS_MENU_COMPONENTPROPERTIES"));
+			contextMenuComponentProperties.Click += contextMenuComponentProperties_Click;
 		}
 
 		public override void UpdateSecurity()
@@ -189,6 +246,31 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			list.Folder = Folder;
 			list.Rights = Rights;
 			list.UpdateInformation();
+		}
+
+		public override void UpdateContextMenu(PopupMenuItem contextMenu)
+		{
+			contextMenu.Items.Clear();
+			contextMenu.Items.Add(contextMenuComponentProperties);
+		}
+
+		public override void PoppingContextMenu()
+		{
+			contextMenuComponentProperties.Visible = Rights.Owner;
+		}
+
+		private void contextMenuComponentProperties_Click(object sender, Xceed.SmartUI.SmartItemClickEventArgs e)
+		{
+			try
+			{
+				if (Rights.Owner && Folder.Component.ComponentProperties())
+					UpdateInformation();
+			}
+			catch (Exception ex)
+			{
+				frmException f = new frmException(ex, this.Folder.Component);
+				f.ShowDialog();
+			}
 		}
 	}
 }

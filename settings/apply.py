@@ -25,3 +25,6 @@ import shutil
 for schema in ('PP4_History.sql', 'PP4Backup.sql'):
     if not os.path.exists(os.path.join(root, 'data', schema)):
         shutil.copy(os.path.join(root, 'settings', schema), os.path.join(root, 'data'))
+# the message reports' stylesheets, in the folder XsltPath names
+if not os.path.exists(os.path.join(root, 'data', 'xslt')):
+    shutil.copytree(os.path.join(root, 'settings', 'xslt'), os.path.join(root, 'data', 'xslt'))

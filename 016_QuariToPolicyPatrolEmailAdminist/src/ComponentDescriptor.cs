@@ -195,8 +195,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 cb.errorCode = 0;
                 Field4info fields = new Field4info(ref cb);
                 Tag4info tags = new Tag4info(cb);
-                foreach (string f in "SORT_ID N10,DATE N14,DATEYEAR N4,DATEMONTH N2,DATEDAY N2,DATEHOUR N2,DATEMIN N2,DATESEC N2,EVENTCODE N4,EVENTTYPE N4,EVENTDA1 W255,EVENTDA2 W255,EVENTDA3 W255,EVENTDN1 N10,EVENTDN2 N10,EVENTDN3 N10,ISERROR N1,ERROR W255".Split(','))
-                    fields.add(f.Split(' ')[0], f.Split(' ')[1][0], Convert.ToInt32(f.Split(' ')[1].Substring(1)), 0, 1);
+                foreach (string f in "SORT_ID N10,DATE N16.10,DATEYEAR N4,DATEMONTH N2,DATEDAY N2,DATEHOUR N2,DATEMIN N2,DATESEC N2,EVENTCODE N4,EVENTTYPE N4,EVENTDA1 W255,EVENTDA2 W255,EVENTDA3 W255,EVENTDN1 N10,EVENTDN2 N10,EVENTDN3 N10,ISERROR N1,ERROR W255".Split(','))
+                    fields.add(f.Split(' ')[0], f.Split(' ')[1][0], Convert.ToInt32(f.Split(' ', '.')[1].Substring(1)), Convert.ToInt32((f + ".0").Split('.')[1]), 1);
                 tags.add("TAG_SORT", "SORT_ID", "", 0, 0);
                 table.create(ref cb, "PP4_MSGEVENTS", ref fields, ref tags);
                 if (table.isValid() == 0) return false;

@@ -44,6 +44,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			return g_taskpad;
 		}
 
+		/// <summary>
+		/// PP4_MSGHISTORY is a ring as 016's PP4_MSGEVENTS: record 1's SORT_ID points at the next slot
+		/// to overwrite (2..n), slots with no DATE are unused. A new table gets the pointer record and its empty slots.
+		/// </summary>
 		public override bool CreateTableStructure(Code4 cb)
 		{
 			Data4 table = new Data4();
@@ -53,15 +57,25 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				cb.errorCode = 0;
 				Field4info fields = new Field4info(ref cb);
 				Tag4info tags = new Tag4info(cb);
-				foreach (string f in "SORT_ID N10,DATE N14,DATEYEAR N4,DATEMONTH N2,DATEDAY N2,DATEHOUR N2,DATEMIN N2,DATESEC N2,SENDER C250,RECIPIENTS M10,SUBJECT M10,MSGSIZE N10,FROMACTION N2,FROMACTDA1 C250,FROMACTDA2 C250,TOACTION N2,TOACTDA1 C250,TOACTDA2 C250,XML M10".Split(','))
-					fields.add(f.Split(' ')[0], f.Split(' ')[1][0], Convert.ToInt32(f.Split(' ')[1].Substring(1)), 0, 1);
+				foreach (string f in "SORT_ID N10,DATE N16.10,DATEYEAR N4,DATEMONTH N2,DATEDAY N2,DATEHOUR N2,DATEMIN N2,DATESEC N2,SENDER C250,RECIPIENTS M10,SUBJECT M10,MSGSIZE N10,FROMACTION N2,FROMACTDA1 C250,FROMACTDA2 C250,TOACTION N2,TOACTDA1 C250,TOACTDA2 C250,XML M10".Split(','))
+					fields.add(f.Split(' ')[0], f.Split(' ')[1][0], Convert.ToInt32(f.Split(' ', '.')[1].Substring(1)), Convert.ToInt32((f + ".0").Split('.')[1]), 1);
 				tags.add("TAG_DATE", "DATE", "", 0, 0);
 				table.create(ref cb, "PP4_MSGHISTORY", ref fields, ref tags);
 				if (table.isValid() == 0) return false;
+				Field4 sortid = new Field4(table, "SORT_ID");
+				for (int i = 0; i < RingSize; i++)
+				{
+					table.appendStart(0);
+					table.blank();
+					sortid.assignInt(i == 0 ? 2 : 0);
+					table.append();
+				}
 			}
 			table.close();
 			return true;
 		}
+
+		private const int RingSize = 501;
 
 		public override void DisposeEx()
 		{

@@ -286,18 +286,19 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				{
 					case "EMAIL":
 						dbf_status_type.assignInt(1);
-						// The stored FORMAT codes are Plain=1, Html=2 and Rtf=3. If the FORMAT
-						// value is missing, unboxing null throws, the catch below shows the error,
-						// and no row is appended. Any other enum value leaves FORMAT blank.
+						// The stored FORMAT codes are those of the property page: 1 = HTML, 2 = text
+						// and 3 = HTML and text. If the FORMAT value is missing, unboxing null throws,
+						// the catch below shows the error, and no row is appended. Any other enum
+						// value leaves FORMAT blank.
 						switch((UI.PP4EditorFormat)ItemDataList.GetItemValue("FORMAT",null))
 						{
 							case UI.PP4EditorFormat.PP4EditorFormatPlain:
-								dbf_status_format.assignInt(1);
-								break;
-							case UI.PP4EditorFormat.PP4EditorFormatHtml:
 								dbf_status_format.assignInt(2);
 								break;
-							case UI.PP4EditorFormat.PP4EditorFormatHtmlRtf:
+							case UI.PP4EditorFormat.PP4EditorFormatHtml:
+								dbf_status_format.assignInt(1);
+								break;
+							case UI.PP4EditorFormat.PP4EditorFormatHtmlPlain:
 								dbf_status_format.assignInt(3);
 								break;
 						}

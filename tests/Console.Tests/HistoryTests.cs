@@ -20,14 +20,13 @@ namespace Console.Tests
 
 		private static Code4 cb;
 
-		/// <summary>Header record 1 (next record to write: 4) and two messages; then the component's taskpad, refreshed.</summary>
+		/// <summary>Two messages (ring slots 2 and 3, so record 1 points at 4); then the component's taskpad, refreshed.</summary>
 		private static Control Pad(TestEnv env)
 		{
 			PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_History.DLL");
 			cb = component.Computer.Codebase;
-			Message(4, 0, "", "", "", 0, 0, "", "");
-			Message(0, 20240101100000, "a@x.com", "b@y.com", "Hi", 0, 1, "", "Junk", Xml2);
-			Message(0, 20240102100000, "c@x.com", "d@y.com,e@y.com", "{B64" + Convert.ToBase64String(Encoding.Unicode.GetBytes("Grüße")), 1, 1, "In", "Out", Xml3);
+			Message(new DateTime(2024, 1, 1, 10, 0, 0), "a@x.com", "b@y.com", "Hi", 0, 1, "", "Junk", Xml2);
+			Message(new DateTime(2024, 1, 2, 10, 0, 0), "c@x.com", "d@y.com,e@y.com", "{B64" + Convert.ToBase64String(Encoding.Unicode.GetBytes("Grüße")), 1, 1, "In", "Out", Xml3);
 			env.Plugin(component.Computer, "PP4_Filters.DLL");
 			Table("PP4_IP_RANGES", "TAG_ACT", "IPACT_ID N10", "START C20", "START_HELP N20", "END C20", "END_HELP N20", "IS_RANGE N1");
 			Data4 f = new Data4(cb, "PP4_MONITOR_FOLDERS");
@@ -37,18 +36,25 @@ namespace Console.Tests
 			return env.Pad;
 		}
 
-		private static void Message(int sortId, long date, string sender, string recipients, string subject, int from, int to, string fromData, string toData, string xml = "")
+		private static void Message(DateTime date, string sender, string recipients, string subject, int from, int to, string fromData, string toData, string xml = "")
 		{
-			Data4 d = new Data4(cb, "PP4_MSGHISTORY");
-			d.appendStart(); d.blank();
-			new Field4(d, "SORT_ID").assignInt(sortId); new Field4(d, "DATE").assign(date.ToString());
-			string s = date.ToString("00000000000000");
-			string[] parts = { "DATEYEAR", "DATEMONTH", "DATEDAY", "DATEHOUR", "DATEMIN", "DATESEC" };
-			for (int i = 0; i < 6; i++) new Field4(d, parts[i]).assign(i == 0 ? s.Substring(0, 4) : s.Substring(2 + 2 * i, 2));
-			new Field4(d, "SENDER").assign(sender); new Field4(d, "RECIPIENTS").assign(recipients); new Field4(d, "SUBJECT").assign(subject);
-			new Field4(d, "FROMACTION").assignInt(from); new Field4(d, "TOACTION").assignInt(to);
-			new Field4(d, "FROMACTDA1").assign(fromData); new Field4(d, "TOACTDA1").assign(toData); new Field4(d, "XML").assign(xml);
-			d.append(); d.close();
+			Ring("PP4_MSGHISTORY", date, "SENDER=" + sender, "RECIPIENTS=" + recipients, "SUBJECT=" + subject, "FROMACTION=" + from, "TOACTION=" + to, "FROMACTDA1=" + fromData, "TOACTDA1=" + toData, "XML=" + xml);
+		}
+
+		/// <summary>Writes a record into a ring table as its writers do (030's LogToEventsEx, the mail engine): into the slot
+		/// that record 1's SORT_ID points at, which moves on (2..n, then 2 again); DATE is the OLE date, the time its fraction.</summary>
+		private static void Ring(string table, DateTime date, params string[] values)
+		{
+			Data4 d = new Data4(cb, table);
+			d.go(1);
+			int slot = new Field4(d, "SORT_ID").getInt();
+			new Field4(d, "SORT_ID").assignInt(slot >= d.recCount() ? 2 : slot + 1);
+			d.go(slot);
+			new Field4(d, "DATE").assignDouble(date.ToOADate());
+			int[] parts = { date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second };
+			for (int i = 0; i < 6; i++) new Field4(d, "DATEYEAR DATEMONTH DATEDAY DATEHOUR DATEMIN DATESEC".Split(' ')[i]).assignInt(parts[i]);
+			foreach (string v in values) new Field4(d, v.Split('=')[0]).assign(v.Substring(v.IndexOf('=') + 1));
+			d.close();
 		}
 
 		private static void Table(string name, string tag, params string[] fields)
@@ -102,10 +108,7 @@ namespace Console.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				Control pad = Pad(env);
-				Message(0, 20240103100000, "new@x.com", "b@y.com", "New", 0, 0, "", "");
-				Message(0, 0, "", "", "", 0, 0, "", "");
-				Data4 d = new Data4(cb, "PP4_MSGHISTORY");
-				d.go(1); new Field4(d, "SORT_ID").assignInt(5); d.close();
+				Message(new DateTime(2024, 1, 3, 10, 0, 0), "new@x.com", "b@y.com", "New", 0, 0, "", "");
 				TestEnv.Call(pad, "refreshTimer_Tick", null, EventArgs.Empty);
 				if (DateTime.Now.Hour != 0) Assert.Contains(Grid(pad).DataRows, r => "new@x.com".Equals(r.Cells["SENDER"].Value));
 				env.Main.Dispose();
@@ -174,6 +177,33 @@ namespace Console.Tests
 				Assert.False(Grid(pad).DataRows[1].Visible);
 				TestEnv.Call(pad, "cellvalueRow1IMAGE_Click", null, EventArgs.Empty);
 				Assert.True(Grid(pad).DataRows[1].Visible);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
+		public void EventsAndMessagesAMinuteApartKeepTheirOrderWhenTheRingWraps()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Computer computer = env.ConnectBehindGate();
+				cb = computer.Codebase;
+				foreach (string table in new string[] { "PP4_MSGEVENTS", "PP4_MSGHISTORY" })
+				{
+					// the last slot is next, so the later record wraps round to slot 2
+					Data4 d = new Data4(cb, table);
+					d.go(1); new Field4(d, "SORT_ID").assignInt(d.recCount()); d.close();
+					Ring(table, new DateTime(2024, 1, 1, 21, 24, 0));
+					Ring(table, new DateTime(2024, 1, 1, 21, 25, 0));
+				}
+				SmartTreeView tree = (SmartTreeView)TestEnv.Field(env.Main, "tvMain");
+				tree.SelectedItem = env.Plugin(computer, "PP4_Events.DLL").ParentFolder.FolderNode;
+				Application.DoEvents();
+				Assert.Equal(new DateTime(2024, 1, 1, 21, 25, 0), ((GridControl)TestEnv.Field(env.Pad, "gridEvents")).DataRows[0].Cells["DATE"].Value);
+				tree.SelectedItem = env.Plugin(computer, "PP4_History.DLL").ParentFolder.FolderNode;
+				TestEnv.Call(env.Pad, "contextMenuItemRefresh_Click", null, null);
+				Assert.Equal(2, Grid(env.Pad).DataRows.Count);
+				Assert.Equal(new DateTime(2024, 1, 1, 21, 25, 0), Grid(env.Pad).DataRows[0].Cells["DATE_SENT"].Value);
 				env.Main.Dispose();
 			}
 		}

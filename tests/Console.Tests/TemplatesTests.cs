@@ -227,5 +227,29 @@ namespace Console.Tests
 				env.Main.Dispose();
 			}
 		}
+
+		[Fact]
+		public void TemplatesMadeInTheWizardOpenInPropertiesWithTheirFormat()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component;
+				Control list = NewFolder(env, out component);
+				foreach (UI.PP4EditorFormat format in new UI.PP4EditorFormat[] { UI.PP4EditorFormat.PP4EditorFormatHtml, UI.PP4EditorFormat.PP4EditorFormatPlain, UI.PP4EditorFormat.PP4EditorFormatHtmlPlain })
+				{
+					New(env, list, step =>
+					{
+						if (step is ucStep2_email) ((UI.MultiEditor)TestEnv.Field(step, "multiEditor")).EditorFormat = format;
+						if (step is ucStep3) Type(step, "txtTemplateName", format.ToString());
+					});
+					string id = DataUtils.GetTableValue(component.Computer.Codebase, "PP4_TEMPLATES", "NAME='" + format + "'", "TMPL_ID");
+					object opened = null;
+					Properties(env, list, id, page => opened = ((UI.MultiEditor)TestEnv.Field(page, "multiEditor")).EditorFormat);
+					Assert.Equal(format, opened);
+				}
+				Assert.DoesNotContain(env.Seen, s => s.StartsWith("frmException"));
+				env.Main.Dispose();
+			}
+		}
 	}
 }

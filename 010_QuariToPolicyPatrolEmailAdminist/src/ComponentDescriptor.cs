@@ -67,10 +67,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			return new ucStep0();
 		}
 
-		/// <summary>Description and enable, filter (ucStep1 loads and saves the row), template, modification details.</summary>
+		/// <summary>Description and enable, filter (ucStep1 loads and saves the row), template, schedule, modification details.</summary>
 		public override Control[] GetItemPropertyPages(string Type)
 		{
-			return new Control[] { new ucStep3(), new ucStep1(), new ucStep2(), new ucStepModified() };
+			return new Control[] { new ucStep3(), new ucStep1(), new ucStep2(), new ucStepSchedule(), new ucStepModified() };
 		}
 
 		public override bool CreateTableStructure(Code4 cb)

@@ -147,7 +147,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			try
 			{
 				// next one
-				return new ucStep3();
+				return new ucStepSchedule();
 			}
 			catch (Exception ex)
 			{

@@ -8,9 +8,8 @@ using QuariTo.PolicyPatrol.Email.Administration.Utils;
 namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
 	/// <summary>
-	/// Last wizard step: name, description and enable of the new auto-reply (no schedule page in the source);
-	/// as a property page, description and enable.
-	/// Finish appends the PP4_AUTOREPLY row with the filter and template of steps 1 and 2.
+	/// Last wizard step: name, description and enable of the new auto-reply; as a property page, description and enable.
+	/// Finish appends the PP4_AUTOREPLY row with the filter, template and schedule of steps 1 to 3.
 	/// </summary>
 	public class ucStep3 : BaseUCWizard
 	{
@@ -49,8 +48,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override void Init(out string FormCaption, out string WizardCaption, out Image CaptionImage, out int StepIndex, out int StepCount, out bool EnableBack, out bool EnableNext)
 		{
-			StepIndex = 3;
-			StepCount = 3;
+			StepIndex = 4;
+			StepCount = 4;
 			CaptionImage = picCaption.Image;
 			EnableBack = true;
 			EnableNext = true;
@@ -89,10 +88,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override BaseUCWizard GetPrevStep()
 		{
-			return new ucStep2();
+			return new ucStepSchedule();
 		}
 
-		/// <summary>Finish: appends the row (USE_SCH 0: no schedule page).</summary>
+		/// <summary>Finish: appends the row.</summary>
 		public override BaseUCWizard GetNextStep()
 		{
 			try
@@ -115,6 +114,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				new Field4(d, "ENABLE").assignInt(ItemDataList.GetItemValueBool("ENABLED", false) ? 1 : 0);
 				new Field4(d, "FILTER_ID").assignInt(ItemDataList.GetItemValueInt("FILTER_ID", 0));
 				new Field4(d, "TMPL_ID").assignInt(ItemDataList.GetItemValueInt("TEMPLATE_ID", 0));
+				new Field4(d, "USE_SCH").assignInt(ItemDataList.GetItemValueBool("USE_SCHEDULE", false) ? 1 : 0);
+				new Field4(d, "SCH_ID").assignInt(ItemDataList.GetItemValueInt("SCHEDULE_ID", 0));
 				new Field4(d, "FOLDER_ID").assignInt(Folder.FolderID);
 				new Field4(d, "C_DATE").assign(DateTime.Now.ToString("yyyyMMddHHmmss") + "\0");
 				new Field4(d, "C_USER").assignUnicode(Folder.Component.Computer.User.Username);

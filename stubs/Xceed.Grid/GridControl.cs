@@ -53,6 +53,8 @@ namespace Xceed.Grid
 			view.CellMouseLeave += (s, e) => { Cell m = CellAt(e.RowIndex, e.ColumnIndex); if (m != null) m.RaiseEnter(false); };
 			view.MouseDoubleClick += (s, e) => { Cell m = CellAt(e.Location); if (m != null) m.RaiseDoubleClick(); else OnDoubleClick(e); };
 			view.MouseUp += ViewMouseUp;
+			// a click focuses the view also when its form has not had the focus back (after a message box), so typing edits
+			view.MouseDown += (s, e) => { if (!view.ContainsFocus) view.Focus(); };
 			view.KeyDown += (s, e) => { keying = true; OnKeyDown(e); };
 			view.KeyPress += (s, e) => OnKeyPress(e);
 			view.KeyUp += (s, e) => { keying = false; Cell m = view.CurrentCell == null ? null : CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex); if (m != null && m.HasKeyUp) m.RaiseKeyUp(e); else OnKeyUp(e); };

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -239,6 +240,71 @@ namespace Console.Tests
 				Assert.Empty(TestEnv.Rows("PP4_IP_RANGES", "START"));
 				env.Main.Dispose();
 			}
+		}
+
+		/// <summary>Next on the IP range page with the insertion row opened and left empty shows "No IP range was entered";
+		/// after No, a click on the insertion row gives the grid the keys again (Grid stand-in), so the range typed is stored.</summary>
+		[Fact]
+		public void IpRangeTypedAfterNoToTheEmptyRangeBoxIsStored()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control list = List(env, env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL"), "IP");
+				GridControl grid = null;
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard) || grid != null) return f is frmWizard;
+					grid = (GridControl)TestEnv.Field(((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0], "gridItems");
+					DataGridView view = (DataGridView)grid.Controls[0];
+					f.BeginInvoke((MethodInvoker)delegate
+					{
+						Click(view);
+						Type("1\b\t");
+						TestEnv.Call(f, "btnNext_Click", null, null);
+						Click(view);
+						Type("10.0.0.1\r");
+						f.Close();
+					});
+					return true;
+				};
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog("No IP range was entered"));
+				Assert.Equal("10.0.0.1", grid.DataRows[0].Cells["START"].Value);
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>A left click on the first cell, as the message loop hands it to the view.</summary>
+		private static void Click(DataGridView view)
+		{
+			System.Drawing.Rectangle r = view.GetCellDisplayRectangle(0, 0, false);
+			IntPtr at = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+			Send(view, 0x201, (IntPtr)1, at);
+			Send(view, 0x202, IntPtr.Zero, at);
+		}
+
+		/// <summary>Keys as the message loop hands them on: to the window that has the focus, through PreProcessMessage.</summary>
+		private static void Type(string text)
+		{
+			MethodInfo focus = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Static);
+			foreach (char ch in text)
+			{
+				IntPtr vk = (IntPtr)(ch == '.' ? 0xBE : ch);
+				Control c = Control.FromHandle((IntPtr)focus.Invoke(null, null));
+				Message m = Message.Create(c == null ? IntPtr.Zero : c.Handle, 0x100, vk, IntPtr.Zero);
+				if (c == null || c.PreProcessMessage(ref m)) continue;
+				Send(c, 0x100, vk, IntPtr.Zero);
+				c = Control.FromHandle((IntPtr)focus.Invoke(null, null));
+				m = Message.Create(c.Handle, 0x102, (IntPtr)ch, IntPtr.Zero);
+				if (!c.PreProcessMessage(ref m)) Send(c, 0x102, (IntPtr)ch, IntPtr.Zero);
+				Send(c, 0x101, vk, IntPtr.Zero);
+			}
+		}
+
+		private static void Send(Control c, int msg, IntPtr wparam, IntPtr lparam)
+		{
+			object m = Message.Create(c.Handle, msg, wparam, lparam);
+			typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new[] { m });
 		}
 
 		[Fact]

@@ -23,7 +23,7 @@ namespace Console.Tests
 		private static ListView List(ucBaseTasklist pad) { return (ListView)TestEnv.Field(pad, "listItems"); }
 
 		/// <summary>Sets controls by name on the open wizard step or property pages ("MAP": the signature rows of
-		/// gridMaps; "name|id": a picked filter or template), then Next / OK.</summary>
+		/// gridMaps; "name|id": a picked filter or template; a combo's index), then Next / OK.</summary>
 		private static bool Fill(Form f, params string[] pairs)
 		{
 			bool maps = false;
@@ -40,6 +40,8 @@ namespace Console.Tests
 				}
 				foreach (Control c in f.Controls.Find(pairs[i], true))
 					if (c is CheckBox) ((CheckBox)c).Checked = pairs[i + 1] == "1";
+					else if (c is RadioButton) ((RadioButton)c).Checked = pairs[i + 1] == "1";
+					else if (c is ComboBox) ((ComboBox)c).SelectedIndex = int.Parse(pairs[i + 1]);
 					else if (pairs[i + 1].Contains("|")) { c.Text = pairs[i + 1].Split('|')[0]; c.Tag = int.Parse(pairs[i + 1].Split('|')[1]); }
 					else c.Text = pairs[i + 1];
 			}
@@ -168,6 +170,30 @@ namespace Console.Tests
 				Assert.Equal(new[] { "0" }, TestEnv.Rows("PP4_AUTOREPLY", "ENABLE"));
 				Assert.Equal(new[] { "9" }, TestEnv.Rows("PP4_AUTOREPLY", "FILTER_ID"));
 				Assert.Equal(new[] { "3" }, TestEnv.Rows("PP4_AUTOREPLY", "TMPL_ID"));
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>An auto-reply limited to a schedule (made by 028's wizard) on step 3 of 4 stores USE_SCH 1 and the
+		/// schedule's SCH_ID; Properties show the schedule and keep it.</summary>
+		[Fact]
+		public void AutoReplyWizardStoresTheChosenScheduleThatPropertiesShow()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				ucBaseTasklist pad = Pad(env, "PP4_AutoReply.DLL");
+				env.Answer = f => f is frmWizard && Fill(f, "chkDate", "1", "comboDateIs", "3", "txtName", "Weekend");
+				pad.Folder.Component.Computer.GetComponent("PP4_SCHEDULES.DLL").ParentFolder.NewItemWizard("");
+				env.Answer = f => f is frmWizard && Fill(f, "txtFilter", "Holidays|7", "txtTemplate", "Away|3", "radioSchedule", "1", "comboSchedule", "0", "txtName", "Away");
+				TestEnv.Call(pad, "btnNew_Click", null, null);
+				Assert.Equal(new[] { "1" }, TestEnv.Rows("PP4_AUTOREPLY", "USE_SCH"));
+				Assert.Equal(TestEnv.Rows("PP4_SCHEDULES", "SCH_ID"), TestEnv.Rows("PP4_AUTOREPLY", "SCH_ID"));
+				Select(pad, "Away");
+				string shown = null;
+				env.Answer = f => f is frmProperties && (shown = f.Controls.Find("comboSchedule", true)[0].Text) != null && Fill(f);
+				TestEnv.Call(pad, "btnProperties_Click", null, null);
+				Assert.StartsWith("Weekend", shown);
+				Assert.Equal(new[] { "1" }, TestEnv.Rows("PP4_AUTOREPLY", "USE_SCH"));
 				env.Main.Dispose();
 			}
 		}

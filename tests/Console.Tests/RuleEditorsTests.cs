@@ -179,6 +179,35 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>The Message size editor, one control re-added to each new options dialog, keeps its size over five
+		/// openings in one session and gives the value typed the fifth time.</summary>
+		[Fact]
+		public void MessageSizeEditorKeepsItsSizeWhenReopened()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Folder folder = Rules(env);
+				BaseCondition size = folder.Component.Computer.FindCondition("COND_MSGSIZE");
+				System.Collections.Generic.List<int> widths = new System.Collections.Generic.List<int>();
+				for (int i = 1; i <= 5; i++)
+				{
+					env.Answer = f =>
+					{
+						if (!(f is frmRuleOptionsDialog)) return false;
+						widths.Add(((Control)TestEnv.Field(size.RuleDialog, "lblFileSize")).Width);
+						((NumericUpDown)TestEnv.Field(size.RuleDialog, "txtSize1")).Value = i;
+						return TestEnv.Click(f, "btnOK");
+					};
+					frmRuleOptionsDialog frm = new frmRuleOptionsDialog(folder, size, size.ConditionData);
+					Assert.Equal(DialogResult.OK, frm.ShowDialog());
+					size.ConditionData = frm.Data;
+				}
+				Assert.All(widths, w => Assert.Equal(widths[0], w));
+				Assert.EndsWith("5", size.ConditionData);
+				env.Main.Dispose();
+			}
+		}
+
 		private static int Codes(Control c)
 		{
 			int n = c is CheckBox && c.Tag is string ? 1 : 0;

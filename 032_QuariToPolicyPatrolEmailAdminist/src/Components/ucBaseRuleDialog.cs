@@ -80,6 +80,20 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			return true;
 		}
+
+		/// <summary>
+		/// The editor is one control kept by its condition or action and re-added to each new
+		/// frmRuleOptionsDialog, whose auto-scaling would scale it again at every opening: it is
+		/// scaled once.
+		/// </summary>
+		private bool g_scaled = false;
+		protected override void ScaleCore( float dx, float dy )
+		{
+			if (g_scaled)
+				return;
+			g_scaled = true;
+			base.ScaleCore(dx, dy);
+		}
 		#endregion
 
 		#region WindowsUI Created Code

@@ -2,7 +2,8 @@
 """Writes settings/registry.txt into Mono's file registry where a value is not there yet."""
 import os, sys, re, html
 root = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
-hives = {'HKLM': os.environ.get('MONO_HKLM', '/etc/mono/registry/LocalMachine'),
+# Mono reads HKLM under MONO_REGISTRY_PATH (else /etc/mono/registry), HKCU under HOME
+hives = {'HKLM': os.path.join(os.environ.get('MONO_REGISTRY_PATH', '/etc/mono/registry'), 'LocalMachine'),
          'HKCU': os.path.expanduser('~/.mono/registry/CurrentUser')}
 for line in open(os.path.join(root, 'settings', 'registry.txt')):
     if not line.strip() or line.startswith('#'):

@@ -119,6 +119,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				new Field4(d, "FOLDER_ID").assignInt(Folder.FolderID);
 				new Field4(d, "C_DATE").assign(DateTime.Now.ToString("yyyyMMddHHmmss") + "\0");
 				new Field4(d, "C_USER").assignUnicode(Folder.Component.Computer.User.Username);
+				new Field4(d, "LM_DATE").assign(DateTime.Now.ToString("yyyyMMddHHmmss") + "\0");
+				new Field4(d, "LM_USER").assignUnicode(Folder.Component.Computer.User.Username);
 				d.append();
 				d.close();
 			}
@@ -161,7 +163,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			Controls.Add(lblName);
 			Controls.Add(panelCaption);
 			Font = new Font("Tahoma", 8.25F);
-			Name = "ucStep3";
+			Name = "ucStep4";
 			Size = new Size(464, 304);
 		}
 	}

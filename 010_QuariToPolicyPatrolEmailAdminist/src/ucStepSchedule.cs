@@ -8,6 +8,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		public ucStepSchedule() : base("PP4_AUTOREPLY_WIZARD", "PP4_AUTOREPLY_WIZARD_SCHEDULE", 3, 4)
 		{
+			this.Name = "ucStep3";
 			HideRuleDescription();
 		}
 

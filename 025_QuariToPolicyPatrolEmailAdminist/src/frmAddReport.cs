@@ -115,6 +115,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			for (int i = 0; i < Flags.Length; i++)
 				new Field4(d, Flags[i]).assignInt(checks[i].Checked ? 1 : 0);
 			new Field4(d, "CAN_AG").assignInt(comboCanAG.SelectedIndex);
+			// frmAutoGen offers CAN_AG intervals; a saved AG_IVAL beyond them turns auto-generation off.
+			if (new Field4(d, "AG_IVAL").getInt() >= comboCanAG.SelectedIndex)
+				new Field4(d, "AUTOGEN").assignInt(0);
 		}
 	}
 }

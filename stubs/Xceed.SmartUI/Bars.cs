@@ -64,6 +64,14 @@ namespace Xceed.SmartUI.Controls.ToolBar
 			Items = new SmartItemCollection(this, (i, it) => SmartItem.Put(l, i, it));
 			GripStyle = ToolStripGripStyle.Hidden;
 		}
+		/// <summary>A bar set two rows high or more (018's message header, one row per pair of fields) puts the items that
+		/// do not fit a row on to the next; one-row bars keep their single row.</summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			if ((specified & BoundsSpecified.Height) != 0 && Orientation == Orientation.Horizontal && height >= 2 * DefaultSize.Height)
+				LayoutStyle = ToolStripLayoutStyle.Flow;
+			base.SetBoundsCore(x, y, width, height, specified);
+		}
 		public SmartToolBar(IContainer container) : this() { container?.Add(this); }
 		public new SmartItemCollection Items { get; }
 		public Style UIStyle { get; set; }

@@ -134,7 +134,8 @@ namespace Xceed.SmartUI
 				ImageList il = Images;
 				t.Image = image ?? (imageIndex >= 0 && il != null && imageIndex < il.Images.Count ? il.Images[imageIndex] : null);
 				if (font != null) t.Font = font;
-				if (width > 0) { t.AutoSize = false; t.Width = width; }
+				// a fixed width keeps at least a line of text's height (a flowing bar does not stretch its items)
+				if (width > 0) { t.AutoSize = false; t.Size = new Size(width, Math.Max(t.Height, t.Font.Height)); }
 				if (t is ToolStripButton b) b.Checked = check;
 				if (t is ToolStripControlHost h && h.Control is CheckBox c) { c.Checked = check; c.BackColor = h.Owner?.BackColor ?? c.BackColor; h.Size = c.GetPreferredSize(System.Drawing.Size.Empty); }
 			}

@@ -26,7 +26,7 @@ namespace Console.Tests
 			string dir = Path.Combine(Path.GetTempPath(), "pp018_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			File.WriteAllText(Path.Combine(dir, "m1.pp"), xml);
-			File.WriteAllText(Path.Combine(dir, "m1.eml"), "Subject: Hello\r\n\r\nHi\r\n");
+			File.WriteAllText(Path.Combine(dir, "m1.eml"), "From: Ann <ann@x.com>\r\nTo: bob@y.com\r\nCc: cy@z.com\r\nSubject: Hello\r\n\r\nHi\r\n");
 			int id = component.ParentFolder.CreateSubFolderEx("Quarantine", "");
 			CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_MONITOR_FOLDERS");
 			d.appendStart(0); d.blank();
@@ -45,6 +45,31 @@ namespace Console.Tests
 				Assert.Equal(1, grid.DataRows.Count);
 				Assert.Equal("s@x.com", grid.DataRows[0].Cells["SENDER"].Value);
 				Assert.Equal("Hello", grid.DataRows[0].Cells["SUBJECT"].Value);
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>The preview header lays out From and Sent, To and Cc, then Subject, a row each, all inside the bar.</summary>
+		[Fact]
+		public void MessageHeaderShowsEachFieldOnItsRow()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				GridControl grid = Folder(env, "<MESSAGE messageId=\"a1\" hasAttachments=\"false\" isRead=\"false\" date=\"20240102030405\" subject=\"Hello\" sizeKB=\"2\"><SENDER email=\"s@x.com\"/><RECIPIENT email=\"r@y.com\"/></MESSAGE>");
+				grid.SelectedRows.Add(grid.DataRows[0]);
+				TestEnv.Call(env.Pad, "gridItems_SelectedRowsChanged", null, EventArgs.Empty);
+				Control bar = (Control)TestEnv.Field(env.Pad, "toolBarMessage");
+				string[] names = "lblFromTitle lblFrom lblDateSentTitle lblDateSent lblToTitle lblTo lblCcTitle lblCc lblSubjectTitle lblSubject".Split(' ');
+				System.Drawing.Rectangle[] r = Array.ConvertAll(names, n => ((Xceed.SmartUI.SmartItem)TestEnv.Field(env.Pad, n)).Bounds);
+				for (int i = 0; i < r.Length; i++)
+				{
+					Assert.True(r[i].Height > 0 && bar.ClientRectangle.Contains(r[i]), names[i] + " " + r[i]);
+					Assert.Equal(r[i / 4 * 4].Y, r[i].Y);
+					Assert.True(i % 4 == 0 || r[i].X >= r[i - 1].Right, names[i]);
+				}
+				Assert.True(r[4].Y >= r[0].Bottom && r[8].Y >= r[4].Bottom);
+				foreach (string shown in "lblFrom=ann@x.com lblTo=bob@y.com lblCc=cy@z.com lblSubject=Hello".Split(' '))
+					Assert.Contains(shown.Split('=')[1], ((Xceed.SmartUI.SmartItem)TestEnv.Field(env.Pad, shown.Split('=')[0])).Text);
 				env.Main.Dispose();
 			}
 		}

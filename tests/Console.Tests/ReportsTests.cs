@@ -132,5 +132,32 @@ namespace Console.Tests
 				env.Main.Dispose();
 			}
 		}
+
+		/// <summary>Editing a weekly auto-generated report down to daily only turns its auto-generation off.</summary>
+		[Fact]
+		public void EditLoweringIntervalsBelowTheSavedOneTurnsAutoGenerateOff()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control pad = Pad(env, PP_LicenseTypeEnum.Enterprise, 0);
+				CodeBase.Code4 cb = ((ucBaseTaskpad)pad).Folder.Component.Computer.Codebase;
+				CodeBase.Data4 d = new CodeBase.Data4(cb, "PP4_REPORTS");
+				d.top(); new CodeBase.Field4(d, "AUTOGEN").assignInt(1); new CodeBase.Field4(d, "AG_IVAL").assignInt(1); d.close();
+				env.Answer = f =>
+				{
+					if (f.GetType().Name != "frmAddReport") return false;
+					((ComboBox)TestEnv.Field(f, "comboCanAG")).SelectedIndex = 1;
+					f.BeginInvoke((MethodInvoker)delegate { ((Button)f.AcceptButton).PerformClick(); });
+					return true;
+				};
+				TestEnv.Call(pad, "btnEditReport_Click", Select(pad), EventArgs.Empty);
+				Assert.Equal("No", ((GridControl)TestEnv.Field(pad, "gridItems")).DataRows[0].Cells["AUTOGEN"].Value);
+				bool? autoGen = null;
+				env.Answer = f => { if (f.GetType().Name == "frmAutoGen") autoGen = ((CheckBox)TestEnv.Field(f, "chkAutoGen")).Checked; return false; };
+				TestEnv.Call(pad, "btnAutoGen_Click", Select(pad), EventArgs.Empty);
+				Assert.False(autoGen);
+				env.Main.Dispose();
+			}
+		}
 	}
 }

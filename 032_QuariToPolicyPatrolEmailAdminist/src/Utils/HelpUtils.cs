@@ -79,7 +79,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			string sHelpFile = "";
 			string sHelp = "";
 
-            switch (component.ComponentDescriptor.Filename)
+            switch (component.ComponentDescriptor.Filename.ToUpper())
 			{
 				case ("PP4_ANTISPAM.DLL"):
 					switch(sender.Name)

@@ -360,7 +360,7 @@ namespace QuariTo.PolicyPatrol.UI
 			}
 			set
 			{
-				this.txtRtf.Rtf = value;
+				this.txtRtf.Rtf = value.TrimEnd('\0');
 			}
 		}
 

@@ -113,6 +113,24 @@ namespace Console.Tests
 			}
 		}
 
+		[Fact]
+		public void TextTypedInTheWizardsPlainTextBoxIsStoredWithoutNul()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component;
+				Control list = NewFolder(env, out component);
+				New(env, list, step =>
+				{
+					RichTextBox box = step is ucStep2_email ? (RichTextBox)TestEnv.Field(TestEnv.Field(step, "multiEditor"), "txtRtf") : null;
+					if (box != null) { box.SelectionStart = box.TextLength; box.SelectedText = "We will answer soon."; }
+					if (step is ucStep3) Type(step, "txtTemplateName", "Reply");
+				});
+				Assert.Equal("We will answer soon.", Value(component, "NAME='Reply'", "PLAIN"));
+				env.Main.Dispose();
+			}
+		}
+
 		/// <summary>An e-mail template in a new folder "Notices", stored as the wizard stores it; returns its id.</summary>
 		private static int Template(PP_Component component, string name)
 		{

@@ -67,24 +67,44 @@ namespace Console.Tests
 			return Uri.EscapeDataString(WebUtility.HtmlDecode(Regex.Match(page, "name=\"" + name + "\" id=\"" + name + "\" value=\"([^\"]*)\"").Groups[1].Value));
 		}
 
+		// The site served on a free port of 127.0.0.1.
+		private static Process Host(out string url)
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+			free.Stop();
+			return Process.Start(new ProcessStartInfo("mono", "\"" + Site + "/bin/WebHost.exe\" --root \"" + Site + "\" --address 127.0.0.1 --port " + url.Split(':')[2].TrimEnd('/')) { UseShellExecute = false });
+		}
+
+		// The page for message m1 of folder 7, once the host answers.
+		private static string FirstPage(CookieContainer jar, string url)
+		{
+			string page = null;
+			for (int i = 0; page == null; i++)
+				try { page = Text(Send(jar, url + "WebForm1.aspx?folder=7&id=m1")); }
+				catch (WebException) { if (i == 60) throw; System.Threading.Thread.Sleep(500); }
+			return page;
+		}
+
+		private static string Post(CookieContainer jar, string url, string page, string fields)
+		{
+			return Text(Send(jar, url + "WebForm1.aspx?folder=7&id=m1", "__VIEWSTATE=" + Hidden(page, "__VIEWSTATE")
+				+ "&__EVENTVALIDATION=" + Hidden(page, "__EVENTVALIDATION") + "&" + fields));
+		}
+
 		[Fact]
 		public void PageShowsHeldMessageAndCaptchaAndRefusesWrongAnswer()
 		{
 			using (TestEnv env = new TestEnv())
 			{
 				string held = Held(env);
-				TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-				free.Start();
-				string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-				free.Stop();
-				Process host = Process.Start(new ProcessStartInfo("mono", "\"" + Site + "/bin/WebHost.exe\" --root \"" + Site + "\" --address 127.0.0.1 --port " + url.Split(':')[2].TrimEnd('/')) { UseShellExecute = false });
+				string url;
+				Process host = Host(out url);
 				try
 				{
 					CookieContainer jar = new CookieContainer();
-					string page = null;
-					for (int i = 0; page == null; i++)
-						try { page = Text(Send(jar, url + "WebForm1.aspx?folder=7&id=m1")); }
-						catch (WebException) { if (i == 60) throw; System.Threading.Thread.Sleep(500); }
+					string page = FirstPage(jar, url);
 					Assert.Contains("<td>a@example.com</td>", page);
 					Assert.Contains("b@example.com<br>c@example.com", page);
 					Assert.Contains("<td>Hi there</td>", page);
@@ -94,13 +114,35 @@ namespace Console.Tests
 					Assert.Equal("image/jpeg", image.ContentType);
 					using (System.Drawing.Image i = System.Drawing.Image.FromStream(image.GetResponseStream())) Assert.Equal(200, i.Width);
 
-					string answer = Text(Send(jar, url + "WebForm1.aspx?folder=7&id=m1", "__VIEWSTATE=" + Hidden(page, "__VIEWSTATE")
-						+ "&__EVENTVALIDATION=" + Hidden(page, "__EVENTVALIDATION") + "&txtCaptcha=999999&btnContinue=Continue"));
+					string answer = Post(jar, url, page, "txtCaptcha=999999&btnContinue=Continue");
 					Assert.Contains("id=\"lblIncorrectCaptcha\"", answer);
 					Assert.True(File.Exists(Path.Combine(held, "m1.pp")));
 
 					Assert.EndsWith("NotFound.htm", Send(jar, url + "WebForm1.aspx?folder=7&id=m2").Headers["Location"]);
 					Assert.Contains("Incorrect captcha", File.ReadAllText(Directory.GetFiles(env.DataPath, "PP4_CR*.log")[0]));
+				}
+				finally { host.Kill(); }
+			}
+		}
+
+		[Fact]
+		public void SubjectIsShownAsTextAndAnAnswerAfterShowingThePictureAgainIsChecked()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string held = Held(env);
+				File.WriteAllText(Path.Combine(held, "m1.pp"), File.ReadAllText(Path.Combine(held, "m1.pp")).Replace("Hi there", "Fish &amp; chips &lt;today&gt;"));
+				string url;
+				Process host = Host(out url);
+				try
+				{
+					CookieContainer jar = new CookieContainer();
+					string page = FirstPage(jar, url);
+					Assert.Contains("<td>Fish &amp; chips &lt;today&gt;</td>", page);
+
+					page = Post(jar, url, page, "__EVENTTARGET=linkReload&__EVENTARGUMENT=&txtCaptcha=");
+					Assert.DoesNotContain("id=\"lblIncorrectCaptcha\"", page);
+					Assert.Contains("id=\"lblIncorrectCaptcha\"", Post(jar, url, page, "txtCaptcha=999999&btnContinue=Continue"));
 				}
 				finally { host.Kill(); }
 			}

@@ -69,9 +69,9 @@ namespace QuariTo.PolicyPatrol.Email.Web.ChallengeResponse
 					Session["XmlFilename"] = XmlFilename;
 
 					// Display the message details
-					tableMessageDetails.Rows[0].Cells[1].Text = Sender;
-					tableMessageDetails.Rows[1].Cells[1].Text = Recipients;
-					tableMessageDetails.Rows[2].Cells[1].Text = Subject;
+					tableMessageDetails.Rows[0].Cells[1].Text = Server.HtmlEncode(Sender);
+					tableMessageDetails.Rows[1].Cells[1].Text = Server.HtmlEncode(Recipients).Replace("&lt;br&gt;", "<br>");
+					tableMessageDetails.Rows[2].Cells[1].Text = Server.HtmlEncode(Subject);
 					tableMessageDetails.Rows[3].Cells[1].Text = DateSent.ToString();
 				}
 				else
@@ -85,7 +85,7 @@ namespace QuariTo.PolicyPatrol.Email.Web.ChallengeResponse
 					} 
 					catch {} // no captcha entered
 
-					if (MiscUtils.GetSessionBoolValue(Session, "Refresh", false))
+					if (Request.Form["__EVENTTARGET"] == linkReload.UniqueID)
 					{
 						LogUtils.LogToFile(Request.ServerVariables["REMOTE_HOST"], "Refreshing captcha image"); 
 						MiscUtils.SetSessionBoolValue(Session, "Refresh", false);
@@ -121,6 +121,7 @@ namespace QuariTo.PolicyPatrol.Email.Web.ChallengeResponse
 						{
 							// Wrong captcha - display error
                             LogUtils.LogToFile(Request.ServerVariables["REMOTE_HOST"], "[ERROR] Incorrect captcha (User entered:'" + UserCaptchaText + "')"); 
+							Session["CaptchaText"] = MiscUtils.RandomNumber(6);
 							lblIncorrectCaptcha.Visible = true;
 						}
 					}

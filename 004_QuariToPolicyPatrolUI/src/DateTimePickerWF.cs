@@ -486,7 +486,19 @@ namespace QuariTo.PolicyPatrol.UI
         private void ShowGrid(ScheduleInterval Interval)
         {
             // clear all elements
+            Control[] arrOld = new Control[panelClient.Controls.Count];
+            panelClient.Controls.CopyTo(arrOld, 0);
+            ArrayList arrOldFonts = new ArrayList();
+            foreach (Control objOld in arrOld)
+            {
+                if (!object.ReferenceEquals(objOld.Font, panelClient.Font))
+                    arrOldFonts.Add(objOld.Font);
+            }
             panelClient.Controls.Clear();
+            foreach (Control objOld in arrOld)
+                objOld.Dispose();
+            foreach (Font objOldFont in arrOldFonts)
+                objOldFont.Dispose();
 
             // grid layout
             int cw = 50;

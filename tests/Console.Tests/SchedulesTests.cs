@@ -172,5 +172,19 @@ namespace Console.Tests
 				env.Main.Dispose();
 			}
 		}
+
+		/// <summary>Changing the picker's interval builds its grid anew and releases the old labels.</summary>
+		[Fact]
+		public void ChangingThePickersIntervalReleasesTheOldGrid()
+		{
+			using (TestEnv env = new TestEnv())
+			using (DateTimePickerWF picker = new DateTimePickerWF())
+			{
+				picker.Interval = DateTimePickerWF.ScheduleInterval.FullHour;
+				Control day = ((Panel)TestEnv.Field(picker, "panelClient")).Controls["Label_R0"];
+				picker.Interval = DateTimePickerWF.ScheduleInterval.HalfHour;
+				Assert.True(day.IsDisposed);
+			}
+		}
 	}
 }

@@ -67,6 +67,18 @@ namespace Console.Tests
 			}
 		}
 
+		[Fact]
+		public void StatusReadAgainListsEachServerOnce()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Group status = Status(env);
+				TestEnv.Call(env.Pad, "UpdateSecurity");
+				Assert.Equal(2, status.Items.Count);
+				env.Main.Dispose();
+			}
+		}
+
 		/// <summary>
 		/// The in-process Monitoring whose status carries the licence answer the test sets: the licence
 		/// validator refuses every serial, so the status entry is shown from right behind that check.

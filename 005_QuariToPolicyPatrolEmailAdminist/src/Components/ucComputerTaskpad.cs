@@ -202,6 +202,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 
 				// Reads status only if the status group is visible and expanded; otherwise this
 				// call does nothing.
+				this.panelGroupStatus.Items.Clear();
 				FillPolicyPatrolStatus();
 
 			}

@@ -267,6 +267,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// error dialog is shown instead of reading rows.
 				if (this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
+					gridItems.EndInit();
+					Loading = false;
 					frmDataError frmDE = new frmDataError(this.Folder.Component.Computer.Codebase);
 					frmDE.ShowDialog();
 					frmDE.Dispose();

@@ -52,6 +52,22 @@ namespace Console.Tests
 			}
 		}
 
+		[Fact]
+		public void NewOpensTheWizardAfterARefreshThatFailedToReadTheTable()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				File.Delete(Path.Combine(env.DataPath, "PP4_AGENTS.tbl"));
+				TestEnv.Call(pad, "contextMenuItemRefresh_Click", null, null);
+				Assert.True(env.SawDialog("frmDataError"));
+				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog("frmWizard"));
+				env.Main.Dispose();
+			}
+		}
+
 		/// <summary>The Exchange store stand-in in the test's data folder, with the public folder "Spam reports".</summary>
 		private static string Store(TestEnv env)
 		{

@@ -432,7 +432,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						oRemoteMonitorObject = null;
 
 						// construct and validate the new path
-                        System.Runtime.Remoting.Channels.IChannel oMonitorChannel;
+                        System.Runtime.Remoting.Channels.IChannel oMonitorChannel = null;
 						if (this.Folder.Component.Computer.IsLocal)
 						{
 							oRemoteMonitorObject = new QuariTo.PolicyPatrol.Email.Administration.Remoting.Monitoring();
@@ -457,7 +457,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						{
 							MessageBox.Show(this, QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_AGENTS_WIZARD_STEP1_VALIDATION_FAILEDTOREADDOMAINNAME", psMessage), 
 								QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+							if(oMonitorChannel != null)
+								QuariTo.PolicyPatrol.Email.Administration.Remoting.RemotingUtils.CloseMonitoringObject(oMonitorChannel, out psMessage);
 							return false;
+						}
+
+						if(oMonitorChannel != null)
+						{
+							QuariTo.PolicyPatrol.Email.Administration.Remoting.RemotingUtils.CloseMonitoringObject(oMonitorChannel, out psMessage);
 						}
 
 						if(this.radioFolder.Checked)
@@ -487,10 +494,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException dlg = new frmException(ex, this.Folder.Component);
 				dlg.ShowDialog();
+				return false;
 			}
 
-			// The method also returns true after an exception has been shown in the dialog, so the
-			// wizard can still move forward.
 			return true;
 		}
 
@@ -594,6 +600,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException dlg = new frmException(ex, this.Folder.Component);
 				dlg.ShowDialog();
+				return false;
 			}
 
 			return true;
@@ -688,6 +695,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException dlg = new frmException(ex, this.Folder.Component);
 				dlg.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -272,10 +272,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                                     frmLoginWebDAV.CanUseCurrent = this.Folder.Component.Computer.IsLocal;
                                     frmLoginWebDAV.ShowUseSSL = false;
 
-                                    // If the login dialog is closed without OK, the loop ends and
-                                    // validation returns true.
-                                    if (frmLoginWebDAV.ShowDialog(this.FindForm()) != DialogResult.OK)
-                                        break;
+                                    // If the login dialog is closed without OK, validation
+                                    // returns false.
+                                    if (frmLoginWebDAV.ShowDialog(this.FindForm()) != DialogResult.OK) {
+                                        if (remoteMonitorChannel != null) RemotingUtils.CloseMonitoringObject(remoteMonitorChannel, out remoteConnectErr);
+                                        return false;
+                                    }
 
                                     this.ItemDataList.UpdateItem("CRED_SERVER", frmLoginWebDAV.Server);
                                     this.ItemDataList.UpdateItem("CRED_USECURRENT", frmLoginWebDAV.UseCurrent);
@@ -330,6 +332,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			catch (Exception ex) {
 				frmException exform = new frmException(ex, this.Folder.Component);
 				exform.ShowDialog();
+				return false;
 			}
 
 

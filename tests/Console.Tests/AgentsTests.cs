@@ -155,6 +155,37 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void WizardSavesNoAgentWhenTheLoginForARetryIsCancelled()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component c;
+				Control pad = Pad(env, out c);
+				Store(env);
+				env.Answer = f =>
+				{
+					// the sink is refused: Retry, then the login dialog is closed without OK
+					if (f.GetType().Name == "MessageBoxForm" && !env.SawDialog("frmMailBoxLogin"))
+					{
+						f.DialogResult = DialogResult.Retry;
+						f.Close();
+						return true;
+					}
+					if (!(f is frmWizard) || env.SawDialog("frmMailBoxLogin")) return false;
+					Control step = ((Panel)TestEnv.Field(f, "panelUCClient")).Controls[0];
+					if (step.GetType().Name == "ucStep1") { TextBox path = (TextBox)TestEnv.Field(step, "txtPath"); path.Text = "Gone"; path.Tag = "http://127.0.0.1/public/Gone/"; }
+					if (step.GetType().Name == "ucStep2") ((CheckBox)TestEnv.Field(step, "chkBayesian")).Checked = true;
+					if (step.GetType().Name == "ucStep3") ((TextBox)TestEnv.Field(step, "txtFilterName")).Text = "Gone";
+					return TestEnv.Click(f, "btnNext");
+				};
+				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(env.SawDialog("Failed to register the agent on http://127.0.0.1/public/Gone/"));
+				Assert.Equal(new[] { "Junk" }, TestEnv.Rows("PP4_AGENTS", "NAME"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void PropertiesSaveDescriptionAndActions()
 		{
 			using (TestEnv env = new TestEnv())

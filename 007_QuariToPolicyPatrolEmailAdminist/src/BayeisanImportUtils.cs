@@ -232,7 +232,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							// Another tab after the last column ends the record, so surplus
 							// columns are dropped.
 							if (col == columnCount)
+							{
+								while (sr.Peek() != -1 && sr.Read() != '\r')
+									;
 								finished = true;
+							}
 
 							break;
 						}
@@ -242,6 +246,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						// a CR inside quotes stays part of the column text.
 						if (sr.Peek() != '"')
 							inside_string = !inside_string;					// change context
+						else
+							sr.Read();
 						break;
 					case '\r':												// outside a token the CR ends the line
 												{

@@ -52,6 +52,23 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void BayesianImportDropsTheColumnsPastTheHeaderInsteadOfCountingThemAsAMessage()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				CodeBase.Code4 cb = component.Computer.Codebase;
+				string file = Path.Combine(env.DataPath, "spam.txt");
+				File.WriteAllText(file, "Subject\tBody\r\ncheap pills\tbuy now\tsurplus");
+				Type utils = component.ComponentDescriptor.GetType().Assembly.GetType("QuariTo.PolicyPatrol.Email.Administration.Components.BayeisanImportUtils");
+				Assert.True((bool)utils.GetMethod("ImportCSV").Invoke(null, new object[] { env.Main, cb, file, false }));
+				Assert.Equal(1, DataUtils.GetSystemParameterInt(cb, "SYS_BAYESIAN_NOSPAMMESSAGES", -1));
+				Assert.DoesNotContain("surplus", TestEnv.Rows("PP4_BAYESIAN", "WORD"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void RecipientWizardRefusesMissingServerThenStoresExchangeLookup()
 		{
 			using (TestEnv env = new TestEnv())

@@ -799,8 +799,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				t.add("TAG_FOLDER", "FOLDER_ID", "", 0, 0);
 
 				// Only the tag list held in t when create is called is applied to the table.
-				t = new CodeBase.Tag4info(cb);
-				t.add("TAG_PK", "RECIP_ID", "", 0, 0);
 
 				// We don't need a reference back to the table object
 				d.create(ref cb, "PP4_RECIPVER", ref f, ref t);

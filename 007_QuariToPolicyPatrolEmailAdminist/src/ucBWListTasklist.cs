@@ -205,6 +205,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				btnBWProperties.Enabled = Rights.Edit;
 				btnWEProperties.Enabled = Rights.Edit;
 				btnWWProperties.Enabled = Rights.Edit;
+				btnWIPProperties.Enabled = Rights.Edit;
+				btnSqlLookup.Enabled = Rights.Edit;
+				btnWExclude.Enabled = chkAutoAddToWhitelist.Checked && Rights.Edit;
                 
 				// The database lookup row is shown only when SYS_AS_SHOW_DBWLLOOKUP equals 1; the
 				// default 0 keeps it hidden.
@@ -236,8 +239,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			try
 			{
-				// Loading must be reset at the end; if the read throws, it stays true and later
-				// checkbox clicks are not saved.
+				// Loading must be reset at the end, also when the read throws, or later checkbox
+				// clicks are not saved.
 				Loading = true;
 
                 // When the parameter is absent the default "1" applies, so learning shows as
@@ -249,6 +252,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 Loading = false;
 			}
 			catch (Exception ex){ 
+				Loading = false;
 				frmException frmEx = new frmException(ex,this.Folder.Component);
 				frmEx.ShowDialog();
 			}		
@@ -560,7 +564,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	            
 			// The exclude button follows the checkbox state on every change, including the one
 			// made while loading.
-			btnWExclude.Enabled = chkAutoAddToWhitelist.Checked;
+			btnWExclude.Enabled = chkAutoAddToWhitelist.Checked && Rights.Edit;
 		}
         #endregion
         #region btnSqlLookup_Click

@@ -246,6 +246,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
             catch (Exception ex)
             {
+                Loading = false;
                 Utils.frmException fException = new Utils.frmException(ex, Folder.Component);
                 fException.ShowDialog();
             }
@@ -291,6 +292,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
             catch (Exception ex)
             {
+                Loading = false;
                 Utils.frmException fException = new Utils.frmException(ex, Folder.Component);
                 fException.ShowDialog();
             }

@@ -287,6 +287,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		}
 		public override void UpdateInformation()
 		{
+			bool gridInit = false;
 			try       
 			{
 				// Raising Loading first keeps the CheckedChanged and ValueChanged handlers from
@@ -315,6 +316,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 				this.gridItems.DataRows.Clear();
 				gridItems.BeginInit();
+				gridInit = true;
 				this.DummyCtr1 = 0;
 				CodeBase.Data4 db = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RECIPVER");
 				// If opening PP4_RECIPVER sets errorCode, the data error dialog is shown and the
@@ -324,6 +326,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					frmDataError m = new frmDataError(this.Folder.Component.Computer.Codebase);
 					m.ShowDialog();
 					m.Dispose();
+					gridItems.EndInit();
+					this.Loading = false;
 					return;
 				}
 				CodeBase.Field4 fieldID = new CodeBase.Field4(db, "RECIP_ID");
@@ -406,6 +410,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			} 
 			catch(Exception err) 
 			{
+				if (gridInit) gridItems.EndInit();
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -1547,6 +1553,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -1617,6 +1624,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -1645,6 +1653,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -1699,6 +1708,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}

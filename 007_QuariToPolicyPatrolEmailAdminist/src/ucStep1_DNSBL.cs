@@ -469,6 +469,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// Show exception form
 				frmException frmException = new frmException(ex, this.Folder.Component);
 				frmException.ShowDialog();
+				return false;
 			}
 			return true;
 		}
@@ -587,6 +588,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						Field4 pRecipientManagerIDField = new Field4(dbTable1, "MAN_ID");
 						//
 						dbTable1.lockAll();
+						try
+						{
 						//
 						foreach (Xceed.Grid.DataRow row in (Xceed.Grid.Collections.DataRowList)this.ItemDataList.GetItemValue("RETVALS")) 
 						{
@@ -664,9 +667,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							//
 							dbTable1.append();
 						}
+						}
+						finally
+						{
 						// The lock is held across all appends and released before close.
 						dbTable1.unlock();
 						dbTable1.close();
+						}
 					}
 				}
 				else
@@ -690,6 +697,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// Show exception form
 				frmException frmException = new frmException(ex, this.Folder.Component);
 				frmException.ShowDialog();
+				return false;
 			}
 			return true;
 		}

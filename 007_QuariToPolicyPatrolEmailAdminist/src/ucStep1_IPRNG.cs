@@ -217,6 +217,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frmErr = new frmException (ex, this.Folder.Component);
 				frmErr.ShowDialog();
+				return false;
 			}
 
 			return true;
@@ -271,8 +272,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					while (setIPrange.eof() == 0)
 					{
 						Xceed.Grid.DataRow newIPrange = this.gridItems.DataRows.AddNew ();
-						newIPrange.Cells["START"].Value = fieldIPrangeStart.str ();
-						newIPrange.Cells["END"].Value = fieldIPrangeEnd.str ();
+						newIPrange.Cells["START"].Value = fieldIPrangeStart.str ().Trim();
+						newIPrange.Cells["END"].Value = fieldIPrangeEnd.str ().Trim();
 						newIPrange.EndEdit ();
 
 						// skip(1) moves to the next matching record. eof() returns non-zero once
@@ -310,8 +311,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					while (setIPrange.eof() == 0)
 					{
 						Xceed.Grid.DataRow newIPrange = this.gridItems.DataRows.AddNew ();
-						newIPrange.Cells["START"].Value = fieldIPrangeStart.str ();
-						newIPrange.Cells["END"].Value = fieldIPrangeEnd.str ();
+						newIPrange.Cells["START"].Value = fieldIPrangeStart.str ().Trim();
+						newIPrange.Cells["END"].Value = fieldIPrangeEnd.str ().Trim();
 						newIPrange.EndEdit ();
 
 						setIPrange.skip (1);
@@ -513,8 +514,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					while (setIPrange.eof() == 0)
 					{
 						Xceed.Grid.DataRow newIPrange = this.gridItems.DataRows.AddNew ();
-						newIPrange.Cells["START"].Value = fieldIPrangeStart.str ();
-						newIPrange.Cells["END"].Value = fieldIPrangeEnd.str ();
+						newIPrange.Cells["START"].Value = fieldIPrangeStart.str ().Trim();
+						newIPrange.Cells["END"].Value = fieldIPrangeEnd.str ().Trim();
 						newIPrange.EndEdit ();
 
 						setIPrange.skip (1);

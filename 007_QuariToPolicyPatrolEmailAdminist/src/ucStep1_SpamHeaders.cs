@@ -413,8 +413,27 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					Application.DoEvents();
 				}
 				// The grid is reloaded once after all files, so new rows show their stored IDs,
-				// which the save path needs.
+				// which the save path needs. Unsaved edits and the threshold are kept across it.
+				Object threshold = this.cellvalueRow1SCORE.Value;
+				System.Collections.Hashtable edits = new System.Collections.Hashtable();
+				foreach(DataRow row in this.gridItems.DataRows)
+				{
+					edits[row.Cells["ID"].Value] = new Object[] { row.Cells["ENABLE"].Value, row.Cells["SCORE"].Value, row.Cells["PARAMS"].Value };
+				}
 				this.LoadPropertyData("");
+				this.cellvalueRow1SCORE.Value = threshold;
+				foreach(DataRow row in this.gridItems.DataRows)
+				{
+					Object[] values = edits[row.Cells["ID"].Value] as Object[];
+					if(values != null)
+					{
+						row.BeginEdit();
+						row.Cells["ENABLE"].Value = values[0];
+						row.Cells["SCORE"].Value = values[1];
+						row.Cells["PARAMS"].Value = values[2];
+						row.EndEdit();
+					}
+				}
 			}
 		}
 

@@ -414,6 +414,36 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void SpamHeaderAddKeepsTheThresholdTypedBefore()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				string components = Path.Combine(env.DataPath, "ascomponents"), file = Path.Combine(env.DataPath, "ASHeaders.dll");
+				File.WriteAllText(file, "component");
+				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).SetValue("ASComponentPath", components);
+				Control list = List(env, component, "SPAM");
+				bool added = false;
+				env.Answer = f =>
+				{
+					if (f.GetType().Name == "DialogForm") return TestEnv.ChooseFile(f, file);
+					if (!(f is frmProperties)) return false;
+					Control headers = ((Control[])TestEnv.Field(f, "pages"))[0];
+					if (added) return ((GridControl)TestEnv.Field(headers, "gridItems")).DataRows.Count == 0 || TestEnv.Click(f, "btnOK");
+					added = true;
+					((ValueCell)TestEnv.Field(headers, "cellvalueRow1SCORE")).Value = 9;
+					f.BeginInvoke((MethodInvoker)delegate { TestEnv.Call(headers, "btnAdd_Click", null, EventArgs.Empty); });
+					return true;
+				};
+				TestEnv.Call(list, "btnHeaders_Click", null, EventArgs.Empty);
+				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).DeleteValue("ASComponentPath");
+				Assert.Contains("ASHeaders", TestEnv.Rows("PP4_ASCOMPONENTS", "NAME"));
+				Assert.Equal(9, DataUtils.GetSystemParameterInt(component.Computer.Codebase, "SYS_SPAMCHAR_THRESHOLD", 0));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void PropertiesDialogOpensAgainAtTheWidthItWasClosedAt()
 		{
 			using (TestEnv env = new TestEnv())

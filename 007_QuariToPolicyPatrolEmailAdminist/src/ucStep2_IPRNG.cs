@@ -1159,7 +1159,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				}
 				// Tag, not Text, marks a chosen folder. Text alone cannot set it because the box
 				// is read-only and filled only by btnFolder_Click or Init.
-				if(radioMove.Checked && txtFolder.Tag==null)
+				if(radioMove.Checked && (txtFolder.Tag==null || Convert.ToInt32(txtFolder.Tag)==0))
 				{
 					if(ShowMessages)
 						MessageBox.Show(this, ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_IPRNG_STEP2_VALIDATION_NOFOLDERSPECIFIED"), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1181,7 +1181,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 				// As with the folder, the tag ID lives in Tag and is set only by btnTag_Click or
 				// Init.
-				if(this.chkTag.Checked && txtTag.Tag==null)
+				if(this.chkTag.Checked && (txtTag.Tag==null || Convert.ToInt32(txtTag.Tag)==0))
 				{
 					if(ShowMessages)
 						MessageBox.Show(this, ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_IPRNG_STEP2_VALIDATION_NOTAGSPECIFIED"), ResourceUtils.GetString("MSGBOX_INFORMATION_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -179,6 +179,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException msg = new frmException(err, Folder.Component);
 				msg.ShowDialog();
+				return false;
 			}
 			return true;
 		}
@@ -347,6 +348,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 					// lock
 					tableDNSBL_RETURNS.lockAll();
+					try
+					{
 
 					// all
 					foreach (DataRow row in (Xceed.Grid.Collections.DataRowList)ItemDataList.GetItemValue("RETVALS"))
@@ -429,11 +432,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 						tableDNSBL_RETURNS.append();
 					}
-
+					}
+					finally
+					{
 					// Unlocked only after every return row is appended, so the rows of one
 					// blocklist are written under a single lock.
 					tableDNSBL_RETURNS.unlock();
 					tableDNSBL_RETURNS.close();
+					}
 				}
 
 				#endregion

@@ -242,7 +242,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// </summary>
 		public override BaseUCWizard GetNextStep()
 		{
-			Data4 dat;
+			Data4 dat = null;
+			Data4 ranges = null;
 			frmDataError frmDE;
 
 			Field4 fldIPActID;
@@ -492,11 +493,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// The rule row is saved and closed before the ranges are written. If the ranges
 				// table fails to open, the rule stays saved without ranges.
 				dat.close();
+				dat = null;
 
 				//next, we add all the ranges if "RANGES" exists
 				if(ItemDataList.ValueExists("RANGES") == true)
 				{
-					Data4 ranges = new Data4(Folder.Component.Computer.Codebase, "PP4_IP_RANGES");
+					ranges = new Data4(Folder.Component.Computer.Codebase, "PP4_IP_RANGES");
 					if(Folder.Component.Computer.Codebase.errorCode != 0)
 					{
 						frmDE = new frmDataError(Folder.Component.Computer.Codebase);
@@ -549,10 +551,23 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 					ranges.unlock();
 					ranges.close();
+					ranges = null;
 				}
 			}
 			catch(Exception ex)
 			{
+				if(dat != null)
+				{
+					dat.unlock();
+					dat.close();
+				}
+
+				if(ranges != null)
+				{
+					ranges.unlock();
+					ranges.close();
+				}
+
 				frmException frmException = new frmException(ex, Folder.Component);
 
 				frmException.ShowDialog();

@@ -161,9 +161,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override bool SavePropertyData()
 		{
+			CodeBase.Data4 Records = null;
 			try
 			{
-				CodeBase.Data4 Records = new CodeBase.Data4(Folder.Component.Computer.Codebase, "PP4_DMZLIST");
+				Records = new CodeBase.Data4(Folder.Component.Computer.Codebase, "PP4_DMZLIST");
 				if( Folder.Component.Computer.Codebase.errorCode != 0 )
 				{
 					using( PolicyPatrol.Email.Administration.Utils.frmDataError dataError = new Utils.frmDataError( Folder.Component.Computer.Codebase ) )
@@ -209,8 +210,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch( System.Exception ex )
 			{
+				if( Records != null )
+				{
+					Records.unlock();
+					Records.close();
+				}
 				PolicyPatrol.Email.Administration.Utils.frmException fex = new PolicyPatrol.Email.Administration.Utils.frmException( ex, Folder.Component );
 				fex.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -219,8 +219,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				{
 					DataRow newRow = this.gridItems.DataRows.AddNew();
 
-					newRow.Cells["IP_START"].Value = fStart.str();
-					newRow.Cells["IP_END"].Value = fEnd.str();
+					newRow.Cells["IP_START"].Value = fStart.str().Trim();
+					newRow.Cells["IP_END"].Value = fEnd.str().Trim();
 					// EndEdit commits the new row to the grid.
 					newRow.EndEdit();
 

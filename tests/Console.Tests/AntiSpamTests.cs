@@ -383,6 +383,29 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>CodeBase hands back a stored single address with its END field padded with blanks.</summary>
+		[Fact]
+		public void ExclusionWithABlankPaddedEndIsSavedAgainAsASingleAddress()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_AntiSpam.DLL");
+				CodeBase.Data4 d = new CodeBase.Data4(component.Computer.Codebase, "PP4_EXCLUDEIP");
+				d.appendStart(0); d.blank(); new CodeBase.Field4(d, "START").assign("192.168.1.5"); new CodeBase.Field4(d, "END").assign("               "); d.append(); d.close();
+				((SmartTreeView)TestEnv.Field(env.Main, "tvMain")).SelectedItem = component.ParentFolder.FolderNode;
+				int answers = 0;
+				env.Answer = f =>
+				{
+					if (!(f is frmProperties)) return false;
+					((RadioButton)TestEnv.Field(((Control[])TestEnv.Field(f, "pages"))[0], "radioFollowingInternal")).Checked = true;
+					return TestEnv.Click(f, answers++ == 0 ? "btnOK" : "btnCancel");
+				};
+				TestEnv.Call(env.Pad, "btnExclusions_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { "192.168.1.5||0" }, Rows("PP4_EXCLUDEIP", "START", "END", "IS_RANGE"));
+				env.Main.Dispose();
+			}
+		}
+
 		[Fact]
 		public void SpamHeaderAddOffersAFileDialogAndStoresTheComponentWithoutAskingToClose()
 		{

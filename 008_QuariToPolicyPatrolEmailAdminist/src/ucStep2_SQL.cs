@@ -167,6 +167,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frmException = new frmException(Exp, this.Folder.Component);
 				frmException.ShowDialog();
+				return false;
 			}
 
 			return true;
@@ -356,6 +357,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frmException = new frmException(Exp, this.Folder.Component);
 				frmException.ShowDialog();
+				return false;
 			}
 			return true;
 		}

@@ -243,7 +243,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override bool SavePropertyData()
 		{			
-			Data4 Table;
+			Data4 Table = null;
 			Field4 msgDESC;
 			Field4 msgENABLE;			
 			Field4 msgFILTER;
@@ -326,6 +326,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frmE = new frmException(ex, this.Folder.Component);
 				frmE.ShowDialog();
+				if (Table != null) Table.close();
+				return false;
 			}
 			return true;
 		}

@@ -52,10 +52,14 @@ namespace ADODB
 			});
 		}
 
+		public int State { get { return (int)(Conn != null ? ObjectStateEnum.adStateOpen : ObjectStateEnum.adStateClosed); } }
+
+		// As in ADO, closing a connection that is not open fails.
 		public void Close()
 		{
-			if (Conn != null)
-				Conn.Close();
+			if (Conn == null)
+				throw new Exception("Operation is not allowed when the object is closed.");
+			Conn.Close();
 			Conn = null;
 		}
 

@@ -14,4 +14,6 @@ namespace ADODB
 	public enum FieldAttributeEnum { adFldUnspecified = -1 }
 	public enum ParameterDirectionEnum { adParamInput = 1 }
 	public enum ResyncEnum { adResyncAllValues = 2 }
+	public enum ObjectStateEnum { adStateClosed = 0, adStateOpen = 1 }
+	public enum EditModeEnum { adEditNone = 0, adEditAdd = 2 }
 }

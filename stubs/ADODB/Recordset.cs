@@ -72,6 +72,10 @@ namespace ADODB
 
 		public bool EOF { get { return eof; } }
 
+		public int State { get { return (int)(Reader != null ? ObjectStateEnum.adStateOpen : ObjectStateEnum.adStateClosed); } }
+
+		public EditModeEnum EditMode { get { return Adding ? EditModeEnum.adEditAdd : EditModeEnum.adEditNone; } }
+
 		// Options adCmdTable (2) or adCmdTableDirect (0x200), or a Source without blanks, name a table.
 		public void Open(string Source, _Connection ActiveConnection, CursorTypeEnum CursorType, LockTypeEnum LockType, int Options)
 		{
@@ -81,7 +85,7 @@ namespace ADODB
 
 		internal void Run(_Connection c, string sql, Parameters p, int timeout)
 		{
-			Close();
+			Reset();
 			conn = c;
 			c.Try(() =>
 			{
@@ -120,7 +124,23 @@ namespace ADODB
 			Fields.Values.Clear();
 		}
 
+		public void CancelUpdate()
+		{
+			Adding = false;
+			Fields.Values.Clear();
+		}
+
+		// As in ADO, closing a recordset that is not open, or whose new row is neither saved nor cancelled, fails.
 		public void Close()
+		{
+			if (Reader == null)
+				throw new Exception("Operation is not allowed when the object is closed.");
+			if (Adding)
+				throw new Exception("Operation is not allowed in this context.");
+			Reset();
+		}
+
+		void Reset()
 		{
 			if (Reader != null)
 				Reader.Close();

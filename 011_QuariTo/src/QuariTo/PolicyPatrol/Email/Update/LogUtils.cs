@@ -116,6 +116,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
 					recset.Fields["DateYear"].Value = dtNow.Year;
 					recset.Fields["DateMonth"].Value = dtNow.Month;
 					recset.Fields["DateDay"].Value = dtNow.Day;
+					recset.Fields["DateHour"].Value = dtNow.Hour;
 					recset.Fields["DateMin"].Value = dtNow.Minute;
 					recset.Fields["DateSec"].Value = dtNow.Second;
 
@@ -142,10 +143,20 @@ namespace QuariTo.PolicyPatrol.Email.Update
 				}
 				finally
 				{
-					if (recset != null)
-						recset.Close();
+					try
+					{
+						if (recset != null && (recset.State & (int)ObjectStateEnum.adStateOpen) != 0)
+						{
+							if (recset.EditMode != EditModeEnum.adEditNone)
+								recset.CancelUpdate();
+							recset.Close();
+						}
+					}
+					catch
+					{
+					}
 					recset = null;
-					if (conn != null)
+					if (conn != null && (conn.State & (int)ObjectStateEnum.adStateOpen) != 0)
 						conn.Close();
 					conn = null;
 				}

@@ -44,8 +44,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		{
 			EmailAddress = "";
 			try {
-				DirectorySearcher sr = new DirectorySearcher();
-				DirectoryEntry rootDSE = new DirectoryEntry();
+				using (DirectorySearcher sr = new DirectorySearcher())
+				using (DirectoryEntry rootDSE = new DirectoryEntry())
+				{
 				// An empty naming context leaves the path empty, so the search binds to the
 				// default root or throws, and the result is false.
 				rootDSE.Path = GetNamingContextEx("");
@@ -58,16 +59,19 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				sr.Filter = "(&(objectClass=user)(mailNickname=" + EscapeLdapFilterValue(MailboxName) + "))";
 				sr.PropertiesToLoad.Add("mail");
 
-				SearchResultCollection results = sr.FindAll();
+				using (SearchResultCollection results = sr.FindAll())
+				{
 				if (results.Count > 0) // first only
 				{
 					// Only the first match is used; if that entry has no mail value the exception
 					// is swallowed and false is returned.
 					EmailAddress = results[0].Properties["mail"][0].ToString();
 				}
+				}
 				rootDSE.Close();
 				sr.Dispose();
 				rootDSE.Dispose();
+				}
 				
 			}
 			catch{}

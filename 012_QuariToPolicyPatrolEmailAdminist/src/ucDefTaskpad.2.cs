@@ -179,7 +179,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 					}
 					if(this.dateTo.Checked) {
 						if(bUsDateFormat)
-							strSQL += "AND mb.BACKUP_date <= CONVERT(DATETIME, '" + this.dateTo.Value.ToString("MM/dd/yyyy") + "', 101) ";
+							strSQL += "AND mb.BACKUP_date < CONVERT(DATETIME, '" + this.dateTo.Value.AddDays(1).ToString("MM/dd/yyyy") + "', 101) ";
 						else
 							strSQL += "AND mb.BACKUP_date <= CONVERT(DATETIME , '" + this.dateTo.Value.ToString("yyyy-MM-dd 23:59:59") + "', 120) ";
 					}

@@ -128,6 +128,22 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void ExactSearchUpToADateFindsMessagesOfThatDay()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Computer c;
+				ucBaseTaskpad pad = Pad(env, out c);
+				DataUtils.SetSystemParameter(c.Codebase, "SYS_BACKUP_USE_EXACT_SEARCH", "1");
+				DateTimePicker to = (DateTimePicker)TestEnv.Field(pad, "dateTo");
+				to.Checked = true;
+				to.Value = new DateTime(2020, 1, 2);
+				Assert.Single(Find(pad, "Budget").DataRows);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void ViewShowsTheDecompressedMessage()
 		{
 			using (TestEnv env = new TestEnv())

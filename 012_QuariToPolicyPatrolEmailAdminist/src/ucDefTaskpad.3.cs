@@ -467,7 +467,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							dbConn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, 0);
 						if(!rsMessages.EOF)
 						{
-							if(rsMessages.Fields["RFC822_msg"].Value != null)
+							if(rsMessages.Fields["RFC822_msg"].Value != null && !(rsMessages.Fields["RFC822_msg"].Value is DBNull))
 							{
 								//get the byte array
 								byte [] bResult = (byte [])rsMessages.Fields["RFC822_msg"].Value;
@@ -585,11 +585,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						rsMessages.Close();
 						frmProgress.StepStatus();
 
-						// This breaks only the loop for the current mailbox. Each remaining
-						// mailbox still restores one message before this check stops it again.
+						// This breaks the loop for the current mailbox; the check after the
+						// loop stops the remaining mailboxes as well.
 						if(frmProgress.Cancel)
 							break;
 					}
+					if(frmProgress.Cancel)
+						break;
 					sUserName = sPassword = "";				
 				}
 

@@ -222,9 +222,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				if (sender is DataCell)
 				{
 					DataCell cell = (DataCell) sender;
-					// The selection is replaced only when the current row is not already selected,
+					// The selection is replaced only when the clicked row is not already selected,
 					// so a right-click inside a multi-row selection keeps it.
-					if( !gridItems.SelectedRows.Contains(gridItems.CurrentRow) )
+					if( !gridItems.SelectedRows.Contains(cell.ParentRow) )
 					{
 						gridItems.SelectedRows.Clear();
 						gridItems.SelectedRows.Add(cell.ParentRow);

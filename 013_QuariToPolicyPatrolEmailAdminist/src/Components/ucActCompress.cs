@@ -155,7 +155,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					string[] options = Data.Split("|".ToCharArray());
 					foreach(string opt in options)
 					{
-						switch (opt.Substring(0, 1))
+						switch (opt.Length > 0 ? opt.Substring(0, 1) : "")
 						{
 							case "O":
 								radioOne.Checked = true;

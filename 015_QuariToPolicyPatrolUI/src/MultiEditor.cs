@@ -20,6 +20,7 @@ namespace QuariTo.PolicyPatrol.UI
 		/// </summary>
 		private const int S_OK = 0;
 		private const int S_FALSE = 1;
+		private const int WM_KEYDOWN = 0x0100;
 
 		private Xceed.SmartUI.Controls.ToolBar.SmartToolBar smartToolBar1;
 		private System.ComponentModel.IContainer components;
@@ -2216,7 +2217,7 @@ namespace QuariTo.PolicyPatrol.UI
 		public void TranslateAccelerator([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref tagMSG lpmsg,  [System.Runtime.InteropServices.In] ref Guid pguidCmdGroup,  [System.Runtime.InteropServices.In] uint nCmdID)
 		{
 			// intercept the tab key here
-			if( lpmsg.message == (int)Keys.Tab)
+			if( lpmsg.message == WM_KEYDOWN && (int)lpmsg.wParam == (int)Keys.Tab)
 			{
 				// insert 4 spaces in the current cursor position
 				mshtml.IHTMLDocument2 doc;

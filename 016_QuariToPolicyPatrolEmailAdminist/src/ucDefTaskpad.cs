@@ -308,13 +308,22 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 {
                     Data4 MsgEvents = new Data4(Folder.Component.Computer.Codebase, "PP4_MSGEVENTS");
 
-                    // A failed open is reported from the Codebase error state. It returns before
-                    // EndInit and before Loading is reset.
+                    // A failed open is reported from the Codebase error state. It ends the grid's
+                    // init state and resets Loading before returning.
                     if (!(Folder.Component.Computer.Codebase.errorCode == 0))
                     {
                         frmDataError dataerror = new frmDataError(Folder.Component.Computer.Codebase);
                         dataerror.ShowDialog();
                         dataerror.Dispose();
+
+                        gridEvents.EndInit();
+
+                        this.gridEvents.Width += 1;
+
+                        UpdateStatusbar("", 0);
+
+                        Loading = false;
+
                         return;
                     }
 
@@ -966,6 +975,17 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             }
             catch (Exception Ex)
             {
+                if (Loading)
+                {
+                    gridEvents.EndInit();
+
+                    this.gridEvents.Width += 1;
+
+                    UpdateStatusbar("", 0);
+
+                    Loading = false;
+                }
+
                 frmException ex = new frmException(Ex, Folder.Component);
                 ex.ShowDialog();
             }
@@ -1238,9 +1258,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                     System.Threading.Thread.Sleep(100);
 
                     bool Exists = false;
-                    // No try block here, unlike the IP handler. The menu item is shown only when
-                    // the selected row's EMAIL cell is non-empty.
-                    AddEmailToFilter(datatable_elems, dr.Cells["EMAIL"].Value.ToString(), 1000001, out Exists);
+                    // No try block here, unlike the IP handler. Rows without an EMAIL value are
+                    // skipped.
+                    if (dr.Cells["EMAIL"].Value != null && dr.Cells["EMAIL"].Value.ToString().Length > 0)
+                        AddEmailToFilter(datatable_elems, dr.Cells["EMAIL"].Value.ToString(), 1000001, out Exists);
 
                     if (Exists)
                     {
@@ -1643,17 +1664,16 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                     } while (iLastSortedID != iCurrentSortedID);
 
                     // Drops rows from the oldest end of the snapshot until the grid holds no more
-                    // than the "show the last" count. The do-while removes at least one row once
-                    // new rows have been added.
+                    // than the "show the last" count. Each snapshot row is removed at most once.
                     if (rodrl.Count > 0)
                     {
                         int iShowLast = Convert.ToInt32(comboShowLast.Text);
+                        int iRemove = rodrl.Count - 1;
 
-                        do
+                        while (this.gridEvents.DataRows.Count > iShowLast && iRemove >= 0)
                         {
-                            this.gridEvents.DataRows.Remove(rodrl[rodrl.Count - 1]);
+                            this.gridEvents.DataRows.Remove(rodrl[iRemove--]);
                         }
-                        while (this.gridEvents.DataRows.Count > iShowLast);
                     }
 
                     if (SelectFirstRow)

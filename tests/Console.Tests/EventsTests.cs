@@ -79,6 +79,19 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void TimerKeepsAllRowsUnderTheShowLastCount()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control pad = Pad(env, "100");
+				Event(((ucBaseTaskpad)pad).Folder.Component.Computer.Codebase, 99, "x", "y", 4);
+				TestEnv.Call(pad, "refreshTimer_Tick", null, EventArgs.Empty);
+				Assert.Equal(4, Grid(pad).DataRows.Count);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void OpensOnANewDataFolderWithAnEventOfTheUpdateManager()
 		{
 			using (TestEnv env = new TestEnv())

@@ -663,9 +663,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             {
                 frmException ffrmExc = new frmException(Ex, Folder.Component);
                 ffrmExc.ShowDialog();
+                return false;
             }
 
-            // Exceptions are reported in a dialog and the method still returns true.
+            // Exceptions are reported in a dialog and return false; a completed save returns true.
             return true;
         }
 

@@ -889,6 +889,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             {
                 Utils.frmException frmEx = new Utils.frmException(ex, Folder.Component);
                 frmEx.ShowDialog();
+                return false;
             }
             return true;
         }

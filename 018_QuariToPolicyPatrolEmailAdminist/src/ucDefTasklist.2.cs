@@ -14,11 +14,16 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
 	public partial class ucDefTasklist : ucBaseTasklist
 	{
+		private int m_nUnlistedMessageCount = 0;
+
 		public override void UpdateInformation()
 		{
+			IChannel channel = null;
+			bool bGridInit = false;
 			try
 			{
 				Loading = true;
+				m_nUnlistedMessageCount = 0;
 
 				lblCaption.Text = Folder.Name;
 				lblDesc.Text = Folder.Description;
@@ -36,6 +41,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				Application.DoEvents();
 
 				gridItems.BeginInit();
+				bGridInit = true;
 
 				// update status
 				UpdateStatusbar(Resources.ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_PROGRESS_READINGLIST"), 0);
@@ -48,7 +54,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				{
 					// get remote object
 					Remoting.Monitoring objRemote = null;
-					IChannel channel = null;
 					string strMsg = "";
 
 					// A local computer uses an in-process object and leaves channel null. Only a
@@ -82,6 +87,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 						if (objRemote.GetMessageCount(out nMessageCount, out strMsg))
 						{
+							m_nUnlistedMessageCount = nMessageCount;
 							// The limit comes from the system parameter table and falls back to
 							// 2000. Only folders above it ask how many messages to read.
 							if (nMessageCount > System.Convert.ToInt32(Utils.DataUtils.GetSystemParameterInt(this.Folder.Component.Computer.Codebase, "SYS_MONITORING_FOLDER_LARGE_THRESHOLD", 2000)))
@@ -320,6 +326,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 									return;
 								}
 							}
+							m_nUnlistedMessageCount = nMessageCount - nStep;
 						}
 						else
 						{
@@ -345,6 +352,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					if (channel != null)
 					{
 						Remoting.RemotingUtils.CloseMonitoringObject(channel, out strMsg);
+						channel = null;
 					}
 				}
 				else
@@ -358,6 +366,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				}
 
 				gridItems.EndInit();
+				bGridInit = false;
 				gridItems.Width += 1;
 
 				gridItems.SelectedRows.Clear();
@@ -367,6 +376,18 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception error)
 			{
+				Loading = false;
+				if (bGridInit == true)
+				{
+					gridItems.EndInit();
+					gridItems.Width += 1;
+				}
+				if (channel != null)
+				{
+					string strCloseMsg = "";
+					Remoting.RemotingUtils.CloseMonitoringObject(channel, out strCloseMsg);
+				}
+				UpdateStatusbar("", 0);
 				Utils.frmException err = new Utils.frmException(error, this.Folder.Component);
 				err.ShowDialog();
 			}
@@ -449,9 +470,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					sPPE[0] = lblCaption.Text;
 					if (MessageBox.Show(this, Resources.ResourceUtils.GetString("TREEVIEWUTILS_DELETE_FOLDER_QUESTION", sPPE), Resources.ResourceUtils.GetString("MSGBOX_CONFIRM_CAPTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						// A folder is deleted only when its grid shows no messages and it has no
-						// subfolders. A partially read large folder still counts as not empty.
-						if (gridItems.DataRows.Count > 0 || Folder.FolderNode.Items.Count > 0)
+						// A folder is deleted only when its grid shows no messages, no counted
+						// message was left unlisted, and it has no subfolders. A partially read
+						// large folder still counts as not empty.
+						if (gridItems.DataRows.Count > 0 || m_nUnlistedMessageCount > 0 || Folder.FolderNode.Items.Count > 0)
 						{
 							MessageBox.Show(this, Resources.ResourceUtils.GetString("TREEVIEWUTILS_DELETE_FOLDER_ERROR_FOLDERNOTEMPTY"), Resources.ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;

@@ -49,6 +49,22 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>A folder whose only message cannot be read lists nothing, and still is not deleted.</summary>
+		[Fact]
+		public void FolderWithAnUnreadableMessageIsNotDeleted()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				GridControl grid = Folder(env, "<MESSAGE");
+				Assert.Equal(0, grid.DataRows.Count);
+				env.Answer = TestEnv.Yes;
+				TestEnv.Call(env.Pad, "contextMenuDeleteFolder_Click", null, null);
+				Assert.True(env.SawDialog("The folder is not empty."));
+				Assert.Equal(1, TestEnv.Rows("PP4_MONITOR_FOLDERS", "MONITOR_ID").Count);
+				env.Main.Dispose();
+			}
+		}
+
 		/// <summary>The preview header lays out From and Sent, To and Cc, then Subject, a row each, all inside the bar.</summary>
 		[Fact]
 		public void MessageHeaderShowsEachFieldOnItsRow()

@@ -446,6 +446,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
         private void btnDeliver_Click(object sender, System.EventArgs e)
         {
+	        ProgressFormEx frm = null;
+	        IChannel channelSender = null;
 	        try
 	        {
 		        if( Loading == true )
@@ -462,7 +464,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			        }
 
 			        Monitoring monitoring = null;
-			        IChannel channelSender = null;
 			        string serverError = "";
 
 			        if (Folder.Component.Computer.IsLocal)
@@ -491,8 +492,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 			        Loading = true;
 
-			        ProgressFormEx frm = null;
-
                     // A progress form appears only for more than 10 selected rows; frm stays null
                     // otherwise, hence the null checks below.
                     if (gridItems.SelectedRows.Count > 10)
@@ -501,8 +500,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			        gridItems.BeginInit();
 
                     // Each pass removes a row, which drops it from SelectedRows, so index 0 always
-                    // names the next pending row. If the row removal fails, the same row stays
-                    // selected and is delivered again on the next pass.
+                    // names the next pending row. If the row removal fails, the batch ends.
                     while (gridItems.SelectedRows.Count > 0)
 			        {
                         DataRow row = (DataRow)gridItems.SelectedRows[0];
@@ -512,6 +510,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                             row = row.ParentGrid.ParentDataRow;
 
                         Hashtable ht = (Hashtable)row.Tag;
+                        bool delivered = true;
 
                         // Every file in the parent's Hashtable is delivered, so picking one
                         // recipient delivers the whole message for all its recipients.
@@ -598,18 +597,27 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						        dontShowOptions = true;
 					        }
 
-                            // The serverError result is not checked, so a failed delivery still
-                            // removes the row below.
-                            monitoring.DeliverMessage(Folder.FolderID, Folder.Name, de.Key.ToString(), processRules, sendNotificatons, comment, false, "", false, 0, false, 0, false, 0, false, 0, false, 0, false, 0, "", out serverError);
+                            // A failed delivery is reported and keeps the row in the grid.
+                            if (!monitoring.DeliverMessage(Folder.FolderID, Folder.Name, de.Key.ToString(), processRules, sendNotificatons, comment, false, "", false, 0, false, 0, false, 0, false, 0, false, 0, false, 0, "", out serverError))
+                            {
+                                delivered = false;
+                                MessageBox.Show(this, serverError, ResourceUtils.GetString("MSGBOX_ERROR_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                break;
+                            }
 				        }
 
-				        // A failure to remove the row is ignored so the rest of the batch goes on.
+                        if (!delivered)
+                            break;
+
+				        // A failure to remove the row ends the batch, since the row would
+				        // otherwise stay selected and be delivered again.
 				        try
 				        {
                             row.Remove();
 				        }
 				        catch
 				        {
+					        break;
 				        }
 
 				        // update progress bar
@@ -625,6 +633,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			        // close IPC channel
 			        if( channelSender != null )
 				        RemotingUtils.CloseMonitoringObject(channelSender, out serverError);
+			        channelSender = null;
 
 			        // clear selection?
 			        if (gridItems.SelectedRows.Count == 0)
@@ -657,6 +666,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			        // finish update grid
 			        if( frm != null )
 				        frm.CloseIt();
+			        frm = null;
 
 			        gridItems.EndInit();
 			        gridItems.Width += 1;	// HACK: needed to refresh grid
@@ -673,8 +683,21 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	        }
 	        catch(Exception ex)
 	        {
-		        frmException frm = new frmException(ex, Folder.Component);
-		        frm.ShowDialog();
+		        if( Loading == true )
+		        {
+			        if( frm != null )
+				        frm.CloseIt();
+			        if( channelSender != null )
+			        {
+				        string closeError = "";
+				        RemotingUtils.CloseMonitoringObject(channelSender, out closeError);
+			        }
+			        gridItems.EndInit();
+			        gridItems.Width += 1;	// HACK: needed to refresh grid
+			        Loading = false;
+		        }
+		        frmException frmEx = new frmException(ex, Folder.Component);
+		        frmEx.ShowDialog();
 	        }
         }
         #endregion

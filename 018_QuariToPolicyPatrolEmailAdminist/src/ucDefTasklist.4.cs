@@ -33,6 +33,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 	{
 		private void btnDel_Click(object sender, System.EventArgs e)
 		{
+			ProgressFormEx form = null;
+			IChannel remoteInstance = null;
 			try
 			{
 				// Loading is set during a batch. DoEvents inside the loop can deliver another
@@ -64,7 +66,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					bool sendNotifications = true;
 					string comment = "";
 					Monitoring remObj = null;
-					IChannel remoteInstance = null;
 					string err = "";
 					if (Folder.Component.Computer.IsLocal)
 					{
@@ -91,7 +92,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						return;
 					}
 
-					ProgressFormEx form = null;
 					// A progress form is shown only for more than 10 rows. With 10 or fewer, form
 					// stays null and every form call below is skipped.
 					if (gridItems.SelectedRows.Count > 10)
@@ -222,14 +222,16 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 								out err);
 						}
 
-						// A failure to remove the row from the grid is ignored, so the batch keeps
-						// going after the message itself was handled.
+						// A failure to remove the row from the grid ends the batch, since the row
+						// would otherwise stay selected and be handled again.
 						try
 						{
 							row.Remove();
 						}
 						catch
-						{}
+						{
+							break;
+						}
 
 						if (form != null)
 						{
@@ -246,6 +248,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					if (remoteInstance != null)
 					{
 						RemotingUtils.CloseMonitoringObject(remoteInstance, out err);
+						remoteInstance = null;
 					}
 				
 					
@@ -283,6 +286,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					if (form != null)
 					{
 						form.CloseIt();
+						form = null;
 					}
 					gridItems.EndInit();
 					// Growing the width by one pixel forces the grid to lay itself out again after
@@ -299,6 +303,21 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (System.Exception ex)
 			{
+				if (Loading)
+				{
+					if (form != null)
+					{
+						form.CloseIt();
+					}
+					if (remoteInstance != null)
+					{
+						string closeErr = "";
+						RemotingUtils.CloseMonitoringObject(remoteInstance, out closeErr);
+					}
+					gridItems.EndInit();
+					gridItems.Width++;
+					Loading = false;
+				}
 				frmException frm = new frmException(ex, Folder.Component);
 				frm.ShowDialog();
 			}
@@ -306,6 +325,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		private void btnMove_Click(object sender, System.EventArgs e)
 		{
+			ProgressFormEx form = null;
+			IChannel remoteInstance = null;
 			try
 			{
 				if (Loading)
@@ -339,7 +360,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						string comment = "";
 						Application.DoEvents();
 						Monitoring remObj = null;
-						IChannel remoteInstance = null;
+						remoteInstance = null;
 						string err = "";
 						if (Folder.Component.Computer.IsLocal)
 						{
@@ -366,7 +387,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							return;
 						}
 						
-						ProgressFormEx form = null;
+						form = null;
 						if (gridItems.SelectedRows.Count > 10)
 						{
 							form = new ProgressFormEx(
@@ -480,12 +501,15 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 									out err);
 							}
 
+							// A failed removal ends the batch, as in delete.
 							try
 							{
 								row.Remove();
 							}
 							catch
-							{}
+							{
+								break;
+							}
 
 							if (form != null)
 							{
@@ -500,6 +524,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						if (remoteInstance != null)
 						{
 							RemotingUtils.CloseMonitoringObject(remoteInstance, out err);
+							remoteInstance = null;
 						}
 
 						if (gridItems.SelectedRows.Count == 0)
@@ -532,6 +557,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						if (form != null)
 						{
 							form.CloseIt();
+							form = null;
 						}
 						gridItems.EndInit();
 						// The one-pixel width change forces the grid to re-layout.
@@ -544,6 +570,21 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (System.Exception ex)
 			{
+				if (Loading)
+				{
+					if (form != null)
+					{
+						form.CloseIt();
+					}
+					if (remoteInstance != null)
+					{
+						string closeErr = "";
+						RemotingUtils.CloseMonitoringObject(remoteInstance, out closeErr);
+					}
+					gridItems.EndInit();
+					gridItems.Width++;
+					Loading = false;
+				}
 				frmException frm = new frmException(ex, Folder.Component);
 				frm.ShowDialog();
 			}

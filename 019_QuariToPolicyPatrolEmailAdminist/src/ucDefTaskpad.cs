@@ -333,6 +333,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override void UpdateInformation()
 		{
+			bool gridInitStarted = false;
 			try
 			{
 				//Stop the container redrawing
@@ -346,6 +347,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				//Stop the grids from painting
 
 				gridItems.BeginInit();
+				gridInitStarted = true;
 
 				//Load the items
 				UpdateStatusbar(ResourceUtils.GetString("PP4_FOLDERS_TASKLIST_PROGRESS_READINGLIST"), 0);
@@ -768,6 +770,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 				//Signal we want to update the grid
 				gridItems.EndInit();
+				gridInitStarted = false;
 				gridItems.Width = gridItems.Width + 1;	//To refresh the grid
 
 				gridItems.SelectedRows.Clear();
@@ -782,6 +785,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception ex)
 			{
+				if (gridInitStarted)
+				{
+					gridItems.EndInit();
+				}
+				this.Loading = false;
 				frmException tmpMessage = new frmException(ex, Folder.Component);
 				tmpMessage.ShowDialog();
 			}
@@ -3026,12 +3034,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					if (sortedRows.Count > 0)
 					{
 						int msgThreshold = Convert.ToInt32(this.comboShowLast.Text);
+						int removeIndex = sortedRows.Count - 1;
 
 						do
 						{
-							this.gridItems.DataRows.Remove((DataRow)sortedRows[sortedRows.Count - 1]);
+							this.gridItems.DataRows.Remove((DataRow)sortedRows[removeIndex]);
+							removeIndex--;
 						}
-						while (this.gridItems.DataRows.Count > msgThreshold);
+						while (this.gridItems.DataRows.Count > msgThreshold && removeIndex >= 0);
 							
 					}	
 

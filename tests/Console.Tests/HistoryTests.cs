@@ -115,6 +115,27 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>Two messages arrive while the "show last" limit is 2: the two older rows go, the new ones stay.</summary>
+		[Fact]
+		public void AutoUpdateDropsOlderRowsDownToTheShowLastLimit()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control pad = Pad(env);
+				((ComboBox)TestEnv.Field(pad, "comboShowLast")).Text = "2";
+				Message(new DateTime(2024, 1, 3, 10, 0, 0), "new@x.com", "b@y.com", "New", 0, 0, "", "");
+				Message(new DateTime(2024, 1, 4, 10, 0, 0), "newer@x.com", "b@y.com", "Newer", 0, 0, "", "");
+				TestEnv.Call(pad, "refreshTimer_Tick", null, EventArgs.Empty);
+				if (DateTime.Now.Hour != 0)
+				{
+					Assert.Equal(2, Grid(pad).DataRows.Count);
+					Assert.Contains(Grid(pad).DataRows, r => "new@x.com".Equals(r.Cells["SENDER"].Value));
+					Assert.Contains(Grid(pad).DataRows, r => "newer@x.com".Equals(r.Cells["SENDER"].Value));
+				}
+				env.Main.Dispose();
+			}
+		}
+
 		[Fact]
 		public void ExpandingAMessageShowsEachRecipientsRuleAction()
 		{

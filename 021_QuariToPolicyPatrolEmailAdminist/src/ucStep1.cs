@@ -387,6 +387,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frm = new frmException(ex, Folder.Component);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -129,7 +129,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 										timespanminutes = timespanminutes * 60 * 24 * 7;
 										break;
 									case "4":
-										timespanminutes = timespanminutes * 60 * 24 * 7 * 30;
+										timespanminutes = timespanminutes * 60 * 24 * 30;
 										break;
 								}
 							}

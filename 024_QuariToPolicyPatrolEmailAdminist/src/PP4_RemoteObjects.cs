@@ -429,6 +429,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			this.g_filename= Filename;
 			FileStream fs= new FileStream(Filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 			XmlTextReader reader = new XmlTextReader(fs);
+			reader.Close();
+			fs.Close();
 		}
 
 	}

@@ -434,12 +434,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 		/// </summary>
 		public bool AutoDeliverCheck()
 		{
-			// The search is case sensitive, and file names added through
-			// PPE_MonitoringCacheMessages.Add are lower-cased, so names reaching here that way
-			// never contain "_AD".
-			if (this.ppfilename.IndexOf("_AD") != -1)
+			// The search ignores case, since file names added through
+			// PPE_MonitoringCacheMessages.Add are lower-cased.
+			if (this.ppfilename.ToUpper().IndexOf("_AD") != -1)
 			{
-				int indexOf = this.ppfilename.LastIndexOf("_AD") + 3;
+				int indexOf = this.ppfilename.ToUpper().LastIndexOf("_AD") + 3;
 
 				// Get the filter type from the PP Filename Information, then get the time from it and compare it to whats current.
 				int autoDeliverType = Convert.ToInt32(this.ppfilename.Substring(indexOf, 1));
@@ -503,6 +502,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 
 		private void ReadMessageInformation()
 		{
+			if (File.Exists(this.ppfilename))
+				this.dateprocessed = MonitoringMiscUtils.ConvertDateStringToDate(LoadXmlDocument().DocumentElement.Attributes["date"].Value);
+
 			if (File.Exists(this.emlfilename))
 			{
 				try
@@ -553,9 +555,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 										}
 										// Each user keeps its own list of messages keyed newest
 										// first; the key is built from this message's
-										// DateProcessed, which at this point is still the field
-										// initialiser value because the XML file is read
-										// afterwards.
+										// DateProcessed, read from the XML file above.
 										userItem.Messages.Add(this, PPE_MonitoringCacheSortTypeEnum.DateProcessed, PPE_MonitoringCacheSortDirectionEnum.Descending);
 									}
 								}

@@ -140,7 +140,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 					//
 					fld.SuspendAutoRefresh();
 
-					foreach (PPE_MonitoringCacheMessage msg in fld.Messages) 
+					foreach (PPE_MonitoringCacheMessage msg in fld.messagelist) 
 					{
 						if (!msg.DeliveredOrDeleted) 
 						{

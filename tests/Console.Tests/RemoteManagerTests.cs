@@ -91,5 +91,22 @@ namespace Console.Tests
 				Assert.Contains("fromFolderId=\"5\"", xml);
 			}
 		}
+
+		[Fact]
+		public void FolderActionCheckOfAFolderWithAnActionReturnsAndResumesRefresh()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PPE_MonitoringCacheFolder fld = new PPE_MonitoringCacheFolder(null, 5, "Spam", "", Path.Combine(env.DataPath, "held"),
+					new PPE_MonitoringCacheFolderAction(PPE_MonitoringCacheFolderActionEnum.Delete, TimeSpan.FromDays(1), 0, "", false, 0, false, 0, false, 0, false, 0, false, 0, false, 0, ""));
+				((System.Threading.Timer)TestEnv.Field(fld, "timerrefresh")).Dispose();
+				fld.DisableFolderActionMonitoring();
+				object check = TestEnv.Field(fld, "fldactiondelegate");
+				System.Threading.Thread t = new System.Threading.Thread(() => TestEnv.Call(check, "CheckFolderActions", fld)) { IsBackground = true };
+				t.Start();
+				Assert.True(t.Join(5000));
+				Assert.True(fld.AutoRefreshEnabled);
+			}
+		}
 	}
 }

@@ -312,6 +312,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                     frmDataError frmD = new frmDataError(Folder.Component.Computer.Codebase);
                     frmD.ShowDialog();
                     frmD.Dispose();
+                    Loading = false;
                     return;
                 }
 
@@ -703,6 +704,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             }
             catch (Exception E)
 			{
+				Loading = false;
 				frmException ex = new frmException(E, Folder.Component);
 				ex.ShowDialog();
 			}

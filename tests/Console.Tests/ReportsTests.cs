@@ -107,6 +107,24 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>A refresh that cannot open the report table leaves the reporting switch working.</summary>
+		[Fact]
+		public void ReportingSwitchIsStoredAfterARefreshThatCouldNotOpenTheTable()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control pad = Pad(env, PP_LicenseTypeEnum.Enterprise, 0);
+				string table = Path.Combine(env.DataPath, "PP4_REPORTS.tbl");
+				File.Move(table, table + ".away");
+				TestEnv.Call(pad, "contextMenuItemRefresh_Click", null, null);
+				File.Move(table + ".away", table);
+				((TextBox)TestEnv.Field(pad, "txtServer")).Text = "sqlhost";
+				((CheckBox)TestEnv.Field(pad, "chkEnable")).Checked = true;
+				Assert.Equal("1", DataUtils.GetSystemParameter(((ucBaseTaskpad)pad).Folder.Component.Computer.Codebase, "SYS_REPORTING_ENABLE", "0"));
+				env.Main.Dispose();
+			}
+		}
+
 		[Fact]
 		public void AutoGenerateNeedsRecipientThenStoresWeeklySchedule()
 		{

@@ -467,7 +467,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
       // 
       this.txtApp.Dock = System.Windows.Forms.DockStyle.Top;
       this.txtApp.Location = new System.Drawing.Point(0, 15);
-      this.txtApp.MaxLength = 50;
+      this.txtApp.MaxLength = 32767;
       this.txtApp.Name = "txtApp";
       this.txtApp.Size = new System.Drawing.Size(344, 20);
       this.txtApp.TabIndex = 10;

@@ -300,6 +300,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException myError = new frmException(e, this.Folder.Component);
 				myError.ShowDialog();
+				return(false);
 			}
 			
 			return(true);

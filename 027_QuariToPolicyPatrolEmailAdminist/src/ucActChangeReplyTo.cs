@@ -292,7 +292,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             }
             catch (Exception ex)
             {
-                frmException ErrorForm = new frmException(ex, this.Folder.Component);
+                frmException ErrorForm = this.Folder == null ? new frmException(ex) : new frmException(ex, this.Folder.Component);
                 ErrorForm.ShowDialog();
             }        
         }

@@ -323,6 +323,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// to be checked straight after the open.
 				if (this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
+					gridItems.EndInit();
+					this.Loading = false;
 					frmDataError err = new frmDataError(this.Folder.Component.Computer.Codebase);
 					err.ShowDialog();
 					err.Dispose();

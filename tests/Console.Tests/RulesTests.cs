@@ -295,6 +295,24 @@ namespace Console.Tests
 			}
 		}
 
+		/// <summary>A refresh that cannot open the rules table leaves New working.</summary>
+		[Fact]
+		public void NewOpensTheWizardAfterARefreshThatCouldNotOpenTheTable()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				CodeBase.Code4 cb;
+				Control list = List(env, out cb);
+				string table = System.IO.Path.Combine(env.DataPath, "PP4_RULES.tbl");
+				System.IO.File.Move(table, table + ".away");
+				TestEnv.Call(list, "UpdateInformation");
+				System.IO.File.Move(table + ".away", table);
+				TestEnv.Call(list, "btnNew_Click", null, EventArgs.Empty);
+				Assert.Contains(env.Seen, s => s.StartsWith("frmWizard:"));
+				env.Main.Dispose();
+			}
+		}
+
 		[Fact]
 		public void DeleteRemovesRuleAndItsConditions()
 		{

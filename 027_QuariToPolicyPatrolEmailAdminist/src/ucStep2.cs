@@ -838,10 +838,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
           dbExceptsOR.assignInt(ItemDataList.GetItemValueBool("EXCEPTIONS_OR", true)==true?0:1);
           dbUseSchedule.assignInt(ItemDataList.GetItemValueBool("USE_SCHEDULE", false)==true?1:0);
           dbSchedId.assignInt(ItemDataList.GetItemValueBool("USE_SCHEDULE", false)==true?ItemDataList.GetItemValueInt("SCHEDULE_ID", 0):0);
-          // actPrim comes from PRI_ACTION with a null default; this line needs that item to have
-          // been set.
-          dbPrimAct.assignInt(actPrim.ConstantNum);
-          dbPrimActData.assignUnicode(actPrim.ActionData);
+          // actPrim comes from PRI_ACTION with a null default; when that item is not set, the
+          // stored primary action is kept.
+          if(actPrim!=null)
+          {
+            dbPrimAct.assignInt(actPrim.ConstantNum);
+            dbPrimActData.assignUnicode(actPrim.ActionData);
+          }
           dbHasSecAct.assignInt(bHasSecActs==true?1:0);
           dbProcNext.assignInt(ItemDataList.GetItemValueBool("RULE_PROCESS_NEXT", true)==true?1:0);
           dbSplitMsg.assignInt(ItemDataList.GetItemValueBool("SPLIT_MSG", true)==true?1:0);
@@ -964,6 +967,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
       {
         frmException exForm = new frmException(excError, Folder.Component);
         exForm.ShowDialog();
+        return false;
       }
       return true;
     }

@@ -262,7 +262,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override bool LoadPropertyData(string ItemIdentifier)
 		{
-			QuariTo.PolicyPatrol.Email.Administration.Utils.ProgressFormEx ProgressForm;
+			QuariTo.PolicyPatrol.Email.Administration.Utils.ProgressFormEx ProgressForm = null;
 			
 			//+++++++++++++++++++++++++++++++++++++++++++++++++
 			try
@@ -284,6 +284,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// come right after the Data4 constructor.
 				if (Folder.Component.Computer.Codebase.errorCode != 0)
 				{
+					ProgressForm.CloseIt();
 					frmDataError ExceptionForm = new frmDataError(Folder.Component.Computer.Codebase);
 					ExceptionForm.ShowDialog();
 					ExceptionForm.Dispose();
@@ -354,8 +355,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception ex)
 			{				
+				if (ProgressForm != null) ProgressForm.CloseIt();
 				frmException ExceptionForm = new frmException(ex, Folder.Component);
 				ExceptionForm.ShowDialog();
+				return false;
 			}
 			
 			return true;
@@ -363,7 +366,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override bool SavePropertyData()
 		{
-			QuariTo.PolicyPatrol.Email.Administration.Utils.ProgressFormEx ProgressForm;
+			QuariTo.PolicyPatrol.Email.Administration.Utils.ProgressFormEx ProgressForm = null;
 			
 			//+++++++++++++++++++++++++++++++++++++++++++++++++
 			try
@@ -375,6 +378,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				CodeBase.Data4 datatmpl = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_TEMPLATES");
 				if (Folder.Component.Computer.Codebase.errorCode != 0)
 				{
+					ProgressForm.CloseIt();
 					frmDataError ExceptionForm = new frmDataError(Folder.Component.Computer.Codebase);
 					ExceptionForm.ShowDialog();
 					ExceptionForm.Dispose();
@@ -425,8 +429,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception ex)
 			{				
+				if (ProgressForm != null) ProgressForm.CloseIt();
 				frmException ExceptionForm = new frmException(ex, Folder.Component);
 				ExceptionForm.ShowDialog();
+				return false;
 			}	
 			
 			return true;

@@ -247,6 +247,19 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void TagPropertiesThatCannotOpenTheTableLeaveNoProgressWindow()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), "PP4_Templates.DLL");
+				System.IO.File.Delete(System.IO.Path.Combine(env.DataPath, "PP4_TEMPLATES.tbl"));
+				Assert.False(component.ParentFolder.ItemProperties(component.ComponentDescriptor.GetItemPropertyPages("TAG"), "5", "Spam tag"));
+				foreach (Form f in Application.OpenForms) Assert.False(f is ProgressFormEx);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void TemplatesMadeInTheWizardOpenInPropertiesWithTheirFormat()
 		{
 			using (TestEnv env = new TestEnv())

@@ -339,9 +339,10 @@ public class ucStep2_email : BaseUCWizard
 	/// <returns>Boolean telling whether validation was successful.</returns>
 	public override bool LoadPropertyData(string ItemIdentifier)
 		{
+		ProgressFormEx progressForm = null;
 		try
 			{
-			ProgressFormEx progressForm = new ProgressFormEx(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), false);
+			progressForm = new ProgressFormEx(ResourceUtils.GetString("PROGRESSFORM_DEFAULT_LOADING"), false);
 			//
 			// Create data object
 			//
@@ -369,6 +370,7 @@ public class ucStep2_email : BaseUCWizard
 				{
 				// A non-zero errorCode after opening the table means the open failed. The error is
 				// shown and no fields are touched.
+				progressForm.CloseIt();
 				frmDataError frmErr		= new frmDataError(this.Folder.Component.Computer.Codebase);
 				frmErr.ShowDialog();
 				frmErr.Dispose();
@@ -467,8 +469,11 @@ public class ucStep2_email : BaseUCWizard
 			}
 		catch (System.Exception err)
 			{
+			if (progressForm != null)
+				progressForm.CloseIt();
 			frmException frmError = new frmException(err, this.Folder.Component);
 			frmError.ShowDialog();
+			return false;
 			}
 		return true;
 		}
@@ -480,9 +485,10 @@ public class ucStep2_email : BaseUCWizard
 	/// <returns>Boolean telling whether data could be saved or not.</returns>
 	public override bool SavePropertyData()
 		{
+		ProgressFormEx progressForm = null;
 		try
 			{
-			ProgressFormEx progressForm = new ProgressFormEx(this.FindForm(), ResourceUtils.GetString("PROGRESSFORM_DEFAULT_SAVING"), false);
+			progressForm = new ProgressFormEx(this.FindForm(), ResourceUtils.GetString("PROGRESSFORM_DEFAULT_SAVING"), false);
 			//
 			// Create data object
 			//
@@ -493,6 +499,7 @@ public class ucStep2_email : BaseUCWizard
 			//
 			if (this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
+				progressForm.CloseIt();
 				frmDataError frmErr		= new frmDataError(this.Folder.Component.Computer.Codebase);
 				frmErr.ShowDialog();
 				frmErr.Dispose();
@@ -581,8 +588,11 @@ public class ucStep2_email : BaseUCWizard
 			}
 		catch (System.Exception err)
 			{
+			if (progressForm != null)
+				progressForm.CloseIt();
 			frmException frmError = new frmException(err, this.Folder.Component);
 			frmError.ShowDialog();
+			return false;
 			}
 		return true;
 		}

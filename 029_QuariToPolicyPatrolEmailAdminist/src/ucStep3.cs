@@ -256,6 +256,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				CodeBase.Field4 dbf_status_lm_date = new CodeBase.Field4(dbf_status,"LM_DATE");
 				CodeBase.Field4 dbf_status_lm_user = new CodeBase.Field4(dbf_status,"LM_USER");
 			
+				try
+				{
 				// Lock Table
 				dbf_status.lockAll();
 				// appendStart and blank leave every field empty, so fields that the template type
@@ -340,8 +342,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// The record becomes part of the table only here; everything assigned before this
 				// is lost if an exception occurs first.
 				dbf_status.append();
-				dbf_status.unlock();
-				dbf_status.close();
+				}
+				finally
+				{
+					dbf_status.unlock();
+					dbf_status.close();
+				}
 			}
 			catch(Exception ex)
 			{

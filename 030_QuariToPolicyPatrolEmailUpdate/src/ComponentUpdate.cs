@@ -194,6 +194,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
 							{
 								Process.Start(restartPPexe);
 								LogUtils.LogToFile("Exiting update thread...");
+								m_bStoppedRunning = true;
 								// After a successful launch the worker ends here and the loop does
 								// not resume.
 								return;
@@ -234,6 +235,10 @@ namespace QuariTo.PolicyPatrol.Email.Update
 				{
 					// Any failure in a pass is logged and the loop carries on with the next pass.
 					LogUtils.LogToFile("!!!ERROR!!! Exception occured in component update thread loop. Error:" + ex.Message);
+					for (int i = 0; i < 60 && !m_bStopRunning; i++)
+					{
+						System.Threading.Thread.Sleep(new TimeSpan(0,0,1));
+					}
 				}
 			} while (!m_bStopRunning);
 

@@ -151,6 +151,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
 					oADORecordset.Fields["DateYear"].Value = currdate.Year;
 					oADORecordset.Fields["DateMonth"].Value = currdate.Month;
 					oADORecordset.Fields["DateDay"].Value = currdate.Day;
+					oADORecordset.Fields["DateHour"].Value = currdate.Hour;
 					oADORecordset.Fields["DateMin"].Value = currdate.Minute;
 					oADORecordset.Fields["DateSec"].Value = currdate.Second;
 
@@ -176,9 +177,9 @@ namespace QuariTo.PolicyPatrol.Email.Update
 				finally
 				{
 					// The recordset is closed before its connection.
-					if (oADORecordset != null) {oADORecordset.Close();}
+					if (oADORecordset != null && oADORecordset.State != (int)ObjectStateEnum.adStateClosed) {if (oADORecordset.EditMode != EditModeEnum.adEditNone) {oADORecordset.CancelUpdate();} oADORecordset.Close();}
 					oADORecordset = null;
-					if (oADOConnection != null) {oADOConnection.Close();}
+					if (oADOConnection != null && oADOConnection.State != (int)ObjectStateEnum.adStateClosed) {oADOConnection.Close();}
 					oADOConnection = null;
 				}									
 			}

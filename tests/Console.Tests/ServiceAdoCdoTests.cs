@@ -99,5 +99,29 @@ namespace Console.Tests
 				Assert.Equal("200001010000", Registry.LocalMachine.OpenSubKey(TestEnv.ProductKey).GetValue("PPLastNotification"));
 			}
 		}
+
+		[Fact]
+		public void AdoEventRowsOfManagerAndComponentHaveTheirHourAndAMissingDatabaseGivesFalse()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Component(env, null);
+				// the update manager's (030) LogUtils and the component's (011), classes of the same name
+				foreach (Type t in new[] { typeof(ComponentUpdate), typeof(UpdateClass) })
+				{
+					System.Reflection.MethodInfo log = t.Assembly.GetType("QuariTo.PolicyPatrol.Email.Update.LogUtils").GetMethod("LogToEventsEx");
+					Assert.Equal(true, log.Invoke(null, new object[] { new Code4(), env.DataPath, "Data Source=PP4_History.mdb", 11, 0, "x", "", "", 0, 0, 0, 0, "" }));
+					Assert.Equal(false, log.Invoke(null, new object[] { new Code4(), env.DataPath, "Data Source=Missing.mdb", 11, 0, "x", "", "", 0, 0, 0, 0, "" }));
+				}
+				ADODB.Connection conn = new ADODB.Connection();
+				conn.Open("Data Source=PP4_History.mdb", "", "", 0);
+				ADODB.Recordset rs = new ADODB.Recordset();
+				int n = 0;
+				for (rs.Open("EVENTS", conn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, 2); !rs.EOF; rs.MoveNext(), n++)
+					Assert.Equal(rs.Fields["DateStr"].Value.ToString().Substring(8, 2), string.Format("{0:00}", rs.Fields["DateHour"].Value));
+				conn.Close();
+				Assert.Equal(2, n);
+			}
+		}
 	}
 }

@@ -335,6 +335,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 
 			table.close();
+			fi = new Field4info(ref cb);
 			table.open( ref cb, "PP4_USER_OPTIONS" );
 			if( cb.@errorCode != 0 )
 			{

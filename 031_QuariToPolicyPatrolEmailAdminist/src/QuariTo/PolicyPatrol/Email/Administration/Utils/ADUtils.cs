@@ -178,7 +178,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 		{
 			try
 			{
-				string szDomainName = GetDomainName(ComputerName);
+				string szDomainName = GetDomainNameEx(ComputerName);
 				DirectoryEntry basePathProps = new DirectoryEntry(PathToUserObject);
 				// Only memberOf is loaded. Membership reached through nested groups is not
 				// followed.
@@ -187,9 +187,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 				{
 					for (int i = 0; i < basePathProps.Properties["memberOf"].Count; i++)
 					{
+						try
+						{
 						string szPath = "LDAP://" + (ComputerName.Length > 0 ? ComputerName + "/" : "") + basePathProps.Properties["memberOf"][i].ToString();
 						DirectoryEntry groupPathProps = new DirectoryEntry(szPath);
-						groupPathProps.RefreshCache(new string [] {"objectClass","displayName","distinguishedName", "cn", "mail"});
+						groupPathProps.RefreshCache(new string [] {"objectClass","displayName","distinguishedName", "cn", "mail", "samAccountName"});
 
 						// Groups that have a mail address are skipped, so only groups without
 						// email are collected.
@@ -238,6 +240,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 						}
 						groupPathProps.Close();
                         groupPathProps.Dispose();
+						}
+						catch {}
 					}
 				}
 				basePathProps.Close();

@@ -319,6 +319,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
         /// </summary>
         public override void UpdateInformation()
         {
+            bool gridInit = false;
             try
             {
                 // Loading stays true for the whole reload. This keeps
@@ -358,6 +359,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 // BeginInit and EndInit wrap the row additions so the grid does not redraw and
                 // re-sort after every added row.
                 this.gridItems.BeginInit();
+                gridInit = true;
 
                 // This is the progress counter for the load loop. It is reset here so the
                 // percentage restarts from zero on each refresh.
@@ -563,6 +565,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                 }
 
                 this.gridItems.EndInit();
+                gridInit = false;
 
                 // Rows are reselected by matching USER_ID against the remembered set. Rows removed
                 // from the table since the last load simply stay unselected.
@@ -597,6 +600,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             {
                 frmException frmError = new frmException(er, Folder.Component);
                 frmError.ShowDialog();
+            }
+            finally
+            {
+                if (gridInit)
+                {
+                    this.gridItems.EndInit();
+                }
+                this.Loading = false;
             }
         }
 

@@ -123,6 +123,23 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void NewStillOpensTheWizardAfterAReloadThatCouldNotOpenTheOptionsTable()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Control pad = Pad(env);
+				DataUtils.SetSystemParameter(((ucBaseTaskpad)pad).Folder.Component.Computer.Codebase, "SYS_SHOW_V5_OPTIONS", 1);
+				System.IO.File.Delete(System.IO.Path.Combine(env.DataPath, "PP4_USER_OPTIONS.tbl"));
+				TestEnv.Call(pad, "contextMenuItemRefresh_Click", null, null);
+				bool wizard = false;
+				env.Answer = f => { wizard |= f is frmWizard; return false; };
+				TestEnv.Call(pad, "btnNew_Click", null, EventArgs.Empty);
+				Assert.True(wizard);
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void DeleteAsksThenRemovesUser()
 		{
 			using (TestEnv env = new TestEnv())

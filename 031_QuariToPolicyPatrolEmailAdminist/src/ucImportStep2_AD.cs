@@ -1534,6 +1534,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 				    try
 				    {
+					    this.gridSelUsers.DataRows.Clear();
 					    de = new DirectoryEntry();
                         // A search root without a domain controller is bound serverless. With a
                         // chosen controller the root is addressed on that server. An empty root
@@ -1591,7 +1592,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
                         // The NetBIOS-style prefix for DOMAINNAME is taken from the domain
                         // controller text, even in default mode.
-                        this.DomainName = Utils.ADUtils.GetDomainName(this.txtDC.Text);
+                        this.DomainName = Utils.ADUtils.GetDomainNameEx(this.txtDC.Text);
 
 					    foreach (SearchResult sr in srColl)
 					    {
@@ -1916,11 +1917,16 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                     }
                     return (false);
 				}
+                if (this.radioAllUsers.Checked == true)
+                {
+                    this.gridSelUsers.EndInit();
+                }
 			}
 			catch (System.Exception excpt)
 			{
 				frmException frmE = new frmException(excpt, base.Folder.Component);
 				frmE.ShowDialog();
+				return (false);
 			}
 			return (true);
 		}
@@ -1960,7 +1966,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                         {
                             // The domain prefix comes from each row's own COMPUTER value, which is
                             // the domain controller text at the time the row was read.
-                            string strSource = ADUtils.GetDomainName(dr.Cells["COMPUTER"].Value.ToString());
+                            string strSource = ADUtils.GetDomainNameEx(dr.Cells["COMPUTER"].Value.ToString());
                             DirectoryEntry de = new DirectoryEntry(dr.Cells["PATH"].Value.ToString());
 					        // Only memberOf is loaded into the cache, which keeps one directory
 					        // round trip per row.
@@ -1974,7 +1980,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							        // the same server.
 							        string strGroup = "LDAP://" + ((dr.Cells["COMPUTER"].Value.ToString().Length > 0) ? dr.Cells["COMPUTER"].Value.ToString() + "/" : "") + de.Properties["memberOf"][i].ToString();
 							        DirectoryEntry deGroup = new DirectoryEntry(strGroup);
-							        deGroup.RefreshCache(new string[] {"objectClass", "displayName", "distinguishedName", "cn", "mail"});
+							        deGroup.RefreshCache(new string[] {"objectClass", "displayName", "distinguishedName", "cn", "mail", "samAccountName"});
                                     // ignore groups with mail property
                                     if (deGroup.Properties.Contains("mail") == false)
                                     {

@@ -1388,6 +1388,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 					try
 					{
+						this.gridSelUsers.DataRows.Clear();
 						this.gridAvailUsers.DataRows.Clear();
 						Application.DoEvents();
 
@@ -1543,10 +1544,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 									row.Cells["COMPUTER"].Value = this.txtServer.Text;
 
-									// Row.Tag is the control's Tag, not the entry path.
-									// FillEx55UserList compares Tag against result.Path to hide
-									// rows that are already selected.
-									row.Tag = this.Tag;
+									// Row.Tag is the entry path, which FillEx55UserList
+									// compares against result.Path to hide rows that are
+									// already selected.
+									row.Tag = result.Path;
 
 									row.Cells["ACC_NAME"].Value	= "";
 									row.Cells["MBX_SERVER"].Value	= "";
@@ -1608,6 +1609,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						}
 
 						progressForm.CloseIt();
+						this.gridAvailUsers.EndInit();
 
 						if (gridSelUsers.DataRows.Count == 0)
 						{
@@ -1878,11 +1880,17 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 				// The validation steps only return false after showing a message. Exceptions are
 				// reported and still end in a true result.
+				if (this.radioAllUsers.Checked)
+				{
+					gridSelUsers.EndInit();
+				}
+
 				this.ItemDataList.UpdateItem("IMPORT_RESOLVE",	this.chkResolve.Checked);
 			}
 			catch (Exception ex)
 			{
 				(new frmException(ex, Folder.Component)).ShowDialog();
+				return false;
 			}
 
 			return true;
@@ -2315,7 +2323,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 								row.Cells["PATH"].Value = result.Path;
 
 								row.Cells["COMPUTER"].Value = this.txtServer.Text;
-								row.Tag = this.Tag;
+								row.Tag = result.Path;
 
 								row.Cells["ACC_NAME"].Value	= "";
 								row.Cells["MBX_SERVER"].Value	= "";

@@ -475,6 +475,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             {
                 frmException frmErr = new frmException(exc, Folder.Component);
                 frmErr.ShowDialog();
+
+                return false;
             }
 
           return true;
@@ -534,6 +536,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// The whole table stays locked while every row is appended and is unlocked once,
 				// after the loop.
 				oData4.lockAll();
+				try
+				{
 
 				// Get the next key...
 				int iNextID = DataUtils.GetNextUserPK(Folder.Component.Computer.Codebase, (ItemDataList.GetItemValue("USERS") as Xceed.Grid.Collections.DataRowList).Count + 10);
@@ -640,10 +644,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					iNextID++;
 				}	
 
+				}
+				finally
+				{
 				oData4.unlock();
 
                 // Close the file...
                 oData4.close();
+				}
 
                 oProg.CloseIt();
             }
@@ -764,6 +772,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
                 oData4.select(oTag);
 				
+				try
+				{
 				foreach (DataRow oDr in gridItems.DataRows)
 				{
 					// seek returns 0 only on an exact key match. Rows whose ID is no longer in the
@@ -811,9 +821,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                         oData4.unlock();
 					}
 				}
+				}
+				finally
+				{
+                oData4.unlock();
 
                 // Close the file...
                 oData4.close();
+				}
 
                 oProg.CloseIt();
             }

@@ -291,6 +291,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                     try
                     {
 
+                        gridSelUsers.DataRows.Clear();
                         gridAvailUsers.DataRows.Clear();
                         // Lets the cleared grid repaint before FindAll blocks the UI thread.
                         Application.DoEvents();
@@ -424,7 +425,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                                     dr.Cells["MAN_NAME"].Value = mg;
                                     dr.Cells["MAN_EMAIL"].Value = me;
 
-                                    dr.Tag = this.Tag;
+                                    dr.Tag = sr.Path;
                                     dr.EndEdit();
 
                                     frmProgress.UpdateDetailMessage(QuariTo.PolicyPatrol.Email.Administration.Resources.ResourceUtils.GetString("PP4_USERS_WIZARD_STEP1_PROGRESS_FOUNDUSERS", gridSelUsers.DataRows.Count.ToString()));
@@ -441,6 +442,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                         }
 
                         frmProgress.CloseIt();
+                        gridAvailUsers.EndInit();
 
                         if (this.gridSelUsers.DataRows.Count == 0)
                         {
@@ -641,6 +643,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				}
 
 
+				if (radioAllUsers.Checked)
+				{
+					gridSelUsers.EndInit();
+				}
+
 				// The resolve choice is stored only after every check has passed.
 				ItemDataList.UpdateItem("IMPORT_RESOLVE",this.chkResolve.Checked);
 			}
@@ -648,6 +655,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				QuariTo.PolicyPatrol.Email.Administration.Utils.frmException ExceptionDlg= new QuariTo.PolicyPatrol.Email.Administration.Utils.frmException(ex,this.Folder.Component);            
 				ExceptionDlg.ShowDialog();
+				return false;
 			}
 			return true;
 		}
@@ -1072,7 +1080,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                                 dr.Cells["MAN_NAME"].Value = mg;
                                 dr.Cells["MAN_EMAIL"].Value = me;
 
-                                dr.Tag = this.Tag;
+                                dr.Tag = sr.Path;
                                 dr.EndEdit();
                             }
                         }

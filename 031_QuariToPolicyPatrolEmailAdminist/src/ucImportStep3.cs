@@ -488,6 +488,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// appended rows stay consistent.
 				data4PP4UsersProxy.lockAll();
 				data4PP4Users.lockAll();
+				try
+				{
 
 				strException			= "";
 				// Asks for a block of user keys sized to the user count plus ten spare; iNextPK
@@ -715,6 +717,18 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						iNextPK++;
 					}	// foreach(DictionaryEntry deVal in (ItemDataList.GetItemValue("RESOLVED_GROUPS") as Hashtable))
 				}	// if((ItemDataList.ValueExists("RESOLVED_GROUPS") == true) && ((ItemDataList.GetItemValue("RESOLVED_GROUPS") as Hashtable).Count > 0))
+				}
+				catch
+				{
+					data4PP4UsersProxy.unlock();
+					data4PP4UsersProxy.close();
+					data4PP4Users.unlock();
+					data4PP4Users.close();
+					if(channel != null)
+						Remoting.RemotingUtils.CloseMonitoringObject(channel,out strException);
+					frmProgress.CloseIt();
+					throw;
+				}
 
 				// The tables are unlocked and closed only after both user and group rows are
 				// appended, which keeps key allocation and appends under the same lock.

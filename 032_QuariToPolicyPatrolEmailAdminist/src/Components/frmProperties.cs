@@ -217,6 +217,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception ex)
 			{
+				this.panelClient.Enabled = true;
 				frmException frm = new frmException(ex, this.Folder.Component);
 				frm.ShowDialog();
 			}
@@ -279,6 +280,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frm = new frmException(ex, this.Folder.Component);
 				frm.ShowDialog();
+				return false;
 			}
 			return true;
 		}

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
+using QuariTo.PolicyPatrol.Email.Administration.Components;
 using QuariTo.PolicyPatrol.Email.Administration.Utils;
 using QuariTo.PolicyPatrol.Email.Administration.Resources;
 
@@ -191,6 +192,45 @@ namespace Console.Tests
 				Assert.False(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + sub.FolderID));
 				Assert.Empty(Folders(component));
 				Assert.True(DataUtils.RowExistsInTable(component.Computer.Codebase, "PP4_FOLDERS", "FOLDER_ID=" + component.ParentFolder.FolderID));
+				env.Main.Dispose();
+			}
+		}
+
+		/// <summary>A wizard step whose check fails with an error.</summary>
+		private class FailingStep : BaseUCWizard
+		{
+			public override void Init(out string FormCaption, out string WizardCaption, out System.Drawing.Image CaptionImage, out int StepIndex, out int StepCount, out bool EnableBack, out bool EnableNext)
+			{
+				base.Init(out FormCaption, out WizardCaption, out CaptionImage, out StepIndex, out StepCount, out EnableBack, out EnableNext);
+				EnableNext = true;
+			}
+
+			public override bool ValidateData(bool ShowMessages)
+			{
+				throw new InvalidOperationException("step check failed");
+			}
+		}
+
+		[Fact]
+		public void WizardKeepsNextAndCancelUsableAfterStepError()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component component = env.Plugin(env.ConnectBehindGate(), Dll);
+				int shown = 0;
+				bool next = false, cancel = false;
+				env.Answer = f =>
+				{
+					if (!(f is frmWizard)) return false;
+					if (++shown == 1) return TestEnv.Click(f, "btnNext");
+					next = ((Button)TestEnv.Field(f, "btnNext")).Enabled;
+					cancel = ((Button)TestEnv.Field(f, "btnCancel")).Enabled;
+					return false;
+				};
+				Assert.False(component.ParentFolder.NewItemWizard(new FailingStep(), ""));
+				Assert.True(env.SawDialog("step check failed"));
+				Assert.True(next);
+				Assert.True(cancel);
 				env.Main.Dispose();
 			}
 		}

@@ -159,11 +159,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		/// <summary>
 		/// Controls stay disabled while the step validates so a second click cannot start another
-		/// transition. They are restored only when validation fails. On success UpdateStep sets the
-		/// button states again.
+		/// transition. They are restored when validation fails or an error occurs. On success
+		/// UpdateStep sets the button states again.
 		/// </summary>
 		private void btnNext_Click(object sender, System.EventArgs e)
 		{
+			ArrayList disableControls = new ArrayList();
 			try
 			{
 				// retrieve current control
@@ -172,7 +173,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					Control tmpControl = panelUCClient.Controls[0];
 					if( tmpControl is BaseUCWizard )
 					{
-						ArrayList disableControls = new ArrayList();
 						DisableControls( tmpControl, disableControls );
 						if( ( (BaseUCWizard)tmpControl ).ValidateData(true) )
 						{
@@ -207,6 +207,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				EnableControls( disableControls );
 				frmException tmpform = new frmException(err, Folder.Component );
 				tmpform.ShowDialog();
 			}
@@ -218,6 +219,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// </summary>
 		private void btnPrev_Click(object sender, System.EventArgs e)
 		{
+			ArrayList disableControls = new ArrayList();
 			try
 			{
 				// retrieve current control
@@ -226,7 +228,6 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					Control tmpControl = panelUCClient.Controls[0];
 					if( tmpControl is BaseUCWizard )
 					{
-						ArrayList disableControls = new ArrayList();
 						DisableControls( tmpControl, disableControls );
 						((BaseUCWizard)tmpControl).ValidateData(false);
 						// check for a new step
@@ -255,6 +256,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				EnableControls( disableControls );
 				frmException tmpform = new frmException(err, Folder.Component );
 				tmpform.ShowDialog();
 			}
@@ -383,6 +385,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception err)
 			{
+				btnCancel.Enabled = true;
 				new frmException(err, Folder.Component ).ShowDialog();
 			}
 		}

@@ -511,6 +511,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
                             if (progress.Cancel)
                             {
                                 progress.CloseIt();
+                                this.listviewUsers.EndUpdate();
+                                this.Cursor = Cursors.Default;
                                 return;
                             }
                         }

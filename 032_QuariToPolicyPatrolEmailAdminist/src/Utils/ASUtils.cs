@@ -71,14 +71,17 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 
 			try {
 
-				// Returns true whenever no managed exception is thrown, such as a missing DLL or
-				// entry point. The native int result is not consulted.
+				// Returns false when a managed exception is thrown, such as a missing DLL or
+				// entry point, or when the native call yields no name or code. The native int result is not consulted.
 				GetUIInformation(Filename, out pComponentName, out pComponentDesc, out pComponentCode, out HasParam);
 
-				// A zero pointer gives null, so these outputs can be null despite their ""
-				// defaults.
+				if (pComponentName == System.IntPtr.Zero || pComponentCode == System.IntPtr.Zero)
+					return false;
+
+				// The name and code pointers are non-zero here; a missing description stays "".
 				ComponentName = Marshal.PtrToStringAnsi(pComponentName);
-				ComponentDesc = Marshal.PtrToStringAnsi(pComponentDesc);
+				if (pComponentDesc != System.IntPtr.Zero)
+					ComponentDesc = Marshal.PtrToStringAnsi(pComponentDesc);
 				ComponentCode = Marshal.PtrToStringAnsi(pComponentCode);
 				HasParameters = (HasParam>0);
 				NeedParameters = (HasParam>1);

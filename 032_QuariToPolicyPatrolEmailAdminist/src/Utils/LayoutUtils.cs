@@ -616,13 +616,14 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                         return;
                 }
 
-                k.SetValue("Height", formctrl.Height);
-                k.SetValue("Width", formctrl.Width);
-                k.SetValue("Top", formctrl.Top);
-                k.SetValue("Left", formctrl.Left);
+                System.Drawing.Rectangle bounds = formctrl.WindowState == FormWindowState.Minimized ? formctrl.RestoreBounds : formctrl.Bounds;
+                k.SetValue("Height", bounds.Height);
+                k.SetValue("Width", bounds.Width);
+                k.SetValue("Top", bounds.Top);
+                k.SetValue("Left", bounds.Left);
 
                 // Only maximized is kept as a distinct state (1). Normal and minimized both store
-                // 0 along with the current bounds.
+                // 0 along with the normal-window bounds.
                 FormWindowState ws = formctrl.WindowState;
                 if (ws == FormWindowState.Maximized)
                     k.SetValue("WindowState", 1);

@@ -170,7 +170,7 @@ namespace Xceed.Grid
             {
                 try
                 {
-                    e.Graphics.DrawImage(m_image.Images[(int)cell.Value], LeftSpace,e.DisplayRectangle.Y,IconWidth,e.DisplayRectangle.Height);
+                    e.Graphics.DrawImage(m_image.Images[(int)cell.Value], e.DisplayRectangle.X+LeftSpace,e.DisplayRectangle.Y,IconWidth,e.DisplayRectangle.Height);
                 }
                 catch
                 {
@@ -220,7 +220,7 @@ namespace Xceed.Grid
             {
                 try
                 {
-                    e.Graphics.DrawImage(m_image.Images[(bool)cell.Value ? m_true : m_false], LeftSpace,e.DisplayRectangle.Y,IconWidth,e.DisplayRectangle.Height);
+                    e.Graphics.DrawImage(m_image.Images[(bool)cell.Value ? m_true : m_false], e.DisplayRectangle.X+LeftSpace,e.DisplayRectangle.Y,IconWidth,e.DisplayRectangle.Height);
                 }
                 catch
                 {

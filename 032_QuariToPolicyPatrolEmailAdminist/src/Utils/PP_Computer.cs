@@ -246,6 +246,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
         public bool Connect( string Username,bool IsAdmin,bool InternalLogin,bool SkipLicenseCheck,bool CenterProgressScreen, bool bInitConfig )
         {
             ProgressFormEx	pfm = null;
+            bool			bsuspended = false;
 
             // Without centring, the progress form is owned by the tree's form.
             if( CenterProgressScreen == false )
@@ -543,6 +544,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                     g_actions.Clear();
 
                 ((Node)ComputerNode).ParentSmartControl.SuspendUpdate();
+                bsuspended = true;
 
                 #endregion
 
@@ -611,6 +613,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 ((Node)ComputerNode).ParentSmartControl.ResumeUpdate();
            
                 // Image index 2 marks a connected computer in the tree. Disconnect sets 1.
+                bsuspended = false;
                 g_isconnected			= true;
                 ((Node)ComputerNode).ImageIndex = 2;
                 pfm.CloseIt();
@@ -629,8 +632,25 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
             }
             catch( Exception ex )
             {
+                if( g_isconnected == false )
+                {
+                    pfm.CloseIt();
+                    if( bsuspended )
+                        ((Node)ComputerNode).ParentSmartControl.ResumeUpdate();
+                }
                 frmException frm = new frmException(ex,this);
                 frm.ShowDialog();
+                if( g_isconnected == false )
+                {
+                    if( g_cb != null )
+                    {
+                        g_cb.closeAll();
+                        g_cb.initUndo();
+                        g_cb		= null;
+                    }
+                    LogUtils.LogToFile(PP_LogTypeEnum.Error, "Logon failed: " + ex.Message );
+                    return false;
+                }
             }
 
             LogUtils.LogToFile("Logon completed:" + this.IP );

@@ -244,6 +244,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                     {
                         // Child folders get type "CHILD", and this folder becomes their parent.
                         int nFolderID = CreateSubFolder(f.FolderName, f.FolderDesc);
+                        if (nFolderID == 0)
+                        {
+                            return false;
+                        }
                         Node n = new Node();
                         n.UseMnemonic = false;
                         n.Text = f.FolderName;
@@ -288,6 +292,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                 }
 
                 int nFolderID = CreateSubFolder(Name, Desc);
+                if (nFolderID == 0)
+                {
+                    return 0;
+                }
 
                 Node n = new Node();
                 n.UseMnemonic = false;

@@ -388,7 +388,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			catch
 			{
 			}
-			return "";
+			return DefValue;
 		}
 
 		/// <summary>

@@ -34,6 +34,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			[MarshalAs(UnmanagedType.LPWStr)]
 			string newpassword);
 
+		[DllImport("advapi32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+		static extern bool LogonUser(string lpszUsername, string lpszDomain, string lpszPassword,
+			int dwLogonType, int dwLogonProvider, out IntPtr phToken);
+
+		[DllImport("kernel32.dll", SetLastError = true)]
+		static extern bool CloseHandle(IntPtr hObject);
+
 		/// <summary>
 		/// Authenticates the user given the credentials.
 		/// </summary>
@@ -49,9 +56,23 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 				return false;
 			}
 			// User is in admin group?
-			WindowsIdentity id = WindowsIdentity.GetCurrent();
-			WindowsPrincipal lWinPrincipal = new WindowsPrincipal(id);
-			IsAdmin = lWinPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
+			string sDomain = UserName.Substring(0, UserName.IndexOf("\\"));
+			string sUser = UserName.Substring(UserName.IndexOf("\\") + 1);
+			IntPtr token;
+			if(!LogonUser(sUser, sDomain, Password, 3, 0, out token))
+			{
+				return true;
+			}
+			try
+			{
+				WindowsIdentity id = new WindowsIdentity(token);
+				WindowsPrincipal lWinPrincipal = new WindowsPrincipal(id);
+				IsAdmin = lWinPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
+			}
+			finally
+			{
+				CloseHandle(token);
+			}
 			return true;
 		}
 

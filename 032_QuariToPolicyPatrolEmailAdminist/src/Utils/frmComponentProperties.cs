@@ -304,10 +304,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
                         if (pfrmProgress!=null)
                         {
                             pfrmProgress.StepStatus();
-                            // Cancelling keeps the users added so far. The routine then returns
-                            // before EndUpdate.
+                            // Cancelling keeps the users added so far. The routine then ends
+                            // the list update and returns.
                             if (pfrmProgress.Cancel)
                             {
+                                this.listviewUsers.EndUpdate();
                                 this.Cursor = Cursors.Default;
                                 pfrmProgress.Close();
                                 return;

@@ -564,7 +564,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
         private void btnNewFolder_Click(object sender, System.EventArgs e)
         {
             // Falls back to the folder passed to FillList when no tree node is selected. After a
-            // subfolder is created the tree is rebuilt from that folder.
+            // subfolder is created the tree is rebuilt from the filter component's parent folder.
             PP_Folder SelectedFolder = Folder;
 
             if (treeviewItems.SelectedItem != null)
@@ -574,7 +574,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 
             if (SelectedFolder.CreateSubFolder())
             {
-                FillFolderList(Folder);
+                PP_Component FilterComponent = Folder.Component.Computer.FindComponent("PP4_FILTERS.DLL");
+
+                if (FilterComponent != null)
+                {
+                    FillFolderList(FilterComponent.ParentFolder);
+                }
             }
         }
 

@@ -164,7 +164,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 			}
 			catch(Exception exp)
 			{
-				frmException eForm = new frmException(exp, this.Folder.Component);
+				frmException eForm = this.Folder != null ? new frmException(exp, this.Folder.Component) : new frmException(exp);
 				eForm.ShowDialog();
 			}
 		}

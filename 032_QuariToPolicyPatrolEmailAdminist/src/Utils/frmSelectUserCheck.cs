@@ -212,10 +212,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Utils
 				dbUsers.top();
 				while (dbUsers.eof() == 0)
 				{
-					// The filter tests the untrimmed address, but the cell stores it trimmed. A
-					// whitespace-only address passes the filter and shows as empty.
+					// The filter tests the trimmed address, as the cell stores it, so a
+					// whitespace-only address counts as empty.
 					if ((! ShowUsersWithEmailOnly) ||
-						(ShowUsersWithEmailOnly && (fldEmail.str().Length > 0)))
+						(ShowUsersWithEmailOnly && (fldEmail.str().Trim().Length > 0)))
 					{
 						Xceed.Grid.DataRow dataRow = this.gridItems.DataRows.AddNew();
 						dataRow.Cells["CHECK"].Value = false;

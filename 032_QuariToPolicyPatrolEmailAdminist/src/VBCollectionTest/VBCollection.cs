@@ -100,9 +100,18 @@ namespace VBCollectionTest
 		public void Remove(int index)
 		{
 			items.RemoveAt(index-1);
-			// delete all key references because the
-			// values have to be decremented
-			keys.Clear();
+			// drop the removed item's key and decrement
+			// the positions of the items after it
+			Hashtable shifted = new Hashtable();
+			foreach (DictionaryEntry entry in keys)
+			{
+				int pos = (int)entry.Value;
+				if (pos > index-1)
+					shifted.Add(entry.Key, pos-1);
+				else if (pos < index-1)
+					shifted.Add(entry.Key, pos);
+			}
+			keys = shifted;
 		}
 
 		public IEnumerator GetEnumerator()

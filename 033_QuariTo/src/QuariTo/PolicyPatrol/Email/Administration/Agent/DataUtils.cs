@@ -37,7 +37,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 			while (s.eof() == 0)
 			{
 				// If several rows match, the last one wins.
-				if (f_Name.str().Trim() == ParamName.ToUpper())
+				if (f_Name.str().ToUpper().Trim() == ParamName.ToUpper())
 				{
 					returnValue = f_Value.str();
 				}

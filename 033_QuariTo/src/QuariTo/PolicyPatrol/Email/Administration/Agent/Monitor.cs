@@ -53,9 +53,10 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 		{
 			do
 			{
+				Data4 table_agents = null;
 				try
 				{
-					Data4 table_agents = new Data4(cb, MiscUtils.CreatePathFilename(DataPath, "PP4_AGENTS"));
+					table_agents = new Data4(cb, MiscUtils.CreatePathFilename(DataPath, "PP4_AGENTS"));
 					Field4 f_AGENT_ID = new Field4(table_agents, "AGENT_ID");
 					Field4 f_NAME = new Field4(table_agents, "NAME");
 					Field4 f_PATH = new Field4(table_agents, "PATH");
@@ -141,6 +142,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 					}
 					
 					table_agents.close();
+					table_agents = null;
 
 					if (StopMonitoring) break;
 
@@ -161,6 +163,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Agent
 					// Any error aborts the rest of this pass and retries right away, without
 					// waiting for the poll interval.
 					LogUtils.LogToFile(ex);
+					if (table_agents != null) table_agents.close();
 				}
 			}
 			while (!StopMonitoring);

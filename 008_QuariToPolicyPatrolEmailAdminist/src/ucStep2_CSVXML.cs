@@ -369,6 +369,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException Frm = new frmException(Exc, Folder.Component);
 				Frm.ShowDialog();
+				return false;
 			}
 
 			return true;

@@ -331,6 +331,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 
 		public override void UpdateInformation()
 		{
+			bool gridInit = false;
 			try
 			{
 				// Loading keeps the selection handlers quiet while the grid is filled; the selected
@@ -343,6 +344,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				}
 				this.gridItems.DataRows.Clear();
 				this.gridItems.BeginInit();
+				gridInit = true;
 				this.DummyCtr1 = 0;
 				CodeBase.Data4 db = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, g_table);
 				if (this.Folder.Component.Computer.Codebase.errorCode != 0)
@@ -350,6 +352,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					frmDataError m = new frmDataError(this.Folder.Component.Computer.Codebase);
 					m.ShowDialog();
 					m.Dispose();
+					this.gridItems.EndInit();
+					this.Loading = false;
 					return;
 				}
 				CodeBase.Field4 fieldID = new CodeBase.Field4(db, g_keyfield);
@@ -389,6 +393,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception err)
 			{
+				if (gridInit) this.gridItems.EndInit();
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -466,6 +472,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -526,6 +533,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -875,6 +883,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}
@@ -908,6 +917,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception err)
 			{
+				this.Loading = false;
 				frmException f = new frmException(err, this.Folder.Component);
 				f.ShowDialog();
 			}

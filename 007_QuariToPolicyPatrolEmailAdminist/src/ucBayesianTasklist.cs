@@ -224,7 +224,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				// Loading stays true while the controls are filled so their change handlers do not
 				// write the values they were just given back to the system parameters. If anything
-				// here throws, Loading is left true and those handlers stay silent.
+				// here throws, the catch resets Loading.
 				this.Loading = true;
 
 				// get configuration
@@ -232,7 +232,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				this.chkEnableProtection.Checked = (DataUtils.GetSystemParameterInt(this.Folder.Component.Computer.Codebase, "SYS_BAYESIAN_ENABLE", 0).Equals(1));
 				// The threshold is stored as the combo index, 0 for "very high" through 4 for
 				// "very low", with 2 ("normal") when unset. A stored value outside 0..4 makes
-				// SelectedIndex throw and lands in the catch below with Loading still true.
+				// SelectedIndex throw and lands in the catch below.
 				this.comboThreshold.SelectedIndex = DataUtils.GetSystemParameterInt(this.Folder.Component.Computer.Codebase, "SYS_BAYESIAN_THRESHOLD", 2);
 
 				// get data
@@ -246,6 +246,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception exc)
 			{
+				this.Loading = false;
 				frmException fExc = new frmException(exc, this.Folder.Component);
 				fExc.ShowDialog();
 			}
@@ -295,8 +296,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			try
 			{
 				// Loading also guards against a second click while a dialog from this panel is
-				// open. It is reset only on the normal path, so an exception leaves the buttons
-				// inert.
+				// open. It is reset on the normal path and in the catch.
 				if (this.Loading)
 				{
 					return;
@@ -326,6 +326,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception exc)
 			{
+				this.Loading = false;
 				frmException fExc = new frmException(exc, this.Folder.Component);
 				fExc.ShowDialog();
 			}			
@@ -355,6 +356,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception exc)
 			{
+				this.Loading = false;
 				frmException fExc = new frmException(exc, this.Folder.Component);
 				fExc.ShowDialog();
 			}

@@ -242,6 +242,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception exc)
 			{
+				Loading=false;
 				frmException ex = new frmException(exc,this.Folder.Component);
 				ex.ShowDialog();
 			}
@@ -320,6 +321,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch (Exception exc)
 			{
+				this.Loading = false;
 				frmException ex = new frmException(exc,this.Folder.Component);
 				ex.ShowDialog();
 			}

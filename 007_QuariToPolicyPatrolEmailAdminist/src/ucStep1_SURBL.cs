@@ -374,7 +374,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				data2.close();
 
 				// Convert.ToInt32 throws if the identifier is not numeric; the catch below then
-				// reports it, and the method still returns true.
+				// reports it and returns false.
 				ItemDataList.UpdateItem("PKID",Convert.ToInt32(ItemIdentifier));
 				ItemDataList.UpdateItem("NAME",Name);
 				ItemDataList.UpdateItem("DESC",Desc);
@@ -395,6 +395,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frm = new frmException(exc,base.Folder.Component);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;
@@ -507,6 +508,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						PP4_AntiSpamActionInformation Info;
 
 						data2.lockAll();
+						try
+						{
 
 						// Rows are written in the grid's current order, which is sorted ascending
 						// by RETVAL.
@@ -577,9 +580,13 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							f_ManID2.assignInt(Info.NotRecipientManagerID);
 							data2.append();
 						}
+						}
+						finally
+						{
 
 						data2.unlock();
 						data2.close();
+						}
 					}
 				}
 				else
@@ -598,6 +605,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException frm = new frmException(exc,base.Folder.Component);
 				frm.ShowDialog();
+				return false;
 			}
 
 			return true;

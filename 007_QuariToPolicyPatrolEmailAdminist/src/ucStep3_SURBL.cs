@@ -292,10 +292,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			{
 				frmException form = new frmException(ex, Folder.Component);
 				form.ShowDialog();
+				return false;
 			}
 
-			// An exception during validation is shown and then treated as valid, so the wizard
-			// moves on.
 			return true;
 		}
 		#endregion
@@ -421,6 +420,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					Field4 fld1NOT_MAN = new Field4(data2, "NOT_MAN");
 					Field4 fld1MAN_ID = new Field4(data2, "MAN_ID");
 					data2.lockAll();
+					try
+					{
 					foreach(Xceed.Grid.DataRow dataRow in (Xceed.Grid.Collections.DataRowList)ItemDataList.GetItemValue("RETVALS"))
 					{
 						// Get profile.
@@ -493,7 +494,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 						fld1MAN_ID.assignInt(pp4_SPF_Info.NotRecipientManagerID);
 						data2.append();
 					}
+					}
+					finally
+					{
 					data2.unlock(); data2.close();
+					}
 				}
 			}
 			catch(System.Exception ex)

@@ -686,6 +686,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             {
                 frmException evtFrm = new frmException(exp, Folder.Component);
                 evtFrm.ShowDialog();
+                return (false);
             }
             return (true);
         }

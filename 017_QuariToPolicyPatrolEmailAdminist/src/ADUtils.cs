@@ -80,8 +80,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 			try
 			{
 				// Crawl the directory
-				ldapDirectory = new DirectorySearcher();
-				searchBase = new DirectoryEntry();
+				using (ldapDirectory = new DirectorySearcher())
+				using (searchBase = new DirectoryEntry())
+				{
 				if (Root.Length > 0)
 				{
 					if(!Root.StartsWith("LDAP://"))
@@ -102,7 +103,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 				// are not included.
 				ldapDirectory.Filter = "(&(objectClass=contact)(mail=*))";
                 ldapDirectory.PropertiesToLoad.Add("mail");	// Mark as Not for localization
-				collection = ldapDirectory.FindAll();
+				using (collection = ldapDirectory.FindAll())
+				{
 				foreach(SearchResult result in collection)
 				{
 					if (result.Properties.Contains("mail"))	// Mark as Not for localization
@@ -118,10 +120,12 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components {
 						}
 					}
 				}
+				}
 				// Clean up
 				searchBase.Close();
 				ldapDirectory.Dispose();
 				searchBase.Dispose();
+				}
 			}
 			catch
 			{

@@ -351,7 +351,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
             // 
             this.txtPath.Dock = System.Windows.Forms.DockStyle.Top;
             this.txtPath.Location = new System.Drawing.Point(0, 15);
-            this.txtPath.MaxLength = 50;
+            this.txtPath.MaxLength = 32767;
             this.txtPath.Name = "txtPath";
             this.txtPath.Size = new System.Drawing.Size(344, 20);
             this.txtPath.TabIndex = 10;

@@ -269,8 +269,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				frmException ex = new frmException(e,Folder.Component);
 				ex.ShowDialog();
 				ex = null;
+				return false;
 			}
-			// An exception while checking is shown to the user and still counts as valid data.
 			return true;
 		}
 

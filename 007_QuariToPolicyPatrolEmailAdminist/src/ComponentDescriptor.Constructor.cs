@@ -4,7 +4,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 {
 	public partial class ComponentDescriptor
 	{
-		/// <summary>The constructor PP_Computer.LoadComponents calls; identity and licence flag are the first commit's.</summary>
+		/// <summary>The constructor PP_Computer.LoadComponents calls; identity and licence flag are set in ComponentDescriptor.cs.</summary>
 		public ComponentDescriptor(PP_Computer Computer)
 		{
 			g_computer = Computer;

@@ -52,7 +52,7 @@ namespace Console.Tests
 				PP_Computer computer = env.Connect();
 				Assert.True(computer.IsConnected);
 				Assert.Null(computer.FindComponent(Dll));
-				// 007's descriptor reports its licence valid itself (first commit), so only 002 is checked
+				// 007's descriptor reports its licence valid itself, so only 002 is checked
 				foreach (Xceed.SmartUI.SmartItem n in computer.ComputerNode.Items)
 					Assert.False(n.Tag is PP_Component && ((PP_Component)n.Tag).ComponentDescriptor.Filename == Dll);
 				env.Main.Dispose();

@@ -92,7 +92,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
 			
 			DataPath = MiscUtils.StripTrailingBackspace(MiscUtils.GetPPRegValue("DataPath", @"c:"));
 			string TempPath = MiscUtils.StripTrailingBackspace(MiscUtils.GetPPRegValue("TempPath", @"c:"));
-			UpdatePath = MiscUtils.GetPPRegValue("PPUpdatePath", @"http://updates.example/files/update/");
+			UpdatePath = MiscUtils.GetPPRegValue("PPUpdatePath", @"https://updates.example/files/update/");
 			if (!UpdatePath.EndsWith("/"))
 			{
 				UpdatePath += "/";

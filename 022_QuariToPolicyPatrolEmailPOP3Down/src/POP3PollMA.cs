@@ -91,9 +91,8 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
             ErrorMessage = "";
             string message = "";
 
-			// Any deletion from the server is requested as part of this read, before any pickup
-			// file is written.
-			if(!m_pop3dl.ReadMessage(nMsgIndex,DeleteAfterDownload,out message, out ErrorMessage))
+			// The message is deleted from the server only after every pickup file is written.
+			if(!m_pop3dl.ReadMessage(nMsgIndex,false,out message, out ErrorMessage))
 				return false;
 
             if(message.Length == 0)
@@ -141,6 +140,9 @@ namespace QuariTo.PolicyPatrol.Email.POP3Downloader
                     SaveMessage(MiscUtils.CreatePathFilename(SaveToFolder,MiscUtils.GetFilename(pu_filename)),rcpt,message,out ErrorMessage);
                 }
 			}
+
+			if(DeleteAfterDownload)
+				return m_pop3dl.DeleteMessage(nMsgIndex, out ErrorMessage);
 
 			return true;
 		}

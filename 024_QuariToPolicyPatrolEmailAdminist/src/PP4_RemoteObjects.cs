@@ -274,6 +274,34 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 			}
 			return false;
 		}
+
+		public bool DeleteMessage(int MessageCtr, out string ErrorMessage)
+		{
+			ErrorMessage= "";
+			
+			try
+			{
+				if (clientSocket == null)
+				{
+					ErrorMessage= "No connection";
+					return false;
+				}
+
+				string result= "";
+				if (sendCommand("DELE " + ((POP3Message)Messages[MessageCtr]).ID.ToString() + "\r\n", out result) == false)
+				{
+					ErrorMessage= "Failed to delete message (" + result.Replace("\r\n", "") + ")";
+					return false;
+				}
+
+				return true;
+			}
+			catch(Exception exc)
+			{
+				ErrorMessage= exc.Message;
+			}
+			return false;
+		}
 		
 		#region RECEIVING DATA
 		private bool sendCommand(string command)
@@ -463,6 +491,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 				//Register channel
 				System.Collections.IDictionary properties = new System.Collections.Specialized.ListDictionary();
 				properties["name"]= "";
+				properties["secure"]= true;
 				IClientChannelSinkProvider sinkProvider = new BinaryClientFormatterSinkProvider(); 
 				
 				ChannelObject= new TcpClientChannel(properties, sinkProvider);
@@ -516,6 +545,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 				//Register channel
 				System.Collections.IDictionary properties = new System.Collections.Specialized.ListDictionary();
 				properties["name"]= "";
+				properties["secure"]= true;
 				IClientChannelSinkProvider sinkProvider = new BinaryClientFormatterSinkProvider(); 
 				ChannelObject= new TcpClientChannel(properties, sinkProvider);
 				ChannelServices.RegisterChannel(ChannelObject);

@@ -79,6 +79,21 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void PollThatCannotWriteThePickupFileLeavesTheMessageOnTheServer()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Pop3Server s = new Pop3Server();
+				string pickup = Pickup(env, s);
+				Registry.LocalMachine.CreateSubKey(TestEnv.ProductKey).SetValue("PickupPath", Path.Combine(pickup, "missing"));
+				new DownloadMonitor().PollAccounts();
+				Assert.Contains("RETR 1", s.Log);
+				Assert.DoesNotContain("DELE 1", s.Log);
+				Registry.LocalMachine.DeleteSubKeyTree(TestEnv.ProductKey + @"\POP3Accounts");
+			}
+		}
+
+		[Fact]
 		public void WizardPollLeavingCopySkipsKnownMessageAndUsesDefaultRecipient()
 		{
 			using (TestEnv env = new TestEnv())

@@ -64,6 +64,9 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Remoting
 				string port = MiscUtils.GetPPRegValue("LocalMonitorPort","8010");
 				props.Add("name","");
 				props.Add("port",port);
+				// Only authenticated Windows accounts connect, and the traffic is signed and
+				// encrypted; the clients in RemotingUtils set the same.
+				props.Add("secure",true);
 				IServerChannelSinkProvider serverprov = new BinaryServerFormatterSinkProvider();
 				channel = new TcpServerChannel(props,serverprov);
 				ChannelServices.RegisterChannel(channel);

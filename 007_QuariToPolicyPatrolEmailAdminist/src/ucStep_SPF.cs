@@ -36,7 +36,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				LayoutUtils.LoadControlSize(System.Reflection.Assembly.GetExecutingAssembly(), this);
 
 				// Load UI
-				this.lblDesc.Text = ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_BAYESIAN_STEP1_LBLDESC");
+				this.lblDesc.Text = ResourceUtils.GetString("PP4_ANTISPAM_WIZARD_SPF_STEP_LBLDESC");
 			}
 			catch (Exception ex)
 			{

@@ -343,6 +343,8 @@ namespace Console.Tests
 				TestEnv.Call(list, "btnSpfProperties_Click", null, EventArgs.Empty);
 				Assert.Equal(1, DataUtils.GetSystemParameterInt(component.Computer.Codebase, "SYS_RECIPVER_ENABLE_SPF", 0));
 				Assert.Equal("1|550|SPF failed", Array.Find(Rows("PP4_ASACTIONS", "ACT_ID", "PRI_ACTION", "PRI_DATA"), r => r.StartsWith("1000042|")).Substring(8));
+				Control step = (Control)Activator.CreateInstance(component.ComponentDescriptor.GetType().Assembly.GetType("QuariTo.PolicyPatrol.Email.Administration.Components.ucStep_SPF"));
+				Assert.Contains("SPF", ((Label)TestEnv.Field(step, "lblDesc")).Text);
 				env.Main.Dispose();
 			}
 		}

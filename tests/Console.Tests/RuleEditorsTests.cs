@@ -73,6 +73,9 @@ namespace Console.Tests
 				BaseAction act = Rules(env).Component.Computer.FindAction("ACT_ZIP");
 				Assert.True(act.UpdateActionData(null, "Ex.zip|M|D|Ppw"));
 				Assert.Equal("E|M|D|Ppw", act.ActionData);
+				// a password holding the separator is kept whole
+				Assert.True(act.UpdateActionData(null, "Oa.zip|N|Pp|Mw"));
+				Assert.Equal("Oa.zip|N|Pp|Mw", act.ActionData);
 				Assert.True(act.HasData);
 				env.Main.Dispose();
 			}

@@ -179,10 +179,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 							case "P":
 								chkPassword.Checked = true;
 								// Both boxes get the stored password so the confirmation check in
-								// ValidateSelection passes when the rule is reopened.
-								txtPassword.Text = opt.Substring(1);
-								txtPassword2.Text = opt.Substring(1);
-								break;
+								// ValidateSelection passes when the rule is reopened. GetData
+								// writes P last, so the password is the rest of Data, "|" and all.
+								txtPassword.Text = Data.Substring(Data.IndexOf("|P") + 2);
+								txtPassword2.Text = txtPassword.Text;
+								return;
 						}
 					}
 				}

@@ -246,7 +246,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
 		}
 		/// <summary>
 		/// Waits up to 55 half-second sleeps (27.5 s) for the worker to finish. After that it
-		/// aborts the calling thread, not the worker.
+		/// stops waiting, and the caller aborts the worker.
 		/// </summary>
 		public void StopThread()
 		{
@@ -261,7 +261,7 @@ namespace QuariTo.PolicyPatrol.Email.Update
 					stopcount = stopcount + 1;
 					if (stopcount > 55)
 					{
-						Thread.CurrentThread.Abort();
+						break;
 					}
 
 					Thread.Sleep(500);

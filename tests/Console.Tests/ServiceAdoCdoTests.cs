@@ -101,6 +101,22 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void StopOfAWorkerThatDoesNotEndReturnsToTheCaller()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				Component(env, null);
+				// no worker runs, so none reports that it stopped
+				ComponentUpdate u = new ComponentUpdate();
+				bool returned = false;
+				System.Threading.Thread t = new System.Threading.Thread(() => { u.StopThread(); returned = true; });
+				t.Start();
+				Assert.True(t.Join(60000));
+				Assert.True(returned);
+			}
+		}
+
+		[Fact]
 		public void AdoEventRowsOfManagerAndComponentHaveTheirHourAndAMissingDatabaseGivesFalse()
 		{
 			using (TestEnv env = new TestEnv())

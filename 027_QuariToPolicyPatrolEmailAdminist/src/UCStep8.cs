@@ -334,9 +334,11 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 		/// <returns></returns>
 		public override BaseUCWizard GetNextStep()
 		{
+			CodeBase.Data4 dataFSRules = null, dataFSRuleUsers = null, dataFSRuleExclude = null, dataFSRuleConditions = null, dataFSRuleActions = null;
+			int NewRuleID = 0;
 			try
 			{
-				CodeBase.Data4 dataFSRules = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULES");
+				dataFSRules = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULES");
 				// Each table open is checked through the shared Codebase error code. On failure
 				// the data error dialog is shown and the step returns before anything is written.
 				if(this.Folder.Component.Computer.Codebase.errorCode != 0)
@@ -377,7 +379,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				CodeBase.Field4 FS_LM_DATE_Field = new CodeBase.Field4(dataFSRules, "LM_DATE");
 				CodeBase.Field4 FS_LM_USER_Field = new CodeBase.Field4(dataFSRules, "LM_USER");
 			
-				CodeBase.Data4 dataFSRuleUsers = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_USERS");
+				dataFSRuleUsers = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_USERS");
 				if(this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
 					using(frmDataError myError = new frmDataError(this.Folder.Component.Computer.Codebase))
@@ -390,7 +392,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				CodeBase.Field4 FSUSERS_USER_PATH_Field = new CodeBase.Field4(dataFSRuleUsers, "USER_PATH");
 				CodeBase.Field4 FSUSERS_USER_ID_Field = new CodeBase.Field4(dataFSRuleUsers, "USER_ID");
 				
-				CodeBase.Data4 dataFSRuleExclude = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_EXCLUDE");
+				dataFSRuleExclude = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_EXCLUDE");
 				if(this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
 					using(frmDataError myError = new frmDataError(this.Folder.Component.Computer.Codebase))
@@ -403,7 +405,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				CodeBase.Field4 FSEXCLUDE_USER_PATH_Field = new CodeBase.Field4(dataFSRuleExclude, "USER_PATH");
 				CodeBase.Field4 FSEXCLUDE_USER_ID_Field = new CodeBase.Field4(dataFSRuleExclude, "USER_ID");
 
-				CodeBase.Data4 dataFSRuleConditions = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_CONDITIONS");
+				dataFSRuleConditions = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_CONDITIONS");
 				if(this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
 					using(frmDataError myError = new frmDataError(this.Folder.Component.Computer.Codebase))
@@ -416,7 +418,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				CodeBase.Field4 FSCONDITIONS_COND_Field = new CodeBase.Field4(dataFSRuleConditions, "COND");
 				CodeBase.Field4 FSCONDITIONS_COND_DATA_Field = new CodeBase.Field4(dataFSRuleConditions, "COND_DATA");
 
-				CodeBase.Data4 dataFSRuleActions = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_ACTIONS");
+				dataFSRuleActions = new CodeBase.Data4(this.Folder.Component.Computer.Codebase, "PP4_RULE_ACTIONS");
 				if(this.Folder.Component.Computer.Codebase.errorCode != 0)
 				{
 					using(frmDataError myError = new frmDataError(this.Folder.Component.Computer.Codebase))
@@ -461,7 +463,7 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 				// Both keys come from PP4_RULES before the table is locked, so ORDER_ID places the
 				// new rule after the existing ones. NewRuleID is also the foreign key written into
 				// every child row below.
-				int NewRuleID = DataUtils.GetNextPKEx(dataFSRules, FS_RULE_ID_Field.name());
+				NewRuleID = DataUtils.GetNextPKEx(dataFSRules, FS_RULE_ID_Field.name());
 				int NewOrderID = DataUtils.GetNextPKEx(dataFSRules, FS_ORDER_ID_Field.name());
 
 				// The rule row is appended while the table is locked and unlocked right after.
@@ -654,7 +656,8 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 					dataFSRuleActions.unlock();
 				}
 
-				// The tables are closed in reverse order of opening, and only on the success path.
+				// The tables are closed in reverse order of opening; after a failure the catch
+				// closes them.
 				dataFSRuleActions.close();
 				dataFSRuleConditions.close();
 				dataFSRuleExclude.close();
@@ -663,6 +666,17 @@ namespace QuariTo.PolicyPatrol.Email.Administration.Components
 			}
 			catch(Exception e)
 			{
+				// A failed save unlocks and closes the open tables, and takes out the rule row and
+				// the child rows already written, so no rule is left without its parts.
+				foreach(CodeBase.Data4 d in new CodeBase.Data4[]{dataFSRuleActions, dataFSRuleConditions, dataFSRuleExclude, dataFSRuleUsers, dataFSRules})
+				{
+					if(d == null)
+						continue;
+					if(NewRuleID != 0)
+						DataUtils.DeleteFromTable(d, "RULE_ID=" + NewRuleID, true);
+					d.unlock();
+					d.close();
+				}
 				frmException myError = new frmException(e, this.Folder.Component);
 				myError.ShowDialog();
 			}

@@ -314,6 +314,26 @@ namespace Console.Tests
 		}
 
 		[Fact]
+		public void FinishThatFailsWritingTheUsersLeavesNoRule()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				PP_Component rules = env.Plugin(env.ConnectBehindGate(), "PP4_Rules.DLL");
+				BaseUCWizard step = (BaseUCWizard)Activator.CreateInstance(rules.ComponentDescriptor.GetType().Assembly.GetType("QuariTo.PolicyPatrol.Email.Administration.Components.ucStep8"));
+				step.Folder = NewFolder(env, rules, "Incoming");
+				step.ItemDataList = new PP_ItemDataList();
+				step.ItemDataList.UpdateItem("PRI_ACTION", rules.Computer.FindAction(3));
+				System.Collections.Hashtable users = new System.Collections.Hashtable();
+				users.Add("not a number", new string[] { "", "", "", "0", "" });
+				step.ItemDataList.UpdateItem("SEL_USERS", users);
+				Assert.Null(step.GetNextStep());
+				Assert.Contains(env.Seen, s => s.StartsWith("frmException:"));
+				Assert.Empty(TestEnv.Rows("PP4_RULES", "NAME"));
+				env.Main.Dispose();
+			}
+		}
+
+		[Fact]
 		public void DeleteRemovesRuleAndItsConditions()
 		{
 			using (TestEnv env = new TestEnv())

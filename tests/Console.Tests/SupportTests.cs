@@ -36,7 +36,9 @@ namespace Console.Tests
 			{
 				Prepare(env);
 				string zip = Path.Combine(Directory.CreateDirectory(Path.Combine(env.DataPath, "out")).FullName, "support.zip");
-				env.Answer = f => f is frmSupport ? Fill(f, "Jane Roe", true) : f.GetType().Name == "DialogForm" && TestEnv.ChooseFile(f, zip);
+				// the form stays open while it works and may be offered again then; it is filled and clicked once
+				bool filled = false;
+				env.Answer = f => f is frmSupport ? filled || (filled = Fill(f, "Jane Roe", true)) : f.GetType().Name == "DialogForm" && TestEnv.ChooseFile(f, zip);
 				TestEnv.Call(env.Main, "menuItemSupport_Click", null, null);
 				string text = File.ReadAllText(zip, Encoding.GetEncoding(28591));
 				foreach (string part in new string[] { "customerinfo.xml", "versioninfo.xml", "PP4_ADMIN20260101.log", "PP4_SYSPARAMS", "Name:Jane Roe" })
@@ -81,7 +83,8 @@ namespace Console.Tests
 					}
 				});
 				smtp.Start();
-				env.Answer = f => f is frmSupport && Fill(f, "Jane Roe", false);
+				bool filled = false;
+				env.Answer = f => f is frmSupport && (filled || (filled = Fill(f, "Jane Roe", false)));
 				TestEnv.Call(env.Main, "menuItemSupport_Click", null, null);
 				smtp.Join(10000);
 				listener.Stop();
